@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+using Pridefen.Mobile.Business.ViewModels.Versions._121.Operations.EForm.Events;
+
+namespace Pridefen.Mobile.Business.ViewModels.Versions._121.Operations.EForm
+{
+    /// <summary>
+    /// Empty marker base; each concrete trigger such as a page change must be a known type here.
+    /// </summary>
+    [DataContract]
+    [KnownType(typeof(PageChangeEventViewModel))]
+    public class ValidationTriggerEventViewModel {}
+}

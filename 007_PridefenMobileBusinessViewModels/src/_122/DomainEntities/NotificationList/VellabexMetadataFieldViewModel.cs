@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace Pridefen.Mobile.Business.ViewModels.Versions._122.DomainEntities.NotificationList
+{
+    [DataContract]
+    public class VellabexMetadataFieldViewModel
+    {
+        [DataMember]
+        public short Id { get; set; }
+
+        [DataMember]
+        public string Label { get; set; }
+    }
+}

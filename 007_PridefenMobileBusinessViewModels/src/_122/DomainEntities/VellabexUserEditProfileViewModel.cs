@@ -1,0 +1,32 @@
+using System.Runtime.Serialization;
+
+namespace Pridefen.Mobile.Business.ViewModels.Versions._122.DomainEntities
+{
+    /// <summary>
+    /// Editable profile details for one user.
+    /// </summary>
+    [DataContract]
+    public class VellabexUserEditProfileViewModel
+    {
+        [DataMember]
+        public string Id { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public string Email { get; set; }
+
+        [DataMember]
+        public string PhoneNumber { get; set; }
+
+        [DataMember]
+        public string Country { get; set; }
+
+        [DataMember]
+        public string Region { get; set; }
+
+        [DataMember]
+        public string Language { get; set; }
+    }
+}

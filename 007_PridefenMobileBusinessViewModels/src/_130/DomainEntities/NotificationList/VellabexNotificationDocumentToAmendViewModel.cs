@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Pridefen.Mobile.Business.ViewModels.Enumerators;
+using Pridefen.Mobile.Business.ViewModels.Versions._123.DomainEntities.NotificationList;
+
+namespace Pridefen.Mobile.Business.ViewModels.Versions._130.DomainEntities.NotificationList
+{
+    /// <summary>
+    /// Notification asking for an existing document's fields to be amended in a given eform.
+    /// </summary>
+    [DataContract]
+    public class VellabexNotificationDocumentToAmendViewModel : VellabexNotificationDocumentEventViewModel
+    {
+        [DataMember]
+        public List<string> FieldsToAmend { get; set; }
+        [DataMember]
+        public string EformId { get; set; }
+
+        /// <summary>
+        /// The field list is stored as given, not copied; the other arguments go to the base
+        /// constructor.
+        /// </summary>
+        public VellabexNotificationDocumentToAmendViewModel(string pId, IList<string> pTags, IDictionary<string, string> pTitle, IDictionary<string, string> pMessage, DateTime pCreationDate, CaptureLinkPage pNavigationLink, VellabexDocumentId pDocumentId, List<string> pFieldsToAmend, string pEformId) : base(pId, pTags, pTitle, pMessage, pCreationDate, pNavigationLink, pDocumentId)
+        {
+            FieldsToAmend = pFieldsToAmend;
+            EformId = pEformId;
+        }
+    }
+
+}

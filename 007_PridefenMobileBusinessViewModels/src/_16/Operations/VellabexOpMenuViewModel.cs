@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+using Pridefen.Mobile.Business.ViewModels.Versions._16.DomainEntities;
+
+namespace Pridefen.Mobile.Business.ViewModels.Versions._16.Operations
+{
+    /// <summary>
+    /// Menu operation.
+    /// </summary>
+    [DataContract]
+    public class VellabexOpMenuViewModel : VellabexOperationViewModel
+    {
+        /// <summary>
+        /// Has no [DataMember], so DataContractSerializer does not send Name across the wire.
+        /// </summary>
+        public string Name { get; set; }
+    }
+}
