@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 
 using GalaSoft.MvvmLight.Ioc;
 using PrideFen.Core.Forms.FormInputs.FormComponents;
-using PrideFen.Core.Services.Confidentiality;
 using PrideFen.Core.Services.Interfaces;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
 using PrideFen.Core.Managers;

@@ -1,4 +1,3 @@
-using PrideFen.Core.Gateways.Models.Configurations;
 using PrideFen.Core.Models;
 
 namespace PrideFen.Core.Gateways

@@ -1,4 +1,3 @@
-using PrideFen.Core.Gateways.Models.Users;
 using PrideFen.Core.Models;
 using System.Threading.Tasks;
 

@@ -7,7 +7,6 @@ using PrideFen.Core.Models;
 using PrideFen.Core.Models.EForms;
 using PrideFen.Core.Models.EForms.Submission;
 using PrideFen.Core.Services;
-using PrideFen.Core.Services.Database;
 using PrideFen.Core.Services.Interfaces;
 using PCLStorage;
 using Plugin.Connectivity;

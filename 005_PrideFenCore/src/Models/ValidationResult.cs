@@ -7,6 +7,8 @@ namespace PrideFen.Core.Models
         /// </summary>
         NoGo,
         AlertButContinue,
-        OkToContinue
+        OkToContinue,
+        NoResult,
+        Error
     }
 }

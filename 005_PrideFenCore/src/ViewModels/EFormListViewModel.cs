@@ -8,7 +8,6 @@ using GalaSoft.MvvmLight.Messaging;
 using LocalizationConstants;
 using Plugin.Connectivity;
 using PrideFen.Core.Entities.Progress;
-using PrideFen.Core.Entities.UI;
 using PrideFen.Core.Exceptions;
 using PrideFen.Core.Helpers;
 using PrideFen.Core.Managers;
@@ -24,7 +23,6 @@ using PrideFen.Core.UseCases.Configurations.Model;
 using PrideFen.Core.UseCases.Login.Models;
 using PrideFen.Core.UseCases.Notifications.Models;
 using PrideFen.Core.UseCases.Operations.Models;
-using PrideFen.Core.Utils;
 
 namespace PrideFen.Core.ViewModels
 {

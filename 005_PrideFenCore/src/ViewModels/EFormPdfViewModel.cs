@@ -3,15 +3,12 @@ using System.Resources;
 using System.Threading.Tasks;
 using PrideFen.Core.Services.Interfaces;
 using PrideFen.Core.Forms.FormInputs.FormComponents;
-using PrideFen.Core.Forms.FormsApiHandler;
 using PrideFen.Core.Models.EForms;
 using PrideFen.Core.Managers;
 using PrideFen.Core.Services;
-using XPlain.Core;
 using GalaSoft.MvvmLight.Command;
 using PrideFen.Core.Helpers;
 using System.IO;
-using Microsoft.Practices.ServiceLocation;
 using System.Collections.Generic;
 using GalaSoft.MvvmLight.Messaging;
 

@@ -13,7 +13,6 @@ using PrideFen.Core.Models.EForms;
 using PrideFen.Core.Models.EForms.FieldGroups;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
 using PrideFen.Core.Models.EForms.Validations;
-using PrideFen.Core.VellabexExceptions;
 using PrideFen.Core.Services.Interfaces;
 using PrideFen.Core.UseCases;
 using PrideFen.Core.UseCases.Freemium.Models;
@@ -25,7 +24,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using static PrideFen.Core.LocalizationConstants;
+using LocalizationConstants;
 using Position = PrideFen.Core.Services.Interfaces.Position;
 using static PrideFen.Core.Managers.SessionManager;
 
@@ -1272,7 +1271,7 @@ namespace PrideFen.Core.ViewModels
                 await this._dialogService.ShowError(this._localizationService.GetTextFor(LC.message_telephony_failed_exception),
                     telEx.HelpdeskNumber,
                     this._localizationService.GetTextFor(LC.error_webservice_helpdesk),
-                    this._localizationService.GetTextFor(PrideFen.Core.LocalizationConstants.LC.button_confirm));
+                    this._localizationService.GetTextFor(LocalizationConstants.LC.button_confirm));
 
                 this.ClearAndGoToLogin();
             }
@@ -1282,14 +1281,14 @@ namespace PrideFen.Core.ViewModels
                 // session is ended.
                 if (SessionManager.IsSessionValid())
                 {
-                    await this._dialogService.ShowError(ex.Message, this._localizationService.GetTextFor(PrideFen.Core.LocalizationConstants.LC.button_confirm), () =>
+                    await this._dialogService.ShowError(ex.Message, this._localizationService.GetTextFor(LocalizationConstants.LC.button_confirm), () =>
                     {
                         this._navigationService.NavigateTo("EFormId", this.EForm);
                     });
                 }
                 else
                 {
-                    await this._dialogService.ShowError(ex.Message, this._localizationService.GetTextFor(PrideFen.Core.LocalizationConstants.LC.button_confirm), () =>
+                    await this._dialogService.ShowError(ex.Message, this._localizationService.GetTextFor(LocalizationConstants.LC.button_confirm), () =>
                     {
                         this.ClearAndGoToLogin();
                     });

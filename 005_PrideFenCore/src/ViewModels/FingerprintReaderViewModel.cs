@@ -1,20 +1,14 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using PrideFen.Core.Models.EnrollmentManager;
 using System.Net.Http;
-using PrideFen.Core.Services.Http;
 using System.Net.Http.Headers;
 using PrideFen.Core.Managers;
 using PrideFen.Core.Models;
-using PrideFen.Core.Forms.FormsApiHandler;
 using PrideFen.Core.Models.EForms;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
-using PrideFen.Core.Models.EForms.FieldGroups.Fields.Configurations;
 using PrideFen.Core.Helpers;
 using PrideFen.Core.Services;
 using PrideFen.Core.Services.Interfaces;
-using PrideFen.Core.Services.Confidentiality;
-using PrideFen.Core.Services.ProxySSL;
 using Newtonsoft.Json;
 
 namespace PrideFen.Core.ViewModels

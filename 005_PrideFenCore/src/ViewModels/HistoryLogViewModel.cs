@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using PrideFen.Core.Gateways.Models.History;
-using PrideFen.Core.Gateways.Models.Session;
 using PrideFen.Core.Managers;
 using PrideFen.Core.Models;
 using PrideFen.Core.Services;

@@ -12,7 +12,6 @@ using PrideFen.Core.Services;
 using PrideFen.Core.Statics;
 using Plugin.Connectivity;
 using LocalizationConstants;
-using PrideFen.Core.Infrastructure;
 using PrideFen.Core.Forms.FormInputs.FormComponents;
 using PrideFen.Core.Models.EForms.FieldGroups.Configurations;
 using Microsoft.ProjectOxford.Face;

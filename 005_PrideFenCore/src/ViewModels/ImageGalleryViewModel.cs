@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using PrideFen.Core.Infrastructure;
 using PrideFen.Core.Managers;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
 using PrideFen.Core.Services;

@@ -5,9 +5,7 @@ using GalaSoft.MvvmLight.Command;
 
 using System.Threading.Tasks;
 using PrideFen.Core.Exceptions;
-using PrideFen.Core.Gateways.DTO.Login;
 using PrideFen.Core.Gateways.Models.Auth;
-using PrideFen.Core.Logging;
 using PrideFen.Core.Managers;
 using PrideFen.Core.Services;
 using PrideFen.Core.Services.Interfaces;

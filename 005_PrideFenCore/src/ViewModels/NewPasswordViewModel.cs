@@ -8,7 +8,6 @@ using PrideFen.Core.Services;
 using System.Threading.Tasks;
 using PrideFen.Core.UseCases;
 using PrideFen.Core.UseCases.Login.Models;
-using PrideFen.Core.ExternalServices;
 using PrideFen.Core.Exceptions;
 using PrideFen.Core.Helpers;
 

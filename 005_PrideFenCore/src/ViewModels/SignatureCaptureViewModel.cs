@@ -1,6 +1,5 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using PrideFen.Core.Database.Daos;
 using PrideFen.Core.Forms.FormInputs;
 using PrideFen.Core.Models.Configurations;
 using PrideFen.Core.Models.EForms;

@@ -5,7 +5,6 @@ using Plugin.Connectivity;
 using Xamarin.Forms;
 using PrideFen.Core.Services.Interfaces;
 using System.Threading.Tasks;
-using PrideFen.Core.Enums;
 using PrideFen.Core.Models;
 using PrideFen.Core.Services;
 using PrideFen.Core.UseCases;

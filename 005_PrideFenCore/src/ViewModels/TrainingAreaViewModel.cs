@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Pridefen.Mobile.Business.ViewModels.Versions._130.DomainEntities.BestPractices;
-using Pridefen.Mobile.Business.ViewModels.Versions._127.DomainEntities;
 using PrideFen.Core.UseCases;
 using PrideFen.Core.UseCases.BestPractices.Models;
 

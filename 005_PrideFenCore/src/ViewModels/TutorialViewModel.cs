@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using PrideFen.Core.Constants;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
 using PrideFen.Core.Services;
 using PrideFen.Core.Services.Interfaces;

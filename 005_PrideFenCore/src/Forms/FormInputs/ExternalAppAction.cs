@@ -4,7 +4,6 @@ using PrideFen.Core.Models;
 using PrideFen.Core.Services;
 using PrideFen.Core.Models.EForms.FieldGroups.Configurations;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
-using PrideFen.Core.Models.EForms.FieldGroups.Fields.ValidationExpressions;
 using System;
 using PrideFen.Core.Controllers;
 

@@ -4,7 +4,6 @@ using PrideFen.Core.Models;
 using PrideFen.Core.Models.EForms.FieldGroups.Configurations;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
 using System.Collections.Generic;
-using PrideFen.Core.Models.EForms.FieldGroups.Fields.ValidationExpressions;
 using PrideFen.Core.Services;
 using PhoneNumbers;
 using System;

@@ -1,4 +1,3 @@
-using PrideFen.Core.Domain.Store;
 using PrideFen.Core.Gateways;
 using PrideFen.Core.UseCases.BestPractices.Models;
 using System;

@@ -32,7 +32,7 @@ namespace PrideFen.Core.UseCases.Submission
 			OnSubmissionOnlineActionResponse response = await _submissionGateway.OnSubmissionOnlineActionAsync(pRequest);
 
 			// Response.Data must not be null, otherwise reading Result throws.
-			if (response.Data.Result == Models.EndPointReturn.NoGo)
+			if (response.Data.Result == PrideFen.Core.Models.ValidationResult.NoGo)
 			{
 				response.Error = new Error("Validation Error NoGo", response.Data.ErrorMessage);
 			}

@@ -1,6 +1,5 @@
 using PrideFen.Core.Forms.FormInputs.FormComponents;
 using PrideFen.Core.Models;
-using PrideFen.Core.UseCases.BarCode;
 
 namespace PrideFen.Core.Forms.FormInputs.ComponentsInterfaces
 {

@@ -1,15 +1,16 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Pridefen.Mobile.Business.ViewModels.Versions._130.DomainEntities.BestPractices;
 
 namespace PrideFen.Core.Gateways.Models.BestPractices
 {
     /// <summary>
     /// Unlike the operation responses, Data starts as null until it is set.
     /// </summary>
-    public class BestPracticesResponse : IResponse<List<BestPracticesEntry>>
+    public class BestPracticesResponse : Response<List<VellabexBestPracticesViewModel>>
     {
-        public List<BestPracticesEntry> Data { get; set; }
+        public BestPracticesResponse(List<VellabexBestPracticesViewModel> pData) : base(pData) { }
 
-        public Exceptions.Error Error { get; set; }
+        public BestPracticesResponse(Exceptions.Error pError) : base(pError) { }
     }
 }

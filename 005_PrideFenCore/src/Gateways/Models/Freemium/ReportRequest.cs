@@ -12,5 +12,23 @@ namespace PrideFen.Core.Gateways.Models.Freemium
         public string Description { get; set; }
 
         public Dictionary<string, string> FormInputs { get; set; }
+
+        public string EformId { get; set; }
+        public string EformDescription { get; set; }
+        public string IntentApp { get; set; }
+        public string ErrorOrSuccess { get; set; }
+        public string UserName { get; set; }
+        public PrideFen.Core.Models.EndPoint EndPoint { get; set; }
+
+        public ReportRequest(string pEformId, string pEformDescription, string pIntentApp, string pErrorOrSuccess, string pUserName,
+            PrideFen.Core.Models.EndPoint pEndPoint)
+        {
+            EformId = pEformId;
+            EformDescription = pEformDescription;
+            IntentApp = pIntentApp;
+            ErrorOrSuccess = pErrorOrSuccess;
+            UserName = pUserName;
+            EndPoint = pEndPoint;
+        }
     }
 }

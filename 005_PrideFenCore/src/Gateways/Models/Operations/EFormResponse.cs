@@ -6,10 +6,10 @@ namespace PrideFen.Core.Gateways.Models.Operations
     /// <summary>
     /// Returned by both GetEformAsync and GetNewEformAsync; Data is null until it is set.
     /// </summary>
-    public class EFormResponse : IResponse<Eform>
+    public class EFormResponse : Response<PrideFen.Core.Models.EForms.EForm>
     {
-        public Eform Data { get; set; }
+        public EFormResponse(PrideFen.Core.Models.EForms.EForm pData) : base(pData) { }
 
-        public Exceptions.Error Error { get; set; }
+        public EFormResponse(Exceptions.Error pError) : base(pError) { }
     }
 }

@@ -4,11 +4,11 @@ using System.Collections.Generic;
 
 namespace PrideFen.Core.Gateways.Models.Operations
 {
-    public class NewOperationsResponse : IResponse<List<Operation>>
+    public class NewOperationsResponse : Response<List<Operation>>
     {
-        public List<Operation> Data { get; set; }
+        public NewOperationsResponse(List<Operation> pData) : base(pData) { }
 
-        public Exceptions.Error Error { get; set; }
+        public NewOperationsResponse(Exceptions.Error pError) : base(pError) { }
 
         /// <summary>
         /// Data starts as an empty list, so readers need no null check unless it is replaced.

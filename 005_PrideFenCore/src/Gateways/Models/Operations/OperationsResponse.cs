@@ -4,11 +4,11 @@ using System.Collections.Generic;
 
 namespace PrideFen.Core.Gateways.Models.Operations
 {
-    public class OperationsResponse : IResponse<List<Operation>>
+    public class OperationsResponse : Response<List<Operation>>
     {
-        public List<Operation> Data { get; set; }
+        public OperationsResponse(List<Operation> pData) : base(pData) { }
 
-        public Exceptions.Error Error { get; set; }
+        public OperationsResponse(Exceptions.Error pError) : base(pError) { }
 
         /// <summary>
         /// Data starts as an empty list, so readers need no null check unless it is replaced.

@@ -4,19 +4,10 @@ using System.Collections.Generic;
 
 namespace PrideFen.Core.Gateways.Models.Operations
 {
-    public class TelephonyValidationResponse : IResponse<List<TelephonyValidation>>
+    public class TelephonyValidationResponse : Response<TelephonyDataValidation>
     {
-        public List<TelephonyValidation> Data { get; set; }
+        public TelephonyValidationResponse(TelephonyDataValidation pData) : base(pData) { }
 
-        public Exceptions.Error Error { get; set; }
-
-        /// <summary>
-        /// Data starts as an empty list, so readers need no null check unless it is replaced with
-        /// null.
-        /// </summary>
-        public TelephonyValidationResponse()
-        {
-            this.Data = new List<TelephonyValidation>();
-        }
+        public TelephonyValidationResponse(Exceptions.Error pError) : base(pError) { }
     }
 }

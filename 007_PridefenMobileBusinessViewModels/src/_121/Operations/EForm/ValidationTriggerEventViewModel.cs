@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Pridefen.Mobile.Business.ViewModels.Versions._121.Operations.EForm.Events;
 
 namespace Pridefen.Mobile.Business.ViewModels.Versions._121.Operations.EForm
 {

@@ -11,7 +11,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._123.Operations.EForm
     [DataContract]
     [KnownType(typeof(VellabexImageCaptureConfigurationViewModel))]
     [KnownType(typeof(VellabexBarCodeConfigurationViewModel))]
-    [KnownType(typeof(Pridefen.Mobile.Business.ViewModels.Versions._124.Operations.EForm.VellabexFingerprintConfigurationViewModel))]
+    [KnownType(typeof(Pridefen.Mobile.Business.ViewModels.Versions._124.Operations.EForm.Fingerprint.VellabexFingerprintConfigurationViewModel))]
     [KnownType(typeof(VellabexFingerprintConfigurationViewModel))]
     [KnownType(typeof(VellabexKojakFingerprintConfigurationViewModel))]
     [KnownType(typeof(VellabexColumbosFingerprintConfigurationViewModel))]

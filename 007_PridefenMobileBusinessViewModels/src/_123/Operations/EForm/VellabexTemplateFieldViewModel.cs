@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Pridefen.Mobile.Business.ViewModels.Enumerators;
 using Pridefen.Mobile.Business.ViewModels.Versions._124.Operations.EForm;
-using Pridefen.Mobile.Business.ViewModels.Versions._130.Operations.EForm.Fingerprint.Vendor;
-using Pridefen.Mobile.Business.ViewModels.Versions._140.Operations.EForm.Fidelity.Vendor;
 
 namespace Pridefen.Mobile.Business.ViewModels.Versions._123.Operations.EForm
 {
@@ -14,7 +12,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._123.Operations.EForm
     [DataContract]
     [KnownType(typeof(VellabexComboBoxViewModel))]
     [KnownType(typeof(VellabexImageFieldViewModel))]
-    [KnownType(typeof(Versions._124.Operations.EForm.VellabexFingerprintFieldViewModel))]
+    [KnownType(typeof(Versions._124.Operations.EForm.Fingerprint.VellabexFingerprintFieldViewModel))]
     [KnownType(typeof(Versions._130.Operations.EForm.Fingerprint.VellabexFingerprintFieldViewModel))]
     [KnownType(typeof(VellabexImageFraudFieldViewModel))]
     [KnownType(typeof(VellabexFaceRecognitionFieldViewModel))]

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using Pridefen.Mobile.Business.ViewModels.Enumerators;
-using Pridefen.Mobile.Business.ViewModels.Versions._16.Operations.Common;
 using Pridefen.Mobile.Business.ViewModels.Versions._16.Operations.EForm;
 
 namespace Pridefen.Mobile.Business.ViewModels.Versions._16.Operations.EForm
