@@ -58,6 +58,7 @@ namespace LocalizationConstants
         public static string message_login_empty_newpass = "message_login_empty_newpass";
         public static string message_login_empty_newpassconfirm = "message_login_empty_newpassconfirm";
         public static string message_connect_internet = "message_connect_internet";
+        public static string message_image_good_status = "message_image_good_status";
         public static string message_services_down = "message_services_down";
         public static string message_login_error = "message_login_error";
         public static string button_tutorial_skip = "button_tutorial_skip";

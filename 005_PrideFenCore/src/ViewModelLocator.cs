@@ -46,7 +46,7 @@ namespace PrideFen.Core
         {
             RegisterServices(SimpleIoc.Default);
             RegisterViewModels(SimpleIoc.Default);
-            ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
+            ServiceLocator.SetLocatorProvider(() => new SimpleIocServiceLocator(SimpleIoc.Default));
         }
         private void RegisterServices(SimpleIoc ioc)
         {

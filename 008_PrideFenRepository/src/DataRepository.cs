@@ -345,9 +345,9 @@ namespace PrideFen.Repository
 
             EForm cacheData = await _cacheService.Load(pOperationId + "_new", (EForm)null);
 
-            // The cached form counts only if its ID matches the suffixed key. Otherwise the form
+            // The cached form counts only if its ID matches the operation. Otherwise the form
             // is fetched again from the web.
-            if (cacheData != null && cacheData.ID == pOperationId + "_new")
+            if (cacheData != null && cacheData.ID == pOperationId)
             {
                 _memoryService.Set(pOperationId + "_new", cacheData);
                 return new EFormResponse(cacheData);

@@ -29,6 +29,9 @@ namespace PrideFen.Core.Controllers
 
         public string TmpImage { get; set; }
 
+        public int CurrentAttemptTimeout { get; set; }
+        public int CurrentWhistleCounter { get; set; }
+
         /// <summary>
         /// True only once the index has passed the minimum, e.g. with 2 required pictures it
         /// becomes true at index 3.

@@ -481,7 +481,7 @@ namespace PrideFen.Core.Managers
                 var notificationService = SimpleIoc.Default.GetInstance<INotificationService>();
                 if (notificationService.HasReceivedRequestForNewOperations())
                 {
-                    notificationService.ProcessPushOperationUpdateNotificationAsync();
+                    notificationService.ProcessPushOperationUpdateNotificationAsync(null);
                 }
                 var backgroundSyncFolder = await GetBackgroundSyncFolder();
                 var userEformFolder = await backgroundSyncFolder.GetFolderAsync(SessionManager.Session.User.UserName);
@@ -568,9 +568,9 @@ namespace PrideFen.Core.Managers
                 else
                 {
                     await
-                        DialogService.ShowErrorOnUIThread(ex.Message,
-                            buttonCaption: LocalizationService.GetTextFor(LC.button_confirm),
-                            executeClick: async () =>
+                        DialogService.ShowErrorOnUIThread(ex.Message, null, null,
+                            buttonConfirmText: LocalizationService.GetTextFor(LC.button_confirm),
+                            afterHideCallback: async () =>
                             {
                                 IsSyncing = false;
                                 NavigationService.NavigateTo("Login");
@@ -605,9 +605,9 @@ namespace PrideFen.Core.Managers
                 else
                 {
                     await
-                        DialogService.ShowErrorOnUIThread(ex.Message,
-                            buttonCaption: LocalizationService.GetTextFor(LC.button_confirm),
-                            executeClick: () =>
+                        DialogService.ShowErrorOnUIThread(ex.Message, null, null,
+                            buttonConfirmText: LocalizationService.GetTextFor(LC.button_confirm),
+                            afterHideCallback: () =>
                             {
                                 IsSyncing = false;
                                 NavigationService.NavigateTo("Login");

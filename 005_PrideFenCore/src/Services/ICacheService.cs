@@ -12,9 +12,9 @@ namespace PrideFen.Core.Services
         string AcceptanceTermsName { get; }
         string FormTemplateName { get; }
 
-        Task Save<T>(string key, T t);
+        Task Save<T>(string key, T value);
 
-        Task<T> Load<T>(string key, T defaultT);
+        Task<T> Load<T>(string key, T defaultValue = default(T));
 
         Task Remove(string key);
 

@@ -3,6 +3,13 @@ using System.Threading.Tasks;
 namespace PrideFen.Core.UseCases
 {
     /// <summary>
+    /// Common base of every use case, whatever its request and result.
+    /// </summary>
+    public interface IUseCase
+    {
+    }
+
+    /// <summary>
     /// A use case that needs no input. It extends the non-generic IUseCase, so both shapes can be
     /// handled through that type.
     /// </summary>

@@ -30,12 +30,6 @@ using static PrideFen.Core.Managers.SessionManager;
 
 namespace PrideFen.Core.ViewModels
 {
-    /// <summary>
-    /// Receives the keywords of both fields in a failed two-field rule, together with the rule's
-    /// message.
-    /// </summary>
-    public delegate void OnErrorDelegate(string keyword1, string keyword2, string error);
-
     [Preserve(AllMembers = true)]
     public class EFormViewModel : XViewModel
     {

@@ -116,7 +116,7 @@ namespace PrideFen.Core.ViewModels
                     }
                     MyPerformanceEntry entry = new MyPerformanceEntry(chart);
                     entry.Id = id;
-                    entry.Collapsed = _sharedPreferencesService.GetBool(id, defValue: false);
+                    entry.Collapsed = _sharedPreferencesService.GetBool(id, defaultValue: false);
                     collection.Add(entry);
                 }
                     

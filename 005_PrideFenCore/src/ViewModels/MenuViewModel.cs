@@ -594,8 +594,8 @@ namespace PrideFen.Core.ViewModels
             get => _notificationsEnabled;
             set
             {
-                if (Set(propertyName: nameof(NotificationsEnabled), field: ref _notificationsEnabled, newValue: value,
-                    broadcast: false))
+                if (Set(nameof(NotificationsEnabled), ref _notificationsEnabled, value,
+                    false))
                 {
                     RaisePropertyChanged(propertyName: "NotificationsEnabled");
                 }
@@ -799,7 +799,7 @@ namespace PrideFen.Core.ViewModels
             }
 
             // Every modal closes in all cases, whether or not the user was in reset state.
-            _navigationService.DismissAll(animated: false);
+            _navigationService.DismissAll(dismissTwoModal: false);
             IsBusy = false;
         }
 
@@ -1337,7 +1337,7 @@ namespace PrideFen.Core.ViewModels
                     // their own flag. For "ana" the key is "ana_tutorial_seen". The default is
                     // false when no value is stored.
                     var hasTutorialBeenSeen =
-                        await _cacheService.Load(cacheKey: $"{Username}{TutorialSeenKey}", defaultValue: false);
+                        await _cacheService.Load(key: $"{Username}{TutorialSeenKey}", defaultValue: false);
 
                     if (hasTutorialBeenSeen)
                     {
@@ -1348,11 +1348,11 @@ namespace PrideFen.Core.ViewModels
                     {
                         // The flag is saved before the tutorial opens, so it shows only once per
                         // user.
-                        await _cacheService.Save(cacheKey: $"{Username}{TutorialSeenKey}", objectToCache: true);
+                        await _cacheService.Save(key: $"{Username}{TutorialSeenKey}", value: true);
                         _navigationService.NavigateTo(pageKey: "TutorialID");
                     }
 
-                    _navigationService.DismissAll(animated: false);
+                    _navigationService.DismissAll(dismissTwoModal: false);
                 }
 
                 // The typed passwords are dropped from the view model once the attempt is over,

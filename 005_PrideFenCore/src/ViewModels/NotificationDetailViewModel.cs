@@ -122,9 +122,9 @@ namespace PrideFen.Core.ViewModels
                         if (operation != null)
                         {
 
-                            if (operation is VellabexOpMobileViewDocumentViewModel)
+                            if (operation is Pridefen.Mobile.Business.ViewModels.Versions._124.Operations.OnDocuments.VellabexOpMobileViewDocumentViewModel)
                             {
-                                var operationView = (VellabexOpMobileViewDocumentViewModel)operation;
+                                var operationView = (Pridefen.Mobile.Business.ViewModels.Versions._124.Operations.OnDocuments.VellabexOpMobileViewDocumentViewModel)operation;
                                 viewableFields = operationView.ViewableFields;
                                 // MetadataEndpoint is kept on the view model and later used by
                                 // GetMetadataForAmend, so FillNotification must run first.

@@ -801,9 +801,9 @@ namespace PrideFen.Core.ViewModels
                                 {
                                     auxNot.DocMobileChangeOp = op as VellabexOpMobileChangeDocumentWorkflowViewModel;
                                 }
-                                else if (op is VellabexOpMobileViewDocumentViewModel)
+                                else if (op is Pridefen.Mobile.Business.ViewModels.Versions._124.Operations.OnDocuments.VellabexOpMobileViewDocumentViewModel)
                                 {
-                                    auxNot.DocViewOp = op as VellabexOpMobileViewDocumentViewModel;
+                                    auxNot.DocViewOp = op as Pridefen.Mobile.Business.ViewModels.Versions._124.Operations.OnDocuments.VellabexOpMobileViewDocumentViewModel;
                                 }
 
                             }

@@ -34,9 +34,9 @@ namespace PrideFen.Core.Services.Interfaces
         /// <summary>
         /// Gets a single-plural term with the Indicates the current association.
         /// </summary>
-        /// <param name="term">The term to translate.</param>
+        /// <param name="id">The term to translate.</param>
         /// <param name="count">the number of term count to translate.</param>
-        string GetTextFor(string term, int count = 1);
+        string GetTextFor(string id, int count = 1);
 
         /// <summary>
         /// Gets a single-plural term with the Indicates the current association.
@@ -49,9 +49,9 @@ namespace PrideFen.Core.Services.Interfaces
         /// <summary>
         /// Gets a list of terms that contains the key to be processed by the application as if were array.
         /// </summary>
-        /// <param name="term">The term to translate.</param>
+        /// <param name="id">The term to translate.</param>
         /// <returns>String array with translation.</returns>
-        string[] GetTextArrayFor(string term);
+        string[] GetTextArrayFor(string id);
 
         /// <summary>
         /// Inits the localization service in the language.

@@ -68,6 +68,11 @@ namespace PrideFen.Core.Services.Interfaces
         Task ShowInfo(string message, string buttonConfirmText, string buttonCancelText, Action<bool> afterHideCallbackWithResult = null);
 
         /// <summary>
+        /// Asks a yes/no question; the yes callback runs when the user confirms.
+        /// </summary>
+        Task ShowQuestion(string message, string buttonNoText, string buttonYesText, Action afterNoCallback, Func<Task> afterYesCallback);
+
+        /// <summary>
         /// Shows the info.
         /// </summary>
 		Task ShowInfo(string message, string buttonConfirmText = "OK", Action afterHideCallback = null);

@@ -199,12 +199,12 @@ namespace PrideFen.Core.Services.MockWebServices
 			// TemplateFieldID must be set before the cross-field validation is built, because that
 			// validation copies the IDs by value when it is created.
 			template1.TemplateFieldID = 1;
-			template1.ValidationRegex = new List<PrideFen.Core.Models.ValidationConfiguration> () { validation1 };
+			template1.ValidationRegex = new List<PrideFen.Core.Models.EForms.Validations.ValidationConfiguration> () { validation1 };
 
 			var template2 = TextTemplateField ();
 			template2.Title = "Email (Validated by regex) and starts with a number";
 			template2.TemplateFieldID = 2;
-			template2.ValidationRegex = new List<PrideFen.Core.Models.ValidationConfiguration> () { validation1, validation2 };
+			template2.ValidationRegex = new List<PrideFen.Core.Models.EForms.Validations.ValidationConfiguration> () { validation1, validation2 };
 
 			// ID1 and ID2 point at TemplateFieldID values. They stay correct only while those IDs
 			// are unique within the form, here 1 and 2.
@@ -224,12 +224,12 @@ namespace PrideFen.Core.Services.MockWebServices
 			var template3 = TextTemplateField ();
 			template3.Title = "3 Email (Validated by regex)";
 			template3.TemplateFieldID = 3;
-			template3.ValidationRegex = new List<PrideFen.Core.Models.ValidationConfiguration> () { validation1 };
+			template3.ValidationRegex = new List<PrideFen.Core.Models.EForms.Validations.ValidationConfiguration> () { validation1 };
 
 			var template4 = TextTemplateField ();
 			template4.Title = "4 Email (Validated by regex) and starts with a number";
 			template4.TemplateFieldID = 4;
-			template4.ValidationRegex = new List<PrideFen.Core.Models.ValidationConfiguration> () { validation1, validation2 };
+			template4.ValidationRegex = new List<PrideFen.Core.Models.EForms.Validations.ValidationConfiguration> () { validation1, validation2 };
 
 			var validation4 = new VellabexMultipleFieldLogicValidationConfiguration () {
 				ID1 = template3.TemplateFieldID,

@@ -98,7 +98,7 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
         /// configuration is not an ImageCaptureConfiguration. SavePhotos then does no resizing and
         /// uses compression 80.
         /// </summary>
-        private ImageComponent(string title, PrideFen.Core.Models.Configuration configuration, int minNumberPhotos, int maxNumberPhotos, int templateID, PrideFen.Core.Models.EForms.FieldGroups.Fields.FieldSource fieldSource, List<PrideFen.Core.Models.EForms.FieldGroups.Fields.Image> images, string warningMessage, bool checkFraudImageCapture = false, bool checkFaceDetectionCapture = false)
+        private ImageComponent(string title, PrideFen.Core.Models.EForms.FieldGroups.Configurations.Configuration configuration, int minNumberPhotos, int maxNumberPhotos, int templateID, PrideFen.Core.Models.EForms.FieldGroups.Fields.FieldSource fieldSource, List<PrideFen.Core.Models.EForms.FieldGroups.Fields.Image> images, string warningMessage, bool checkFraudImageCapture = false, bool checkFaceDetectionCapture = false)
         {
 
             this.Title = title ?? "";

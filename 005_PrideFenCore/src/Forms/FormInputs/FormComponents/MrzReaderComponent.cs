@@ -57,7 +57,7 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
 
         private Shortcut _shortcut;
 
-        public FieldSource SourceFormat { get; set; }
+        public PrideFen.Core.Models.EForms.FieldGroups.Fields.FieldSource SourceFormat { get; set; }
 
         public bool SucessfullMRZCapture
         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using PrideFen.Core.Models.EForms.FieldGroups;
 using PrideFen.Core.Models.EForms.Submission;
+using PrideFen.Core.Models.EForms.Validations;
 
 namespace PrideFen.Core.Models.EForms.Submission
 {

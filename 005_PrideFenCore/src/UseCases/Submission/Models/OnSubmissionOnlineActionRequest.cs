@@ -19,7 +19,7 @@ namespace PrideFen.Core.UseCases.Submission.Models
 		public List<FieldsData> FieldsToPopulateData { get; set; }
 		public PrideFen.Core.Models.Environment Environment { get; set; }
 
-		public OnSubmissionOnlineActionRequest(EndPoint endPoint, List<FieldsData> fieldsToValidateData, List<FieldsData> fieldsToPopulateData, PrideFen.Core.Models.Environment environment)
+		public OnSubmissionOnlineActionRequest(EndPoint endPoint, List<FieldsData> fieldsToValidateData, List<FieldsData> fieldsToPopulateData, PrideFen.Core.Models.Environment environment = null)
 		{
 			EndPoint = endPoint;
 			FieldsToValidateData = fieldsToValidateData;

@@ -10,6 +10,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Enumerators
     {
         Mandatory = 0,
         Hidden = 1,
-        ReadOnly = 2
+        ReadOnly = 2,
+        Values = 3
     }
 }
