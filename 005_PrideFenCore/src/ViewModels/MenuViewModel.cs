@@ -795,7 +795,7 @@ namespace PrideFen.Core.ViewModels
                 SessionManager.Logout();
                 await _logoutUseCase.ExecuteAsync();
 
-                await _dialogService.ShowError(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.error_changing_password), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                await _dialogService.ShowError(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.error_changing_password), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
             }
 
             // Every modal closes in all cases, whether or not the user was in reset state.
@@ -978,7 +978,7 @@ namespace PrideFen.Core.ViewModels
             // would leave them pending.
             if (CanSwitchUser)
             {
-                _dialogService.ShowInfo(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_switchuser_dialog), pAcceptButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_yes), pCancelButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_no), pOnClose: accept =>
+                _dialogService.ShowInfo(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_switchuser_dialog), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_yes), buttonCancelText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_no), afterHideCallbackWithResult: accept =>
                 {
                     if(accept) {
                         ClearAndGoToLogin();
@@ -987,7 +987,7 @@ namespace PrideFen.Core.ViewModels
             }
             else
             {
-                _dialogService.ShowInfo(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_switchuser_pendingsync), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm));
+                _dialogService.ShowInfo(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_switchuser_pendingsync), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm));
             }
         }
 
@@ -1022,7 +1022,7 @@ namespace PrideFen.Core.ViewModels
             // Index 1 must exist in the array of about text, or this throws. The version is added
             // to that line.
             aboutText[1] += " " + _deviceDataService.GetApplicationVersion();
-            _dialogService.ShowAboutDialog(pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pTitle: _localizationService.GetTextFor(id: LocalizationConstants.LC.about_title), pAboutText: aboutText, pAppVersion: _deviceDataService.GetApplicationVersion());
+            _dialogService.ShowAboutDialog(buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), title: _localizationService.GetTextFor(id: LocalizationConstants.LC.about_title), bodyStrings: aboutText, appVersion: _deviceDataService.GetApplicationVersion());
         }
 
         /// <summary>
@@ -1088,7 +1088,7 @@ namespace PrideFen.Core.ViewModels
 
             // Cancel is shown only for users in reset state, and in ChangePassword, cancelling
             // sends them to the login page.
-            _dialogService.ShowChangePasswordDialog(pOldPasswordHint: _localizationService.GetTextFor(id: LocalizationConstants.LC.hint_old_password), pNewPasswordHint: _localizationService.GetTextFor(id: LocalizationConstants.LC.hint_new_password), pRepeatPasswordHint: _localizationService.GetTextFor(id: LocalizationConstants.LC.hint_repeat_password), pConfirmButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pCancelButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_cancel), pShowCancel: SessionManager.Session.User.IsReset, pOnClose: ChangePassword);
+            _dialogService.ShowChangePasswordDialog(oldpasslabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.hint_old_password), newpasslabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.hint_new_password), repeatpasslabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.hint_repeat_password), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), buttonCancelText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_cancel), passwordReset: SessionManager.Session.User.IsReset, afterHideCallbackWithResult: ChangePassword);
         }
 
         /// <summary>
@@ -1132,7 +1132,7 @@ namespace PrideFen.Core.ViewModels
                 // sent to the server.
                 if (ProfileFilledDataHasErrors)
                 {
-                    await _dialogService.ShowError(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.profile_data_has_errors), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                    await _dialogService.ShowError(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.profile_data_has_errors), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                     return;
                 }
 
@@ -1144,7 +1144,7 @@ namespace PrideFen.Core.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    await _dialogService.ShowError(pMessage: ex.Message, pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                    await _dialogService.ShowError(message: ex.Message, buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                     return;
                 }
 
@@ -1169,7 +1169,7 @@ namespace PrideFen.Core.ViewModels
                 SessionManager.Session.User.Culture = profileChanged.Language;
                 // The saved event and the language switch wait until the user closes the success
                 // dialog. The finally block below may clear IsBusy before that close happens.
-                await _dialogService.ShowSuccess(pMessage: successMessage, pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: async () =>
+                await _dialogService.ShowSuccess(message: successMessage, buttonText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: async () =>
                 {
                     ProfileDataSavedEvent?.Invoke(sender: this, e: EventArgs.Empty);
 
@@ -1213,7 +1213,7 @@ namespace PrideFen.Core.ViewModels
             }
             catch (Exception ex)
             {
-                await _dialogService.ShowError(pMessage: ex.Message, pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                await _dialogService.ShowError(message: ex.Message, buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                 return false;
             }
             finally
@@ -1256,37 +1256,37 @@ namespace PrideFen.Core.ViewModels
 
                 if (string.IsNullOrWhiteSpace(value: Username))
                 {
-                    await _dialogService.ShowError(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_login_empty_username), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                    await _dialogService.ShowError(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_login_empty_username), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                     return;
                 }
 
                 if (string.IsNullOrWhiteSpace(value: OldPassword))
                 {
-                    await _dialogService.ShowError(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_login_empty_password), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                    await _dialogService.ShowError(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_login_empty_password), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                     return;
                 }
 
                 if (string.IsNullOrWhiteSpace(value: NewPassword))
                 {
-                    await _dialogService.ShowError(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_login_empty_password), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                    await _dialogService.ShowError(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_login_empty_password), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                     return;
                 }
 
                 if (string.IsNullOrWhiteSpace(value: RepNewPassword))
                 {
-                    await _dialogService.ShowError(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_login_empty_password), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                    await _dialogService.ShowError(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_login_empty_password), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                     return;
                 }
 
                 if (NewPassword != RepNewPassword)
                 {
-                    await _dialogService.ShowError(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.error_different_passwords), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                    await _dialogService.ShowError(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.error_different_passwords), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                     return;
                 }
 
                 if (OldPassword == NewPassword)
                 {
-                    await _dialogService.ShowError(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.error_equal_passwords), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                    await _dialogService.ShowError(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.error_equal_passwords), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                     return;
                 }
 
@@ -1294,7 +1294,7 @@ namespace PrideFen.Core.ViewModels
                 // reported even when offline.
                 if (!CrossConnectivity.Current.IsConnected)
                 {
-                    await _dialogService.ShowError(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_connect_internet), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                    await _dialogService.ShowError(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_connect_internet), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                     return;
                 }
 
@@ -1313,7 +1313,7 @@ namespace PrideFen.Core.ViewModels
                     // in reset state.
                     if (!passwordChanged)
                     {
-                        await _dialogService.ShowError(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.error_changing_password), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                        await _dialogService.ShowError(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.error_changing_password), buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                         IsBusy = false;
                         return;
                     }
@@ -1329,7 +1329,7 @@ namespace PrideFen.Core.ViewModels
 
                 if (exception != null)
                 {
-                    await _dialogService.ShowError(pMessage: exception.Message, pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), pOnClose: null);
+                    await _dialogService.ShowError(message: exception.Message, buttonConfirmText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm), afterHideCallback: null);
                 }
                 else
                 {
@@ -1341,7 +1341,7 @@ namespace PrideFen.Core.ViewModels
 
                     if (hasTutorialBeenSeen)
                     {
-                        await _dialogService.ShowSuccess(pMessage: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_password_change_success), pButtonLabel: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm));
+                        await _dialogService.ShowSuccess(message: _localizationService.GetTextFor(id: LocalizationConstants.LC.message_password_change_success), buttonText: _localizationService.GetTextFor(id: LocalizationConstants.LC.button_confirm));
                         _navigationService.NavigateTo(pageKey: "EFormListId");
                     }
                     else

@@ -6,7 +6,6 @@ namespace PrideFen.Core.Services.MockWebServices
 	using PrideFen.Core.Models.EForms.Validations;
 	using PrideFen.Core.Models.EForms.FieldGroups;
 	using PrideFen.Core.Models.EForms.FieldGroups.Fields;
-	using PrideFen.Core.Models.EForms.Configurations;
 	using PrideFen.Core.Models.Inputs.Configurations;
 	using PrideFen.Core.Models.EForms;
 

@@ -60,7 +60,7 @@ namespace PrideFen.Services {
 	/// </summary>
 	[PrideFen.Core.PreserveAttribute(AllMembers = true)]
 	public class PridefenWebService: PrideFen.Core.Services.Interfaces.IWebService {
-		public static string QA_Ip = "172.16.9.6";
+		public static string QA_Ip = System.Environment.GetEnvironmentVariable("PRIDEFEN_QA_IP") ?? "172.16.9.6";
 
 		public class AppEndpoints {
 			public string AuthEndpoint { get; set; }
@@ -123,7 +123,7 @@ namespace PrideFen.Services {
 			}}
 		};
 
-		public static AppEndpointTypes CurrEndpointType = AppEndpointTypes.PROD;
+		public static AppEndpointTypes CurrEndpointType = System.Enum.TryParse(System.Environment.GetEnvironmentVariable("PRIDEFEN_ENDPOINT"), true, out AppEndpointTypes lEndpointType) ? lEndpointType : AppEndpointTypes.PROD;
 
 		/// <summary>
 		/// Resolved once when the type is initialised. Changing CurrEndpointType afterwards does

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
-using PrideFen.Core.Models.EForms.Configurations;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
 
 namespace PrideFen.Core.Forms.FormInputs.FormComponents

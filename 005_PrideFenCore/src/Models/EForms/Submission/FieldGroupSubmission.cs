@@ -15,6 +15,7 @@ namespace PrideFen.Core.Models.EForms.Submission
 		public List<ValidationConfiguration> Validation;
 		public Int32 Page;
 		public String Title;
+		public FieldGroupSubmission() { }
 		/// <summary>
 		/// Throws when fieldGroup.TemplateFields is null.
 		/// </summary>
