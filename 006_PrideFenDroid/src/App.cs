@@ -10,6 +10,7 @@ using Android.Widget;
 using GalaSoft.MvvmLight.Ioc;
 using PrideFen.Core.Bundle;
 using PrideFen.Core.Enums;
+using PrideFen.Core;
 using PrideFen.Core.Forms.FormInputs.FormComponents;
 using PrideFen.Core.Managers;
 using PrideFen.Core.Models;

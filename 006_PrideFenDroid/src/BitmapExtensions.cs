@@ -143,7 +143,7 @@ namespace PrideFen.Droid
             return await BitmapFactory.DecodeResourceAsync(res, resourceID, options);
         }
 
-        public static Bitmap LoadScaledDownBitmapForDisplay(string path,
+        public static Bitmap LoadScaledDownBitmapForDisplay(this string path,
             int reqWidth, int reqHeight)
         {
             var options = new BitmapFactory.Options();

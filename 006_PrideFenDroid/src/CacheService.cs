@@ -5,7 +5,7 @@ using PCLStorage;
 using PrideFen.Core.Services;
 using Plugin.Connectivity;
 using PrideFen.Core;
-using ImageDownloader;
+using static PrideFen.Droid.ImageDownloader;
 
 namespace PrideFen.Droid
 {

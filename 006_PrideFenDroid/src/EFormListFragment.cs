@@ -216,7 +216,7 @@ namespace PrideFen.Droid
 		{
 			switch (propertyChangedEventArgs.PropertyName)
 			{
-				case nameof(XViewModel.IsBusy):
+				case nameof(EFormListViewModel.IsBusy):
 						SetBusy(_viewModel.IsBusy);
 					break;
 				case nameof(_viewModel.NewNotificationsCountText):

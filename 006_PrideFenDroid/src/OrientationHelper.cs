@@ -13,9 +13,9 @@ namespace PrideFen.Droid
         {
             switch (deviceOrientation)
             {
-                case Orientation.Default:
+                case Orientation.Portrait:
                     return ScreenOrientation.SensorPortrait;
-                case Orientation.Horizontal:
+                case Orientation.Landscape:
                     return ScreenOrientation.SensorLandscape;
 
                 default: return ScreenOrientation.FullSensor;

@@ -14,6 +14,7 @@ using GalaSoft.MvvmLight.Helpers;
 using PrideFen.Core.Forms.FormInputs;
 using PrideFen.Core.Forms.FormInputs.ComponentsInterfaces;
 using PrideFen.Core.Forms.FormInputs.FormComponents;
+using PrideFen.Droid.Services;
 
 namespace PrideFen.Droid
 {

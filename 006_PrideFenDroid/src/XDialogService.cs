@@ -203,7 +203,7 @@ namespace PrideFen.Droid
             mProgressDialog.Progress = 0;
             mProgressDialog.SetProgressStyle(ProgressDialogStyle.Horizontal);
 
-            var xProgress = new VellabexProgress(maxProgress: mProgressDialog.Max, numberOfSteps: progressSteps)
+            var xProgress = new VellabexProgress(maxProgress: mProgressDialog.Max, progressSteps: progressSteps)
             {
                 Title = title
             };
@@ -746,7 +746,7 @@ namespace PrideFen.Droid
         /// Raises the update for the currently locked dialog; exceptions from the handler are
         /// caught and dropped so the caller's download flow keeps running.
         /// </summary>
-        public void ChangeLockedDialogText(string dialogText, bool clickable, string buttonText, Action cancelDownloadAction)
+        public void ChangeLockedDialogText(string dialogText, bool clickable, string buttonText, Action cancelDownloadAction = null)
 		{
 			try
 			{

@@ -8,6 +8,8 @@ namespace PrideFen.Core.Helpers
         None = 1,
         NewOperations,
         NewAppVersion,
-        SimpleText
+        SimpleText,
+        NewEForm,
+        AdvancedPushUploadFinished
     }
 }

@@ -7,6 +7,7 @@ namespace PrideFen.Core.Models
         /// </summary>
         WSQ = 1, 
         JPEG, 
-        BMP
+        BMP,
+        PNG
     }
 }

@@ -7,6 +7,7 @@ namespace PrideFen.Core.Models
     {
         Null,
         Enroll,
-        Verify
+        Verify,
+        FullHand
     }
 }

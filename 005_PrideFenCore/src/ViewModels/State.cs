@@ -11,6 +11,7 @@ namespace PrideFen.Core.ViewModels
         Normal,
         Selected,
         Unseen,
-        Error
+        Error,
+        Warning
     }
 }

@@ -14,7 +14,7 @@ using PrideFen.Core.Services;
 using PrideFen.Core.Services.Interfaces;
 using PrideFen.Droid.Fragments;
 using PrideFen.Droid.Services;
-using static LocalizationConstants;
+using LocalizationConstants;
 
 namespace PrideFen.Droid.Activities
 {

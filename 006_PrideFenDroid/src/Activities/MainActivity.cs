@@ -1699,7 +1699,7 @@ namespace PrideFen.Droid.Activities
                 _component.Value = result.Text;
                 // QR codes go through ReadQRCodeContent. Every other format finishes with
                 // ReadingCompleted.
-                if (_component.SourceFormat == FieldSource.QRCode)
+                if (_component.SourceFormat == FieldSource.QrCode)
                 {
                     this._component.ReadQRCodeContent();
                 }
@@ -1724,11 +1724,11 @@ namespace PrideFen.Droid.Activities
             {
                 return BarcodeFormat.All_1D;
             }
-            if (sourceType == FieldSource.PDF417)
+            if (sourceType == FieldSource.Pdf417)
             {
                 return BarcodeFormat.PDF_417;
             }
-            if (sourceType == FieldSource.QRCode)
+            if (sourceType == FieldSource.QrCode)
             {
                 return BarcodeFormat.QR_CODE;
             }

@@ -172,7 +172,7 @@ namespace PrideFen.Droid.Fragments
 
         private PridefenMorphoCaptureInputContainer inputContainer { get; set; }
 
-        public FingerprintProcessType captureType { get; set; }
+        public PrideFen.Core.Models.FingerprintProcessType captureType { get; set; }
 
         public string strMessage { get; set; }
 
@@ -271,45 +271,45 @@ namespace PrideFen.Droid.Fragments
             {
                 switch (finger.FingerType)
                 {
-                    case FingerType.LeftThumb:
+                    case FingerType.L1:
                         // These lambdas are not removed before being added. If the view is created
                         // again on the same instance, one tap runs the handler twice.
                         leftFinger1Button.Click += (sender, e) => ContinueToUseDeviceOnClick(sender, e, finger, "Left thumb");
                         ColorizeButton(leftFinger1Button, 1);
                         break;
-                    case FingerType.LeftIndexFinger:
+                    case FingerType.L2:
                         leftFinger2Button.Click += (sender, e) => ContinueToUseDeviceOnClick(sender, e, finger, "Left index finger");
                         ColorizeButton(leftFinger2Button, 1);
                         break;
-                    case FingerType.LeftMiddle:
+                    case FingerType.L3:
                         leftFinger3Button.Click += (sender, e) => ContinueToUseDeviceOnClick(sender, e, finger, "Left middle finger");
                         ColorizeButton(leftFinger3Button, 1);
                         break;
-                    case FingerType.LeftRingFinger:
+                    case FingerType.L4:
                         leftFinger4Button.Click += (sender, e) => ContinueToUseDeviceOnClick(sender, e, finger, "Left ring finger");
                         ColorizeButton(leftFinger4Button, 1);
                         break;
-                    case FingerType.LeftLittleFinger:
+                    case FingerType.L5:
                         leftFinger5Button.Click += (sender, e) => ContinueToUseDeviceOnClick(sender, e, finger, "Left little finger");
                         ColorizeButton(leftFinger5Button, 1);
                         break;
-                    case FingerType.RightThumb:
+                    case FingerType.R1:
                         rightFinger1Button.Click += (sender, e) => ContinueToUseDeviceOnClick(sender, e, finger, "Right thumb");
                         ColorizeButton(rightFinger1Button, 1);
                         break;
-                    case FingerType.RightIndexFinger:
+                    case FingerType.R2:
                         rightFinger2Button.Click += (sender, e) => ContinueToUseDeviceOnClick(sender, e, finger, "Right index finger");
                         ColorizeButton(rightFinger2Button, 1);
                         break;
-                    case FingerType.RightMiddle:
+                    case FingerType.R3:
                         rightFinger3Button.Click += (sender, e) => ContinueToUseDeviceOnClick(sender, e, finger, "Right middle finger");
                         ColorizeButton(rightFinger3Button, 1);
                         break;
-                    case FingerType.RightRingFinger:
+                    case FingerType.R4:
                         rightFinger4Button.Click += (sender, e) => ContinueToUseDeviceOnClick(sender, e, finger, "Right ring finger");
                         ColorizeButton(rightFinger4Button, 1);
                         break;
-                    case FingerType.RightLittleFinger:
+                    case FingerType.R5:
                         rightFinger5Button.Click += (sender, e) => ContinueToUseDeviceOnClick(sender, e, finger, "Right little finger");
                         ColorizeButton(rightFinger5Button, 1);
                         break;
@@ -933,15 +933,15 @@ namespace PrideFen.Droid.Fragments
                             // The file type set in the configuration chooses the encoding. Png and
                             // Bmp both go through the BMP encoder and are saved with the "bmp"
                             // extension. Any other type saves nothing.
-                            if (_fingerprintReaderInput.FingerprintReaderComponent.Configuration.FileType == FingerprintImageType.Wsq)
+                            if (_fingerprintReaderInput.FingerprintReaderComponent.Configuration.FileType == PrideFen.Core.Models.FingerprintImageType.WSQ)
                             {
                                 _SaveWsqImage(ToByteArray(segmentImageDataArray[i].Buffer), segmentImageDataArray[i], fingerNames[i]);
                             }
-                            else if (_fingerprintReaderInput.FingerprintReaderComponent.Configuration.FileType == FingerprintImageType.Png)
+                            else if (_fingerprintReaderInput.FingerprintReaderComponent.Configuration.FileType == PrideFen.Core.Models.FingerprintImageType.PNG)
                             {
                                 _SaveBitmapImage(segmentImageDataArray[i].ToBitmap(), fingerNames[i]);
                             }
-                            else if (_fingerprintReaderInput.FingerprintReaderComponent.Configuration.FileType == FingerprintImageType.Bmp)
+                            else if (_fingerprintReaderInput.FingerprintReaderComponent.Configuration.FileType == PrideFen.Core.Models.FingerprintImageType.BMP)
                             {
                                 _SaveBitmapImage(segmentImageDataArray[i].ToBitmap(), fingerNames[i]);
                             }

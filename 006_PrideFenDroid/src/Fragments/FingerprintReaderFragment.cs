@@ -167,47 +167,47 @@ namespace PrideFen.Droid.Fragments
                 switch (finger.FingerType)
                 {
                     //Left
-                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.LEFT_THUMB:
+                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.L1:
                         // The lambda captures this iteration's finger. The C# foreach variable is
                         // fresh on each pass, so each button reports its own step rather than the
                         // last one.
                         leftFinger1Button.Click += (object sender, EventArgs e) => ContinueToUseDeviceOnClick(sender, e, finger, "Left thumb");
                         ColorizeButton(leftFinger1Button, 1);
                         break;
-                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.LEFT_INDEX:
+                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.L2:
                         leftFinger2Button.Click += (object sender, EventArgs e) => ContinueToUseDeviceOnClick(sender, e, finger, "Left index finger");
                         ColorizeButton(leftFinger2Button, 1);
                         break;
-                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.LEFT_MIDDLE:
+                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.L3:
                         leftFinger3Button.Click += (object sender, EventArgs e) => ContinueToUseDeviceOnClick(sender, e, finger, "Left middle finger");
                         ColorizeButton(leftFinger3Button, 1);
                         break;
-                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.LEFT_RING:
+                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.L4:
                         leftFinger4Button.Click += (object sender, EventArgs e) => ContinueToUseDeviceOnClick(sender, e, finger, "Left ring finger");
                         ColorizeButton(leftFinger4Button, 1);
                         break;
-                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.LEFT_LITTLE:
+                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.L5:
                         leftFinger5Button.Click += (object sender, EventArgs e) => ContinueToUseDeviceOnClick(sender, e, finger, "Left little finger");
                         ColorizeButton(leftFinger5Button, 1);
                         break;
                     //Right
-                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.RIGHT_THUMB:
+                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.R1:
                         rightFinger1Button.Click += (object sender, EventArgs e) => ContinueToUseDeviceOnClick(sender, e, finger, "Right thumb");
                         ColorizeButton(rightFinger1Button, 1);
                         break;
-                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.RIGHT_INDEX:
+                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.R2:
                         rightFinger2Button.Click += (object sender, EventArgs e) => ContinueToUseDeviceOnClick(sender, e, finger, "Right index finger");
                         ColorizeButton(rightFinger2Button, 1);
                         break;
-                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.RIGHT_MIDDLE:
+                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.R3:
                         rightFinger3Button.Click += (object sender, EventArgs e) => ContinueToUseDeviceOnClick(sender, e, finger, "Right middle finger");
                         ColorizeButton(rightFinger3Button, 1);
                         break;
-                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.RIGHT_RING:
+                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.R4:
                         rightFinger4Button.Click += (object sender, EventArgs e) => ContinueToUseDeviceOnClick(sender, e, finger, "Right ring finger");
                         ColorizeButton(rightFinger4Button, 1);
                         break;
-                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.RIGHT_LITTLE:
+                    case Pridefen.Mobile.Business.ViewModels.Enumerators.FingerType.R5:
                         rightFinger5Button.Click += (object sender, EventArgs e) => ContinueToUseDeviceOnClick(sender, e, finger, "Right little finger");
                         ColorizeButton(rightFinger5Button, 1);
                         break;
@@ -275,7 +275,7 @@ namespace PrideFen.Droid.Fragments
             fingerCaptureSuccess3Image.Visibility = ViewStates.Invisible;
 
             if (captureType == FingerprintProcessType.FullHand)
-                if (_fingerprintReaderInput.FingerprintReaderComponent.Configuration.FileType != FingerprintImageType.BASE64WSQ)
+                if (_fingerprintReaderInput.FingerprintReaderComponent.Configuration.FileType != FingerprintImageType.WSQ)
                 {
                     fingerCaptureSuccess1Image.SetBackgroundColor(Color.Gray);
                     fingerCaptureSuccess2Image.SetBackgroundColor(Color.Gray);
@@ -445,11 +445,11 @@ namespace PrideFen.Droid.Fragments
                             // and ends in the error path.
                             switch (fileType)
                             {
-                                case FingerprintImageType.BASE64WSQ:
+                                case FingerprintImageType.WSQ:
                                     inputContainer.CompressAlgo = CompressionAlgorithm.MorphoCompressWsq;
                                     ret = morphoDevice.GetImage(inputContainer.Timeout, inputContainer.AcquisitionThreshold, inputContainer.CompressAlgo, inputContainer.CompressRate, inputContainer.DetectModeChoice, inputContainer.LatentDetection, morphoImage, callbackCmd, callback);
                                     break;
-                                case FingerprintImageType.BASE64PNG:
+                                case FingerprintImageType.PNG:
                                     inputContainer.CompressAlgo = CompressionAlgorithm.MorphoNoCompress;
                                     templateList.ActivateFullImageRetrieving = true;
                                     ret = morphoDevice.Capture(inputContainer.Timeout,
@@ -475,11 +475,11 @@ namespace PrideFen.Droid.Fragments
                                 {
                                     switch (fileType)
                                     {
-                                        case FingerprintImageType.BASE64WSQ:
+                                        case FingerprintImageType.WSQ:
                                             var wsqBase64 = morphoImage.GetCompressedImage();
                                             _fingerprintReaderInput.AddCapturedImagesAsync(chosenFingerName, fileType.ToString().ToLower(), wsqBase64);
                                             break;
-                                        case FingerprintImageType.BASE64PNG:
+                                        case FingerprintImageType.PNG:
                                             // The last image in the list is taken. With three
                                             // acquisitions per enrollment, this is the final one.
                                             var image = templateList.GetImage(templateList.NbTemplate - 1);
@@ -656,7 +656,7 @@ namespace PrideFen.Droid.Fragments
                         // finger. Every other case lights only the middle indicator.
                         if (captureType == FingerprintProcessType.FullHand)
                         {
-                            if(_fingerprintReaderInput.FingerprintReaderComponent.Configuration.FileType != FingerprintImageType.BASE64WSQ)
+                            if(_fingerprintReaderInput.FingerprintReaderComponent.Configuration.FileType != FingerprintImageType.WSQ)
                             {
                                 if (acquisition == 1)
                                 {

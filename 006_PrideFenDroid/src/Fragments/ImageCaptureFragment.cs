@@ -1312,7 +1312,7 @@ namespace PrideFen.Droid.Fragments
 
             switch (color)
             {
-                case ImageColor.GrayScale:
+                case ImageColor.Grey:
                     if (effects.Contains(Camera.Parameters.EffectMono))
                     {
                         effect = Camera.Parameters.EffectMono;
@@ -1325,7 +1325,7 @@ namespace PrideFen.Droid.Fragments
                         effect = Camera.Parameters.EffectSepia;
                     }
                     break;
-                case ImageColor.None:
+                case ImageColor.Color:
                     effect = Camera.Parameters.EffectNone;
                     break;
             }

@@ -21,13 +21,13 @@ namespace PrideFen.Droid.Plugin
 
         public ICredentials Credentials { get; set; }
 
-        public NetworkRequest(string url, NetworkMethod method = NetworkMethod.NONE, System.Collections.Specialized.NameValueCollection query = null, Dictionary<string, string> headers = null, string content = null)
+        public NetworkRequest(string url, NetworkMethod method = NetworkMethod.NONE, System.Collections.Specialized.NameValueCollection query = null, Dictionary<string, string> headerParameters = null, string json = null)
         {
             Method = method;
             Url = url;
             Query = query;
-            Headers = headers;
-            Content = content;
+            Headers = headerParameters;
+            Content = json;
 
             AddQueryToUrl();
         }

@@ -165,7 +165,7 @@ namespace PrideFen.Droid.Services
         /// subsampled bitmap near the target size. A width or height of 0 means the source size for
         /// that side.
         /// </summary>
-        public byte[] ImageCompression(string filePath, int width, int height, MimeType mimeType = MimeType.Jpeg, bool keepRatio = true, int compressionPercentage = 80)
+        public byte[] ImageCompression(string filePath, int width, int height, MimeType mimeType = MimeType.JPEG, bool keepRatio = true, int compressionPercentage = 80)
         {
             Bitmap dst = null;
             BitmapFactory.Options opts = new BitmapFactory.Options();
@@ -264,7 +264,7 @@ namespace PrideFen.Droid.Services
             try
             {
                 stream = new MemoryStream();
-                Bitmap.CompressFormat format = (mimeType == MimeType.Jpeg) ? Bitmap.CompressFormat.Jpeg : Bitmap.CompressFormat.Png;
+                Bitmap.CompressFormat format = (mimeType == MimeType.JPEG) ? Bitmap.CompressFormat.Jpeg : Bitmap.CompressFormat.Png;
                 dst.Compress(format, compressionPercentage, stream);
             }
             catch (FileNotFoundException)
@@ -277,7 +277,7 @@ namespace PrideFen.Droid.Services
         /// Same sizing as the file-path overload, but it reads from bytes and applies no EXIF
         /// rotation.
         /// </summary>
-        public byte[] ImageCompression(byte[] src, int width, int height, MimeType mimeType = MimeType.Jpeg, bool keepRatio = true, int compressionPercentage = 80)
+        public byte[] ImageCompression(byte[] src, int width, int height, MimeType mimeType = MimeType.JPEG, bool keepRatio = true, int compressionPercentage = 80)
         {
             Bitmap dst = null;
             BitmapFactory.Options opts = new BitmapFactory.Options();
@@ -341,7 +341,7 @@ namespace PrideFen.Droid.Services
             try
             {
                 stream = new MemoryStream();
-                Bitmap.CompressFormat format = (mimeType == MimeType.Jpeg) ? Bitmap.CompressFormat.Jpeg : Bitmap.CompressFormat.Png;
+                Bitmap.CompressFormat format = (mimeType == MimeType.JPEG) ? Bitmap.CompressFormat.Jpeg : Bitmap.CompressFormat.Png;
                 dst.Compress(format, compressionPercentage, stream);
             }
             catch (FileNotFoundException)

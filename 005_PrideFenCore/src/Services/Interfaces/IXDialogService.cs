@@ -141,6 +141,6 @@ namespace PrideFen.Core.Services.Interfaces
         /// <param name="dialogText"></param>
         /// <param name="clickable"></param>
         /// <param name="buttonText"></param>
-        void ChangeLockedDialogText(string dialogText, bool clickable, string buttonText, Action cancelDownloadAction);
+        void ChangeLockedDialogText(string dialogText, bool clickable, string buttonText, Action cancelDownloadAction = null);
     }
 }

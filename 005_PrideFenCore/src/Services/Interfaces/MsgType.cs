@@ -15,7 +15,10 @@ namespace PrideFen.Core.Services.Interfaces
         Normal,
         HelpDesk,
         Info,
-        UpdateVersion
+        UpdateVersion,
+        Help,
+        Question,
+        ValidationError
 
     };
 

@@ -5,6 +5,7 @@ using PrideFen.Core.Exceptions;
 using PrideFen.Core.Forms.FormInputs;
 using PrideFen.Core.Gateways;
 using PrideFen.Core.Gateways.Models.Auth;
+using PrideFen.Core.Gateways.Models.History;
 using PrideFen.Core.Helpers;
 using PrideFen.Core.Helpers.R_Resource_Files;
 using PrideFen.Core.Managers;
@@ -382,7 +383,7 @@ namespace PrideFen.Services {
 			SetupAuthRequest (request, pRequest);
 			var response = await _client.GetAsync(request);
 			if (
-					response.Status == NetworkStatus.OK &&
+					response.Status == NetworkStatus.SUCCESS &&
 					response.StatusCode == 200) {
 				var operations = JsonConvert.DeserializeObject<List<Operation>> (response.Content);
 				operations.ForEach (op => {
@@ -653,7 +654,7 @@ namespace PrideFen.Services {
 				var segment = Xamarin.Insights.TrackTime("Submissao de formulario", segmentData);
 				try {
 					segment.Start();
-					var request = new HttpWebRequest(new Uri(pEndpoint.Url));
+					var request = WebRequest.CreateHttp(new Uri(pEndpoint.Url));
 					request.Method = "POST";
 					request.Accept = "application/json";
 					request.ContentType = "application/x-www-form-urlencoded";
@@ -1135,7 +1136,7 @@ namespace PrideFen.Services {
 			// operation type is skipped.
 			foreach (var ldocOperation in pNotificationOperationsChildList) {
 				var lChangeStateOp = ldocOperation as VellabexOpMobileChangeDocumentWorkflowViewModel;
-				var docViewOp = ldocOperation as VellabexOpMobileViewDocumentViewModel;
+				var docViewOp = ldocOperation as Pridefen.Mobile.Business.ViewModels.Versions._124.Operations.OnDocuments.VellabexOpMobileViewDocumentViewModel;
 				if (lChangeStateOp != null) {
 					var lAcessRuleItem = new OperationsDocumentAccessRulesRequestItemModel() {
 						AccessRule = lChangeStateOp.AcceptanceRules,
@@ -1189,7 +1190,7 @@ namespace PrideFen.Services {
 		public async Task<VellabexDocumentMobile> GetServiceDataFullContentNotification(
 		Session pSession,
 		VellabexNotificationDocumentEventViewModel pNotificationDoc,
-		VellabexOpMobileViewDocumentViewModel pDocViewOp) {
+		Pridefen.Mobile.Business.ViewModels.Versions._124.Operations.OnDocuments.VellabexOpMobileViewDocumentViewModel pDocViewOp) {
 
 			//document request
 			List<int> lLabelsIds = pDocViewOp.ViewableFields.Select(pField => pField.FieldId).ToList();

@@ -7,6 +7,7 @@ namespace PrideFen.Core.Models.Inputs.Configurations
         /// </summary>
         Color,
         BlackAndWhite,
-        Grey
+        Grey,
+        Sepia
     }
 }

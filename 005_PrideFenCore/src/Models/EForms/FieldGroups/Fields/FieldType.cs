@@ -16,6 +16,15 @@ namespace PrideFen.Core.Models.EForms.FieldGroups.Fields
         Logic,
         Location,
         PasswordText,
-        PasswordNumber
+        PasswordNumber,
+        Math,
+        Numeric,
+        Mobile,
+        Phone,
+        Barcode,
+        Email,
+        Simple,
+        Link,
+        Locked
     }
 }
