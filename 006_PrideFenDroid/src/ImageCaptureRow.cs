@@ -7,12 +7,10 @@ using PrideFen.Droid.Adapters;
 using Android.Net;
 using Android.Graphics;
 using System.Linq;
-using PrideFen.Droid.Common;
 using System.Threading.Tasks;
 using Android.Widget;
 using Android.Views;
 using PrideFen.Core.Forms.FormInputs.FormComponents;
-using PrideFen.Core.Repositories.PipelineRepository.Local;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
 
 namespace PrideFen.Droid

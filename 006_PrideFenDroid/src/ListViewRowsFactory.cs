@@ -16,7 +16,6 @@ using PrideFen.Core.Models.EForms.FieldGroups.Fields;
 using PrideFen.Core.Services;
 using PrideFen.Droid.CustomViews;
 using PrideFen.Droid.CustomViews.InputEntryViews;
-using PrideFen.Droid.Utils;
 using Android.Text.Method;
 using Android.Util;
 using Android.Provider;

@@ -32,7 +32,6 @@ using GalaSoft.MvvmLight.Helpers;
 using GalaSoft.MvvmLight.Ioc;
 using PrideFen.Core.Forms.FormInputs.FormComponents;
 using PrideFen.Core.Managers;
-using PrideFen.Core.Models.EForms.Configurations;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
 using PrideFen.Core.Services.Interfaces;
 using PrideFen.Core.ViewModels;

@@ -10,7 +10,6 @@ using Android.Support.V4.App;
 using Android.Support.V4.Content;
 using Android.Views;
 using PrideFen.Core.Forms.FormInputs.FormComponents;
-using PrideFen.Core.Services.Constants;
 using PrideFen.Core.Services.Interfaces;
 using PrideFen.Droid.Fragments;
 using PrideFen.Droid.Services;

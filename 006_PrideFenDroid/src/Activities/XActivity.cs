@@ -11,7 +11,6 @@ using System.Globalization;
 using System.Threading;
 using PrideFen.Core.Services.Interfaces;
 using GalaSoft.MvvmLight.Ioc;
-using PrideFen.Core.Models.Enums;
 using PrideFen.Droid.Services;
 
 namespace PrideFen.Droid.Activities

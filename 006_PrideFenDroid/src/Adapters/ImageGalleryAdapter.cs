@@ -6,9 +6,7 @@ using PrideFen.Core.ViewModels;
 using Java.Util;
 using GalaSoft.MvvmLight.Ioc;
 using PrideFen.Core.Services.Interfaces;
-using PrideFen.Core.Connection.Constants;
 using Android.Graphics;
-using PrideFen.Droid.Controls;
 using Android.Views;
 
 namespace PrideFen.Droid.Adapters

@@ -25,7 +25,6 @@ using PrideFen.Core.ViewModels;
 using PrideFen.Droid.Activities;
 using PrideFen.Droid.Adapters;
 using PrideFen.Droid.Services;
-using PrideFen.Droid.Widget.Cells;
 using Pridefen.Mobile.Business.ViewModels.Enumerators;
 using Pridefen.Mobile.Business.ViewModels.Versions._130.Operations.EForm.Fingerprint;
 using OpenCVForAndroid;

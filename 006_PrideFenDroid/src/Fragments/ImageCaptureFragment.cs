@@ -17,14 +17,11 @@ using GalaSoft.MvvmLight.Helpers;
 using Org.Opencv.Android;
 using Org.Opencv.Core;
 using Org.Opencv.Imgproc;
-using PrideFen.Core.Extensions;
-using PrideFen.Core.ExternalServices.Mobile.FileManager.Events;
 using PrideFen.Core.Forms.FormInputs.FormComponents;
 using PrideFen.Core.Models.EForms.FieldGroups;
 using PrideFen.Core.Models.EForms.FieldGroups.Fields;
 using PrideFen.Core.Models.Inputs.Configurations;
 using PrideFen.Core.ViewModels;
-using PrideFen.Droid.Extensions;
 using PrideFen.Droid.Fragments;
 using PrideFen.Droid.Helpers;
 using PrideFen.Droid.Services;
@@ -35,18 +32,14 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
 using C = Android.Graphics.Bitmap.CompressFormat;
-using RectangleCameraView = PrideFen.Droid.Helpers.RectangleCameraView;
 using Size = Android.Hardware.Camera.Size;
 using Camera = Android.Hardware.Camera;
 using Point = Org.Opencv.Core.Point;
 using Rect = Org.Opencv.Core.Rect;
-using PrideFen.Droid.Views.Cells;
 using PrideFen.Core.Services.Interfaces;
 
 using System.IO;
-using PrideFen.Core.Models.Inputs.Values;
 using Android.Bluetooth;
-using PrideFen.Droid.Views;
 using Orientation = PrideFen.Core.Models.Inputs.Configurations.Orientation;
 
 namespace PrideFen.Droid.Fragments

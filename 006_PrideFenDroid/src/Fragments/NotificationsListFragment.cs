@@ -16,7 +16,6 @@ using Android.Widget;
 using GalaSoft.MvvmLight.Helpers;
 using PrideFen.Core.Models;
 using PrideFen.Core.Services;
-using PrideFen.Core.Utilities;
 using PrideFen.Core.ViewModels;
 using PrideFen.Droid.Activities;
 using PrideFen.Droid.Adapters;

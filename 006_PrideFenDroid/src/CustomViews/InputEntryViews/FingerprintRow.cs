@@ -6,7 +6,6 @@ using PrideFen.Core.Forms.FormInputs;
 using PrideFen.Core.Forms.FormInputs.FormComponents;
 using PrideFen.Core.Forms.FormInputs.ComponentsInterfaces;
 using PrideFen.Core.Services.Interfaces;
-using PrideFen.Core.Fingerprint.Helpers;
 
 namespace PrideFen.Droid.CustomViews.InputEntryViews
 {

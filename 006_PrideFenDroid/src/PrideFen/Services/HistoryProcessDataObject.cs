@@ -1,5 +1,4 @@
 using System;
-using PrideFen.Repository.DataObjects;
 
 namespace PrideFen.Services
 {
