@@ -13,7 +13,6 @@ using PrideFen.Core.Models;
 using PrideFen.Droid.CustomViews;
 using LocalizationConstants;
 using Android.Graphics;
-using Com.Blikoon.EvnoBex;
 using PrideFen.Droid.Helpers;
 
 namespace PrideFen.Droid
@@ -170,6 +169,19 @@ namespace PrideFen.Droid
                             buttonCancelText: buttonCancelText,
                             afterHideCallback: null,
                             afterHideCallbackWithResponse: afterHideCallbackWithResult,
+                            afterHideInternal: tcs.SetResult).Show();
+            return tcs.Task;
+        }
+
+        public Task ShowQuestion(string message, string buttonNoText, string buttonYesText, Action afterNoCallback, Func<Task> afterYesCallback)
+        {
+            var tcs = new TaskCompletionSource<bool>();
+            CreatePrideFenDialog(type: MsgType.Question,
+                            message: message,
+                            buttonConfirmText: buttonYesText,
+                            buttonCancelText: buttonNoText,
+                            afterHideCallback: null,
+                            afterHideCallbackWithResponse: yes => { if (yes) afterYesCallback?.Invoke(); else afterNoCallback?.Invoke(); },
                             afterHideInternal: tcs.SetResult).Show();
             return tcs.Task;
         }

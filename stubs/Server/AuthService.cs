@@ -311,6 +311,7 @@ namespace PrideFen.Server
                 lock (State.Gate)
                 {
                     State.Sessions.Remove(token);
+                    State.SaveSessions();
                 }
             }
             await Wire.SendText(pContext, token != null ? "true" : "false");

@@ -198,6 +198,10 @@ namespace PrideFen.Server
                 }
             }
             state.LoadSubmissions();
+            foreach (var session in Read<List<SessionRecord>>(pRunDir, "sessions.json") ?? new List<SessionRecord>())
+            {
+                state.Sessions[session.Token] = session;
+            }
             return state;
         }
 
@@ -235,7 +239,16 @@ namespace PrideFen.Server
                 AppVersion = pAppVersion
             };
             Sessions[session.Token] = session;
+            SaveSessions();
             return session;
+        }
+
+        /// <summary>
+        /// Sessions outlive a restart of the server, as the app keeps its token across starts.
+        /// </summary>
+        public void SaveSessions()
+        {
+            File.WriteAllText(Path.Combine(RunDir, "sessions.json"), JsonConvert.SerializeObject(Sessions.Values.ToList()));
         }
 
         /// <summary>

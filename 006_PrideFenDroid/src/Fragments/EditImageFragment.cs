@@ -201,7 +201,7 @@ namespace PrideFen.Droid.Fragments
 
 		public override void OnResume()
 		{
-			ActionBar?.SetDisplayHomeAsUpEnabled(true);
+			Activity.ActionBar?.SetDisplayHomeAsUpEnabled(true);
 
 			_viewModel.Title = _imageComponent.Title ?? "";
 			_isBusyBinding = this.SetBinding(() => _viewModel.IsBusy).WhenSourceChanges(() =>

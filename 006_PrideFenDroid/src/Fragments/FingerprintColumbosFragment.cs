@@ -15,7 +15,6 @@ using Android.Support.V4.View;
 using Android.Views;
 using Android.Widget;
 using Com.Quarobex.Ibscanultimate;
-using Com.Quarobex.Ibscanultimate.Service;
 using GalaSoft.MvvmLight.Ioc;
 using PrideFen.Core.Forms.FormInputs;
 using PrideFen.Core.Models;
@@ -27,7 +26,6 @@ using PrideFen.Droid.Adapters;
 using PrideFen.Droid.Services;
 using Pridefen.Mobile.Business.ViewModels.Enumerators;
 using Pridefen.Mobile.Business.ViewModels.Versions._130.Operations.EForm.Fingerprint;
-using OpenCVForAndroid;
 
 namespace PrideFen.Droid.Fragments
 {

@@ -22,7 +22,6 @@ using Java.Lang;
 using GalaSoft.MvvmLight.Ioc;
 using PrideFen.Core.Services.Interfaces;
 using System.Collections.Generic;
-using MCore;
 using Pridefen.Mobile.Business.ViewModels.Versions._130.Operations.EForm.Fingerprint;
 using System.Text.RegularExpressions;
 

@@ -12,7 +12,6 @@ using Android.Text.Style;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Com.Google.Zxing.Client.Android.Camera;
 using GalaSoft.MvvmLight.Helpers;
 using Org.Opencv.Android;
 using Org.Opencv.Core;

@@ -1,0 +1,398 @@
+// The phone (stand-in for an Android device): boots the app from its manifest on the Android stand-in, shows its
+// screen as text and performs the user's commands on it. Tests drive the same class in-process.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using Plugin.Connectivity;
+
+namespace PrideFen.Device
+{
+    public class Phone
+    {
+        public static readonly TimeSpan IdleTimeout = TimeSpan.FromSeconds(60);
+
+        private readonly string _dataDir;
+        private string _lastScreen = "";
+        private int _loggedLines;
+
+        public Phone(string pDataDir)
+        {
+            _dataDir = Path.GetFullPath(pDataDir);
+        }
+
+        /// <summary>
+        /// Boots the app: creates the application and launches its MAIN/LAUNCHER activity, then waits until it settles.
+        /// </summary>
+        public string Start()
+        {
+            Directory.CreateDirectory(_dataDir);
+            Environment.SetEnvironmentVariable("PRIDEFEN_DEVICE_DATA", _dataDir);
+            var app = typeof(PrideFen.Droid.App).Assembly;
+            var baseDir = AppContext.BaseDirectory;
+            ActivityThread.Start(app, Path.Combine(baseDir, "AndroidManifest.xml"), Path.Combine(baseDir, "Resources"), _dataDir);
+            ActivityThread.RunUntilIdle(IdleTimeout);
+            return _lastScreen = Screen();
+        }
+
+        public void Stop()
+        {
+            ActivityThread.Stop();
+        }
+
+        /// <summary>
+        /// Performs one command line and returns what changed on the screen (or the screen, for "screen").
+        /// </summary>
+        public string Execute(string pLine)
+        {
+            var words = pLine.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            var command = words[0];
+            string error = null;
+            try
+            {
+                switch (command)
+                {
+                    case "screen":
+                        return _lastScreen = Screen();
+                    case "type":
+                        Need(words, 2);
+                        ActivityThread.Run(() => Find<TextView>(words[1]).Text = words.Length > 2 ? words[2] : "");
+                        break;
+                    case "tap":
+                        Need(words, 2);
+                        ActivityThread.Run(() => Find<View>(words[1]).PerformClick());
+                        break;
+                    case "item":
+                        Need(words, 3);
+                        ActivityThread.Run(() => Item(Find<View>(words[1]), int.Parse(words[2])));
+                        break;
+                    case "menu":
+                        Need(words, 2);
+                        ActivityThread.Run(() => Menu(words[1]));
+                        break;
+                    case "dialog":
+                        Need(words, 2);
+                        ActivityThread.Run(() => DialogAnswer(words[1]));
+                        break;
+                    case "back":
+                        ActivityThread.Run(ActivityThread.Back);
+                        break;
+                    case "wait":
+                        break;
+                    case "network":
+                        Need(words, 2);
+                        CrossConnectivity.SetConnected(words[1] == "on");
+                        break;
+                    default:
+                        return "unknown command: " + command;
+                }
+            }
+            catch (Exception e)
+            {
+                error = "! " + (e is PhoneException ? e.Message : e.GetType().Name + ": " + e.Message);
+            }
+            ActivityThread.RunUntilIdle(IdleTimeout);
+            var screen = Screen();
+            var changes = Changes(_lastScreen, screen);
+            _lastScreen = screen;
+            return error == null ? changes : error + "\n" + changes;
+        }
+
+        private static void Need(string[] pWords, int pCount)
+        {
+            if (pWords.Length < pCount)
+            {
+                throw new PhoneException("usage: " + pWords[0] + " needs " + (pCount - 1) + " argument(s)");
+            }
+        }
+
+        // ---- finding views ----
+
+        private static IEnumerable<View> Roots()
+        {
+            var dialogs = ActivityThread.Dialogs;
+            for (int i = dialogs.Count - 1; i >= 0; i--)
+            {
+                if (dialogs[i].ContentView != null)
+                {
+                    yield return dialogs[i].ContentView;
+                }
+            }
+            var activity = ActivityThread.CurrentActivity;
+            if (activity?.Window?.DecorView != null)
+            {
+                yield return activity.Window.DecorView;
+            }
+        }
+
+        private static IEnumerable<View> Tree(View pView)
+        {
+            if (pView == null || pView.Visibility != ViewStates.Visible)
+            {
+                yield break;
+            }
+            yield return pView;
+            var group = pView as ViewGroup;
+            if (group != null)
+            {
+                for (int i = 0; i < group.ChildCount; i++)
+                {
+                    foreach (var child in Tree(group.GetChildAt(i)))
+                    {
+                        yield return child;
+                    }
+                }
+            }
+        }
+
+        private static T Find<T>(string pIdName) where T : View
+        {
+            foreach (var root in Roots())
+            {
+                var view = Tree(root).FirstOrDefault(v => v.IdName == pIdName);
+                if (view != null)
+                {
+                    var typed = view as T;
+                    if (typed == null)
+                    {
+                        throw new PhoneException(pIdName + " is a " + view.GetType().Name + ", not a " + typeof(T).Name);
+                    }
+                    return typed;
+                }
+            }
+            throw new PhoneException("no view " + pIdName + " on the screen");
+        }
+
+        private static void Item(View pView, int pIndex)
+        {
+            var spinner = pView as Spinner;
+            if (spinner != null)
+            {
+                spinner.SetSelection(pIndex);
+                return;
+            }
+            var list = pView as AdapterView;
+            if (list != null)
+            {
+                var first = list.FirstVisiblePosition;
+                var child = list.GetChildAt(pIndex - first);
+                list.PerformItemClick(child, pIndex, list.GetItemIdAtPosition(pIndex));
+                return;
+            }
+            var group = pView as ViewGroup;
+            if (group != null && pIndex < group.ChildCount)
+            {
+                group.GetChildAt(pIndex).PerformClick();
+                return;
+            }
+            throw new PhoneException("no item " + pIndex + " in " + pView.IdName);
+        }
+
+        private static void Menu(string pIdName)
+        {
+            var id = Android.Views.ResourceTable.IdOf(pIdName);
+            if (id != 0 && ActivityThread.SelectOptionsItem(id))
+            {
+                return;
+            }
+            Find<View>(pIdName).PerformClick();
+        }
+
+        private static void DialogAnswer(string pAnswer)
+        {
+            var dialog = ActivityThread.Dialogs.LastOrDefault();
+            if (dialog == null)
+            {
+                throw new PhoneException("no dialog is showing");
+            }
+            int index;
+            if (int.TryParse(pAnswer, out index))
+            {
+                if (!dialog.PerformItem(index))
+                {
+                    throw new PhoneException("the dialog has no item " + index);
+                }
+                return;
+            }
+            DialogButtonType button;
+            if (!Enum.TryParse(pAnswer, true, out button) || !dialog.PerformButton(button))
+            {
+                throw new PhoneException("the dialog has no " + pAnswer + " button");
+            }
+        }
+
+        // ---- showing the screen ----
+
+        /// <summary>
+        /// The foreground activity, its fragments, the dialogs, toasts and the visible view tree with ids, types,
+        /// texts and states.
+        /// </summary>
+        public string Screen()
+        {
+            // The device's log (logcat) goes to a file in its data folder.
+            var lines = ActivityThread.LogLines;
+            File.AppendAllLines(Path.Combine(_dataDir, "logcat.txt"), lines.Skip(Math.Min(_loggedLines, lines.Count)));
+            _loggedLines = lines.Count;
+            return ActivityThread.Run(() =>
+            {
+                var text = new StringBuilder();
+                var activity = ActivityThread.CurrentActivity;
+                text.AppendLine("activity: " + (activity == null ? "(none)" : activity.GetType().Name));
+                var fragments = Fragments(activity);
+                if (fragments.Count > 0)
+                {
+                    text.AppendLine("fragments: " + string.Join(", ", fragments));
+                }
+                foreach (var dialog in ActivityThread.Dialogs)
+                {
+                    text.AppendLine("dialog: " + DescribeDialog(dialog));
+                    if (dialog.ContentView != null)
+                    {
+                        Describe(dialog.ContentView, 1, text);
+                    }
+                }
+                foreach (var toast in ActivityThread.Toasts)
+                {
+                    text.AppendLine("toast: " + toast);
+                }
+                foreach (var error in ActivityThread.Errors)
+                {
+                    text.AppendLine("crash: " + error.GetType().Name + ": " + error.Message);
+                }
+                if (activity?.Window?.DecorView != null)
+                {
+                    Describe(activity.Window.DecorView, 0, text);
+                }
+                return text.ToString().TrimEnd();
+            });
+        }
+
+        private static List<string> Fragments(Activity pActivity)
+        {
+            var names = new List<string>();
+            var host = pActivity as Android.Support.V4.App.FragmentActivity;
+            if (host != null)
+            {
+                foreach (var fragment in host.SupportFragmentManager.Fragments)
+                {
+                    if (fragment != null && fragment.IsAdded)
+                    {
+                        names.Add(fragment.GetType().Name);
+                    }
+                }
+            }
+            return names;
+        }
+
+        private static string DescribeDialog(Dialog pDialog)
+        {
+            var parts = new List<string>();
+            if (!string.IsNullOrEmpty(pDialog.Title))
+            {
+                parts.Add("\"" + pDialog.Title + "\"");
+            }
+            if (!string.IsNullOrEmpty(pDialog.Message))
+            {
+                parts.Add(pDialog.Message);
+            }
+            if (pDialog.Items != null)
+            {
+                parts.Add("items [" + string.Join(" | ", pDialog.Items) + "]");
+            }
+            foreach (DialogButtonType button in Enum.GetValues(typeof(DialogButtonType)))
+            {
+                var caption = pDialog.GetButtonText(button);
+                if (caption != null)
+                {
+                    parts.Add(button.ToString().ToLowerInvariant() + ": " + caption);
+                }
+            }
+            return parts.Count == 0 ? pDialog.GetType().Name : string.Join("; ", parts);
+        }
+
+        private static void Describe(View pView, int pDepth, StringBuilder pText)
+        {
+            if (pView.Visibility != ViewStates.Visible)
+            {
+                return;
+            }
+            var line = new StringBuilder(new string(' ', pDepth * 2));
+            line.Append(pView.GetType().Name);
+            if (!string.IsNullOrEmpty(pView.IdName))
+            {
+                line.Append(" #").Append(pView.IdName);
+            }
+            var textView = pView as TextView;
+            if (textView != null)
+            {
+                var shown = textView.TransformedText;
+                if (!string.IsNullOrEmpty(shown))
+                {
+                    line.Append(" \"").Append(shown.Replace("\n", "\\n")).Append('"');
+                }
+                else if (!string.IsNullOrEmpty(textView.Hint))
+                {
+                    line.Append(" (hint: ").Append(textView.Hint).Append(')');
+                }
+            }
+            var checkable = pView as CompoundButton;
+            if (checkable != null)
+            {
+                line.Append(checkable.Checked ? " [x]" : " [ ]");
+            }
+            if (!pView.Enabled)
+            {
+                line.Append(" (disabled)");
+            }
+            var group = pView as ViewGroup;
+            bool hasChildren = group != null && group.ChildCount > 0;
+            // Plain layout containers without id or text add nothing to read; their children are shown one level up.
+            bool plain = group != null && string.IsNullOrEmpty(pView.IdName) && !(pView is AdapterView);
+            if (!plain)
+            {
+                pText.AppendLine(line.ToString());
+            }
+            if (hasChildren)
+            {
+                for (int i = 0; i < group.ChildCount; i++)
+                {
+                    Describe(group.GetChildAt(i), plain ? pDepth : pDepth + 1, pText);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The whole new screen when the activity or fragments changed, else the lines that appeared (+) and went (-).
+        /// </summary>
+        private static string Changes(string pBefore, string pAfter)
+        {
+            var before = pBefore.Split('\n');
+            var after = pAfter.Split('\n');
+            if (before.Length < 2 || before[0] != after[0] || Header(before) != Header(after))
+            {
+                return pAfter;
+            }
+            var gone = before.Where(l => !after.Contains(l)).Select(l => "- " + l.Trim());
+            var came = after.Where(l => !before.Contains(l)).Select(l => "+ " + l.Trim());
+            var result = string.Join("\n", gone.Concat(came));
+            return result.Length == 0 ? "(no change)" : result;
+        }
+
+        private static string Header(string[] pLines)
+        {
+            return pLines.FirstOrDefault(l => l.StartsWith("fragments: ")) ?? "";
+        }
+    }
+
+    public class PhoneException : Exception
+    {
+        public PhoneException(string pMessage) : base(pMessage)
+        {
+        }
+    }
+}
