@@ -168,12 +168,12 @@ namespace PrideFen.Droid
                 _viewModel.Localization.GetTextFor(LocalizationConstants.LC.continue_button_label);
 
             //Inputs
-            this.SetBinding(() => _viewModel.Username, () => UsernameEditText.Text);
-            this.SetBinding(() => _viewModel.Password, () => PasswordEditText.Text);
-            this.SetBinding(() => _viewModel.TempUsername, () => EnterUsernameEditText.Text);
-            this.SetBinding(() => _viewModel.NewPass, () => NewPasswordEditText.Text);
-            this.SetBinding(() => _viewModel.NewPassConfirm, () => NewPasswordConfirmEditText.Text);
-            this.SetBinding(() => _viewModel.InputToken, () => HiddenPinEditText.Text);
+            this.SetBinding(() => _viewModel.Username, () => UsernameEditText.Text, BindingMode.TwoWay);
+            this.SetBinding(() => _viewModel.Password, () => PasswordEditText.Text, BindingMode.TwoWay);
+            this.SetBinding(() => _viewModel.TempUsername, () => EnterUsernameEditText.Text, BindingMode.TwoWay);
+            this.SetBinding(() => _viewModel.NewPass, () => NewPasswordEditText.Text, BindingMode.TwoWay);
+            this.SetBinding(() => _viewModel.NewPassConfirm, () => NewPasswordConfirmEditText.Text, BindingMode.TwoWay);
+            this.SetBinding(() => _viewModel.InputToken, () => HiddenPinEditText.Text, BindingMode.TwoWay);
             
             // Removes the handler before adding it so a recreated view does not subscribe it
             // twice. The same pattern is used for the click handlers below.

@@ -282,8 +282,8 @@ namespace Android.App
         internal static void BackgroundWorkFinished() => Interlocked.Decrement(ref sBackgroundWork);
 
         /// <summary>Waits until the main queue has had nothing due for ~300 ms, no async-void method started on the main
-        /// thread is still running, no HTTP request is in flight, and no host background work (downloads, intent
-        /// services) is going on. Messages
+        /// thread is still running, no HTTP request is in flight, no thread-pool work item has run for ~300 ms (the app's
+        /// Task.Run work), and no host background work (downloads, intent services) is going on. Messages
         /// posted for later than that (timers) don't count. False if pMax passed first.</summary>
         public static bool RunUntilIdle(TimeSpan pMax)
         {
@@ -292,13 +292,20 @@ namespace Android.App
             if (m.IsCurrentThread) throw new InvalidOperationException("RunUntilIdle on the main thread");
             var sw = System.Diagnostics.Stopwatch.StartNew();
             const int Quiet = 300;
+            long poolDone = ThreadPool.CompletedWorkItemCount;
+            long poolChangedAt = 0;
             while (sw.Elapsed < pMax)
             {
+                // background tasks of the app (Task.Run) show as thread-pool work items completing
+                var nowDone = ThreadPool.CompletedWorkItemCount;
+                if (nowDone != poolDone) { poolDone = nowDone; poolChangedAt = sw.ElapsedMilliseconds; }
+                bool poolBusy = ThreadPool.PendingWorkItemCount > 0 || sw.ElapsedMilliseconds - poolChangedAt < Quiet;
                 var next = m.NextDueInMs;
                 bool busy = (next.HasValue && next.Value <= Quiet)
                     || m.SynchronizationContext.OutstandingOperations > 0
                     || Volatile.Read(ref sBackgroundWork) > 0
                     || HttpRequestsInFlight > 0
+                    || poolBusy
                     || m.IdleForMs < Quiet;
                 if (!busy)
                     return true;

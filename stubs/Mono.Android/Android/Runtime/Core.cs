@@ -58,12 +58,17 @@ namespace Android.Runtime
         public string JniField { get; set; }
     }
 
-    /// <summary>The table of objects living on the "Java side": a handle is a key into it.</summary>
+    /// <summary>The table of objects living on the "Java side": a handle is a key into it. C# peers (Java.Lang.Object,
+    /// Java.Lang.Throwable) are held weakly, so a peer nobody uses is collected as in Xamarin; Java-side values (strings,
+    /// arrays, objects without a peer) are held until their reference is deleted.</summary>
     public static class JavaObjectTable
     {
         static readonly object sLock = new object();
         static readonly Dictionary<IntPtr, object> sObjects = new Dictionary<IntPtr, object>();
         static long sNext = 0x10000;
+        static int sAddsSincePurge;
+
+        static object Wrap(object v) => v is IJavaObject ? new WeakReference(v) : v;
 
         public static IntPtr Add(object pValue)
         {
@@ -73,9 +78,22 @@ namespace Android.Runtime
             {
                 var h = new IntPtr(sNext);
                 sNext += 4;
-                sObjects[h] = pValue;
+                sObjects[h] = Wrap(pValue);
+                if (++sAddsSincePurge >= 10000)
+                    Purge();
                 return h;
             }
+        }
+
+        static void Purge()
+        {
+            sAddsSincePurge = 0;
+            var dead = new List<IntPtr>();
+            foreach (var kv in sObjects)
+                if (kv.Value is WeakReference w && !w.IsAlive)
+                    dead.Add(kv.Key);
+            foreach (var h in dead)
+                sObjects.Remove(h);
         }
 
         public static void Set(IntPtr pHandle, object pValue)
@@ -83,7 +101,7 @@ namespace Android.Runtime
             if (pHandle == IntPtr.Zero)
                 return;
             lock (sLock)
-                sObjects[pHandle] = pValue;
+                sObjects[pHandle] = Wrap(pValue);
         }
 
         public static object Get(IntPtr pHandle)
@@ -91,13 +109,17 @@ namespace Android.Runtime
             if (pHandle == IntPtr.Zero)
                 return null;
             lock (sLock)
-                return sObjects.TryGetValue(pHandle, out var v) ? v : null;
+            {
+                if (!sObjects.TryGetValue(pHandle, out var v))
+                    return null;
+                return v is WeakReference w ? w.Target : v;
+            }
         }
 
         public static bool Contains(IntPtr pHandle)
         {
             lock (sLock)
-                return sObjects.ContainsKey(pHandle);
+                return sObjects.TryGetValue(pHandle, out var v) && (!(v is WeakReference w) || w.IsAlive);
         }
 
         public static void Remove(IntPtr pHandle)
