@@ -195,6 +195,17 @@ namespace PrideFen.Device
 
         private static void Menu(string pIdName)
         {
+            if (pIdName == "home")
+            {
+                // The toolbar's navigation button (the drawer's or the up arrow).
+                var toolbar = Roots().SelectMany(Tree).OfType<Android.Support.V7.Widget.Toolbar>().FirstOrDefault();
+                if (toolbar == null)
+                {
+                    throw new PhoneException("there is no toolbar on the screen");
+                }
+                toolbar.PerformNavigationClick();
+                return;
+            }
             var id = Android.Views.ResourceTable.IdOf(pIdName);
             if (id != 0 && ActivityThread.SelectOptionsItem(id))
             {
@@ -340,6 +351,11 @@ namespace PrideFen.Device
                     line.Append(" (hint: ").Append(textView.Hint).Append(')');
                 }
             }
+            var toolbar = pView as Android.Support.V7.Widget.Toolbar;
+            if (toolbar != null && !string.IsNullOrEmpty(toolbar.Title))
+            {
+                line.Append(" \"").Append(toolbar.Title).Append('"');
+            }
             var checkable = pView as CompoundButton;
             if (checkable != null)
             {
@@ -361,6 +377,11 @@ namespace PrideFen.Device
             {
                 for (int i = 0; i < group.ChildCount; i++)
                 {
+                    if (pView is AdapterView || pView is Android.Support.V7.Widget.RecyclerView)
+                    {
+                        // List items are numbered as the item command takes them.
+                        pText.AppendLine(new string(' ', (pDepth + 1) * 2) + "item " + i);
+                    }
                     Describe(group.GetChildAt(i), plain ? pDepth : pDepth + 1, pText);
                 }
             }

@@ -257,6 +257,7 @@ namespace PrideFen.Server
                 {
                     user.Password = newPassword;
                     user.IsReset = false;
+                    State.SavePasswords();
                     State.Pins.Remove(user.UserName);
                     session = State.CreateSession(user, Wire.Str(Wire.Find(body, "AppVersion")));
                 }
@@ -296,6 +297,7 @@ namespace PrideFen.Server
                 {
                     user.Password = newPassword;
                     user.IsReset = false;
+                    State.SavePasswords();
                     changed = true;
                 }
             }

@@ -198,6 +198,15 @@ namespace PrideFen.Server
                 }
             }
             state.LoadSubmissions();
+            foreach (var changed in Read<Dictionary<string, string>>(pRunDir, "passwords.json") ?? new Dictionary<string, string>())
+            {
+                var user = state.FindUser(changed.Key);
+                if (user != null)
+                {
+                    user.Password = changed.Value;
+                    user.IsReset = false;
+                }
+            }
             foreach (var session in Read<List<SessionRecord>>(pRunDir, "sessions.json") ?? new List<SessionRecord>())
             {
                 state.Sessions[session.Token] = session;
@@ -246,6 +255,20 @@ namespace PrideFen.Server
         /// <summary>
         /// Sessions outlive a restart of the server, as the app keeps its token across starts.
         /// </summary>
+        /// <summary>
+        /// Passwords the users changed outlive a restart of the server too.
+        /// </summary>
+        public void SavePasswords()
+        {
+            var path = Path.Combine(RunDir, "passwords.json");
+            var changed = Read<Dictionary<string, string>>(RunDir, "passwords.json") ?? new Dictionary<string, string>();
+            foreach (var user in Users.Where(u => u.Password != null))
+            {
+                changed[user.UserName] = user.Password;
+            }
+            File.WriteAllText(path, JsonConvert.SerializeObject(changed));
+        }
+
         public void SaveSessions()
         {
             File.WriteAllText(Path.Combine(RunDir, "sessions.json"), JsonConvert.SerializeObject(Sessions.Values.ToList()));
