@@ -1,31 +1,34 @@
-// The app's process on the phone (stand-in for Android starting and killing an app's process): every start loads the
-// app and the Android stand-in afresh in a load context of their own, so nothing static carries over from an earlier
-// start, as on a phone. Tests drive the app through it; the console device uses Phone directly.
+// The app's process on the phone (stand-in for Android starting and killing an app's process): every start runs the
+// device program with the app as a process of its own, so nothing carries over from an earlier start but the data
+// folder, as on a phone. Tests drive the app through it, by the same commands a user types.
 using System;
+using System.Diagnostics;
 using System.IO;
-using System.Reflection;
-using System.Runtime.Loader;
+using System.Text;
 
 namespace PrideFen.Device
 {
     public sealed class AppProcess : IDisposable
     {
-        private readonly AssemblyLoadContext _context;
-        private readonly Func<string, string> _execute;
-        private readonly Func<string> _screen;
-        private readonly Action _stop;
+        private readonly Process _process;
 
         public string StartScreen { get; }
 
         private AppProcess(string pDataDir)
         {
-            _context = new ProcessContext(AppContext.BaseDirectory);
-            var phoneType = _context.LoadFromAssemblyPath(typeof(Phone).Assembly.Location).GetType(typeof(Phone).FullName);
-            var phone = Activator.CreateInstance(phoneType, pDataDir);
-            _execute = (Func<string, string>)Delegate.CreateDelegate(typeof(Func<string, string>), phone, "Execute");
-            _screen = (Func<string>)Delegate.CreateDelegate(typeof(Func<string>), phone, "Screen");
-            _stop = (Action)Delegate.CreateDelegate(typeof(Action), phone, "Stop");
-            StartScreen = (string)phoneType.GetMethod("Start").Invoke(phone, null);
+            var start = new ProcessStartInfo(Path.Combine(AppContext.BaseDirectory, "PrideFen.Device"))
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                UseShellExecute = false,
+                StandardOutputEncoding = Encoding.UTF8
+            };
+            start.Environment["PRIDEFEN_DEVICE_DATA"] = pDataDir;
+            _process = Process.Start(start);
+            _process.ErrorDataReceived += (s, e) => { };
+            _process.BeginErrorReadLine();
+            StartScreen = ReadAnswer();
         }
 
         /// <summary>
@@ -36,41 +39,42 @@ namespace PrideFen.Device
             return new AppProcess(pDataDir);
         }
 
+        /// <summary>
+        /// Types one command line and returns the device's answer.
+        /// </summary>
         public string Execute(string pLine)
         {
-            return _execute(pLine);
+            _process.StandardInput.WriteLine(pLine);
+            _process.StandardInput.Flush();
+            return ReadAnswer();
         }
 
         public string Screen()
         {
-            return _screen();
+            return Execute("screen");
+        }
+
+        /// <summary>
+        /// An answer ends with an empty line.
+        /// </summary>
+        private string ReadAnswer()
+        {
+            var answer = new StringBuilder();
+            string line;
+            while ((line = _process.StandardOutput.ReadLine()) != null && line.Length > 0)
+            {
+                answer.AppendLine(line);
+            }
+            return answer.ToString().TrimEnd();
         }
 
         public void Dispose()
         {
-            _stop();
-            _context.Unload();
-        }
-
-        private class ProcessContext : AssemblyLoadContext
-        {
-            private readonly string _dir;
-
-            public ProcessContext(string pDir) : base("app process", true)
+            _process.StandardInput.WriteLine("quit");
+            _process.StandardInput.Close();
+            if (!_process.WaitForExit(30000))
             {
-                _dir = pDir;
-            }
-
-            protected override Assembly Load(AssemblyName pName)
-            {
-                var path = Path.Combine(_dir, pName.Name + ".dll");
-                return File.Exists(path) ? LoadFromAssemblyPath(path) : null;
-            }
-
-            protected override IntPtr LoadUnmanagedDll(string pName)
-            {
-                // Native libraries (SkiaSharp, OpenCV) are shared with the host process.
-                return IntPtr.Zero;
+                _process.Kill(true);
             }
         }
     }

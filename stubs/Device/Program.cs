@@ -11,7 +11,9 @@ namespace PrideFen.Device
             var dataDir = Environment.GetEnvironmentVariable("PRIDEFEN_DEVICE_DATA")
                 ?? Path.Combine(Directory.GetCurrentDirectory(), ".device");
             var phone = new Phone(dataDir);
+            // Each answer ends with an empty line.
             Console.WriteLine(phone.Start());
+            Console.WriteLine();
             string line;
             while ((line = Console.ReadLine()) != null)
             {
@@ -24,6 +26,7 @@ namespace PrideFen.Device
                     continue;
                 }
                 Console.WriteLine(phone.Execute(line));
+                Console.WriteLine();
             }
             phone.Stop();
             return 0;
