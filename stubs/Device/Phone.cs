@@ -150,14 +150,26 @@ namespace PrideFen.Device
             }
         }
 
+        /// <summary>
+        /// The view with that id name; "name.N" is the Nth view (from 0) of an id that stands several times on the
+        /// screen, as the screen numbers them.
+        /// </summary>
         private static T Find<T>(string pIdName) where T : View
         {
+            var name = pIdName;
+            int index = 0;
+            var dot = pIdName.LastIndexOf('.');
+            if (dot > 0 && int.TryParse(pIdName.Substring(dot + 1), out index))
+            {
+                name = pIdName.Substring(0, dot);
+            }
             foreach (var root in Roots())
             {
-                var view = Tree(root).FirstOrDefault(v => v.IdName == pIdName);
+                var view = Tree(root).Where(v => v.IdName == name).Skip(index).FirstOrDefault();
                 if (view != null)
                 {
-                    var typed = view as T;
+                    // A row or container given for a text field: its first text field.
+                    var typed = view as T ?? (typeof(T) == typeof(TextView) ? Tree(view).OfType<EditText>().FirstOrDefault() as T : null);
                     if (typed == null)
                     {
                         throw new PhoneException(pIdName + " is a " + view.GetType().Name + ", not a " + typeof(T).Name);
@@ -264,7 +276,7 @@ namespace PrideFen.Device
                     text.AppendLine("dialog: " + DescribeDialog(dialog));
                     if (dialog.ContentView != null)
                     {
-                        Describe(dialog.ContentView, 1, text);
+                        Describe(dialog.ContentView, 1, text, new Dictionary<string, int>());
                     }
                 }
                 foreach (var toast in ActivityThread.Toasts)
@@ -277,7 +289,7 @@ namespace PrideFen.Device
                 }
                 if (activity?.Window?.DecorView != null)
                 {
-                    Describe(activity.Window.DecorView, 0, text);
+                    Describe(activity.Window.DecorView, 0, text, new Dictionary<string, int>());
                 }
                 return text.ToString().TrimEnd();
             });
@@ -326,7 +338,7 @@ namespace PrideFen.Device
             return parts.Count == 0 ? pDialog.GetType().Name : string.Join("; ", parts);
         }
 
-        private static void Describe(View pView, int pDepth, StringBuilder pText)
+        private static void Describe(View pView, int pDepth, StringBuilder pText, Dictionary<string, int> pSeen)
         {
             if (pView.Visibility != ViewStates.Visible)
             {
@@ -336,7 +348,11 @@ namespace PrideFen.Device
             line.Append(pView.GetType().Name);
             if (!string.IsNullOrEmpty(pView.IdName))
             {
-                line.Append(" #").Append(pView.IdName);
+                // An id that stands several times is numbered from its second view on: name.1, name.2, ...
+                int seen;
+                pSeen.TryGetValue(pView.IdName, out seen);
+                pSeen[pView.IdName] = seen + 1;
+                line.Append(" #").Append(pView.IdName).Append(seen > 0 ? "." + seen : "");
             }
             var textView = pView as TextView;
             if (textView != null)
@@ -382,7 +398,7 @@ namespace PrideFen.Device
                         // List items are numbered as the item command takes them.
                         pText.AppendLine(new string(' ', (pDepth + 1) * 2) + "item " + i);
                     }
-                    Describe(group.GetChildAt(i), plain ? pDepth : pDepth + 1, pText);
+                    Describe(group.GetChildAt(i), plain ? pDepth : pDepth + 1, pText, pSeen);
                 }
             }
         }
