@@ -7,16 +7,22 @@ namespace PrideFen.Core.Helpers.MrzReader.MrzTypes
     /// line 1 code (0-2), issuing state (2-5), name (5-44); line 2 visa number (0-9) and check
     /// digit, nationality (10-13), birth date (13-19) and check digit, sex (20), expiry date
     /// (21-27) and check digit, optional data (28-44). Visas have no composite check digit.
+    /// MRV-B has the same layout on lines of 36.
     /// </summary>
     public class MRZ_MRV_A : Mrz
     {
         private const int NumLines = 2;
-        private const int CharPerLine = 44;
+        private readonly int CharPerLine;
 
         public string optional;
 
-        public MRZ_MRV_A() : base(MrzFormat.MRV_A)
+        public MRZ_MRV_A() : this(MrzFormat.MRV_A, 44)
         {
+        }
+
+        protected MRZ_MRV_A(MrzFormat pFormat, int pCharPerLine) : base(pFormat)
+        {
+            CharPerLine = pCharPerLine;
         }
 
         public override void extract(string mrz)

@@ -1,34 +1,12 @@
 namespace PrideFen.Core.Helpers.MrzReader.MrzTypes
 {
-    using System;
-
     /// <summary>
-    /// ICAO 9303 MRV-B visa, two lines of 36:
-    /// line 1 code (0-2), issuing state (2-5), name (5-36); line 2 visa number (0-9) and check
-    /// digit, nationality (10-13), birth date (13-19) and check digit, sex (20), expiry date
-    /// (21-27) and check digit, optional data (28-36). Visas have no composite check digit.
+    /// ICAO 9303 MRV-B visa: the MRV-A layout on two lines of 36, optional data (28-36).
     /// </summary>
-    public class MRZ_MRV_B : Mrz
+    public class MRZ_MRV_B : MRZ_MRV_A
     {
-        private const int NumLines = 2;
-        private const int CharPerLine = 36;
-
-        public string optional;
-
-        public MRZ_MRV_B() : base(MrzFormat.MRV_B)
+        public MRZ_MRV_B() : base(MrzFormat.MRV_B, 36)
         {
-        }
-
-        public override void extract(string mrz)
-        {
-            Line[] lines = readLines(mrz, NumLines, CharPerLine);
-            Line line1 = lines[0];
-            Line line2 = lines[1];
-
-            extractCodeCountryAndName(line1);
-
-            extractSecondLineStart(line2, null);
-            optional = fillerToSpace(readElement(line2, new Position(28, CharPerLine), "^[A-Z0-9<]*$", "optional data"));
         }
     }
 }
