@@ -300,9 +300,9 @@ namespace PrideFen.Droid
 
         public static View GetInputView(TextInput template, LayoutInflater layoutInflater, Context context )
         {
-            // Math fields are shown as calculated rows and are never given the plain text entry
+            // Logic fields are shown as logic rows and are never given the plain text entry
             // layout.
-            if (template.FieldTemplate.FieldType == FieldType.Math)
+            if (template.FieldTemplate.FieldType == FieldType.Logic)
             {
                 return GetLogicView(template, layoutInflater, context);
             }
@@ -328,8 +328,8 @@ namespace PrideFen.Droid
             var defaultIconResource = Resource.Drawable.text_field;
             switch (template.FieldTemplate.FieldType)
             {
-                case FieldType.Numeric:
-                case FieldType.Mobile:
+                case FieldType.Number:
+                case FieldType.PasswordNumber:
 					defaultIconResource = Resource.Drawable.text_field_number;
                     break;
                 case FieldType.Phone:
@@ -463,17 +463,16 @@ namespace PrideFen.Droid
                 case FieldType.Simple:
                 case FieldType.Phone:
                 case FieldType.Barcode:
-                case FieldType.Math:
                 case FieldType.Link:
                     return InputTypes.ClassText;
-                case FieldType.Locked:
+                case FieldType.PasswordText:
                     return InputTypes.ClassText | InputTypes.TextVariationPassword;
-                case FieldType.Numeric:
+                case FieldType.Number:
                     return InputTypes.ClassNumber;
-                case FieldType.Text:
-                case FieldType.Email:
+                case FieldType.Decimal:
+                case FieldType.Money:
                     return InputTypes.ClassNumber | InputTypes.NumberFlagDecimal;
-                case FieldType.Mobile:
+                case FieldType.PasswordNumber:
                     return InputTypes.ClassNumber | InputTypes.NumberVariationPassword;
                 default:
                     return InputTypes.ClassText;

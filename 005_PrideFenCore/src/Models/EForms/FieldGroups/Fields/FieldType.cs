@@ -17,14 +17,10 @@ namespace PrideFen.Core.Models.EForms.FieldGroups.Fields
         Location,
         PasswordText,
         PasswordNumber,
-        Math,
-        Numeric,
-        Mobile,
         Phone,
         Barcode,
         Email,
         Simple,
-        Link,
-        Locked
+        Link
     }
 }
