@@ -683,6 +683,13 @@ namespace Android.App
                 // Android requires FLAG_ACTIVITY_NEW_TASK from a non-activity context (since P it lets it pass); allowed here
             }
             var intent = new Intent(pIntent);
+            if (intent.Action == Intent.ActionPickActivity && caller != null && pRequestCode >= 0)
+            {
+                // The system's activity picker: the user takes one of the apps for EXTRA_INTENT, and the caller gets
+                // that intent, aimed at the app, as its result.
+                Post(() => PickActivity(caller, intent.GetParcelableExtra(Intent.ExtraIntent) as Intent, pRequestCode));
+                return;
+            }
             if (!IsResolvable(intent))
             {
                 if (intent.Action != Intent.ActionChooser && !QueryIntentActivities(intent).Any())
@@ -712,6 +719,28 @@ namespace Android.App
                 return;
             }
             Post(() => LaunchActivity(caller, intent, pRequestCode));
+        }
+
+        static void PickActivity(Activity caller, Intent target, int requestCode)
+        {
+            var apps = QueryIntentActivities(target).ToList();
+            if (caller.LifecycleState == ActivityState.Resumed)
+                PauseActivity(caller);
+            void Done(Intent data)
+            {
+                AddPendingResult(caller, requestCode, data == null ? Result.Canceled : Result.Ok, data);
+                if (TopActivity() == caller && !caller.Finished)
+                    ResumeActivity(caller);
+            }
+            var dialog = new AlertDialog.Builder(caller).SetTitle("Complete action using")
+                .SetItems(apps.Select(a => a.PackageName).ToArray(), (s, e) =>
+                {
+                    var chosen = new Intent(target);
+                    chosen.SetComponent(new ComponentName(apps[e.Which].PackageName, apps[e.Which].Name));
+                    Post(() => Done(chosen));
+                }).Create();
+            dialog.CancelEvent += (s, e) => Post(() => Done(null));
+            dialog.Show();
         }
 
         /// <summary>True when one of the app's own activities takes the intent (else it goes to another app).</summary>
