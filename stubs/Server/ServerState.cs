@@ -193,6 +193,11 @@ namespace PrideFen.Server
                 foreach (string file in Directory.GetFiles(formsDir, "*.json").OrderBy(f => f, StringComparer.Ordinal))
                 {
                     var form = (JObject)Wire.Parse(File.ReadAllText(file));
+                    // "file:name" is the base64 of a file of the seed (the PDFs of terms and templates).
+                    foreach (var value in EForms.AllTokens(form).OfType<JValue>().Where(v => v.Type == JTokenType.String && ((string)v.Value).StartsWith("file:", StringComparison.Ordinal)))
+                    {
+                        value.Value = Convert.ToBase64String(File.ReadAllBytes(Path.Combine(pSeedDir, ((string)value.Value).Substring(5))));
+                    }
                     EForms.Normalize(form);
                     state.Forms.Add(form);
                 }
@@ -327,9 +332,16 @@ namespace PrideFen.Server
             return Forms.FirstOrDefault(f => string.Equals((string)f["ID"], pId, StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>
+        /// The user's e-forms: those of the seed, then those given to them later in assignments.json
+        /// of the run folder ({"user": ["form id", ...]}), read on each call.
+        /// </summary>
         public List<JObject> FormsOf(UserRecord pUser)
         {
-            return pUser.Forms.Select(FindForm).Where(f => f != null).ToList();
+            var added = Read<Dictionary<string, List<string>>>(RunDir, "assignments.json");
+            List<string> more;
+            var ids = added != null && added.TryGetValue(pUser.UserName, out more) ? pUser.Forms.Union(more) : pUser.Forms;
+            return ids.Select(FindForm).Where(f => f != null).ToList();
         }
 
         public JObject FormOfProcess(string pProcessId)
