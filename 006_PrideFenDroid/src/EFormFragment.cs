@@ -181,12 +181,11 @@ namespace PrideFen.Droid
                 firstTime = false;
             }
 
-            // Throughout this fragment, only State.Warning marks a failing page. State.Error gets
-            // its own indicator colour, but it never causes navigation or the scroll to the first
-            // error.
+            // Throughout this fragment, State.Error (what the view model's checks give) marks a
+            // failing page: it causes the navigation and the scroll to the first error.
             _viewModel.ShowPageErrors = async (groupFormState, navigate) =>
             {
-                if (groupFormState.Any(gfe => gfe.State == State.Warning))
+                if (groupFormState.Any(gfe => gfe.State == State.Error))
                 {
                     _viewPagerAdapter = new FormPagerAdapter(_viewModel, Activity, this);
                     mViewPager.Adapter = _viewPagerAdapter;
@@ -194,7 +193,7 @@ namespace PrideFen.Droid
                 }
 
                 // Count works as the "no failing page" value. For example, with states [Ok,
-                // Warning, Warning] this ends as 1; with no Warning it stays at Count and hasError
+                // Error, Error] this ends as 1; with no Error it stays at Count and hasError
                 // stays false.
                 var firstPageWithError = groupFormState.Count;
                 var hasError = false;
@@ -203,7 +202,7 @@ namespace PrideFen.Droid
                 {
                     var groupState = groupFormState[i];
 
-                    if (groupState.State == State.Warning && i < firstPageWithError)
+                    if (groupState.State == State.Error && i < firstPageWithError)
                     {
                         hasError = true;
                         firstPageWithError = i;
@@ -233,7 +232,7 @@ namespace PrideFen.Droid
                 }
 
                 // This is set even when nothing fails or there is no navigation. OnPageScrolled
-                // clears it once the first Warning page is at rest.
+                // clears it once the first Error page is at rest.
                 _needScrollToFirstError = true;
             };
         }
@@ -294,13 +293,13 @@ namespace PrideFen.Droid
             inputMethodManager.HideSoftInputFromWindow(currentFocusedView.WindowToken, HideSoftInputFlags.None);
 
             // Scroll to the first error only when the pager has settled (offset 0) on the first
-            // Warning page. Intermediate scroll callbacks are ignored.
+            // Error page. Intermediate scroll callbacks are ignored.
             if (_needScrollToFirstError)
             {
                 if (_viewModel.GroupFormStates != null && (positionOffset == 0f))
                 {
                     var errorGroupIndex =
-                        _viewModel.GroupFormStates.FindIndex(groupState => groupState.State == State.Warning);
+                        _viewModel.GroupFormStates.FindIndex(groupState => groupState.State == State.Error);
 
                     if (errorGroupIndex >= 0 && errorGroupIndex < _viewModel.GroupFormStates.Count)
                     {
@@ -339,10 +338,10 @@ namespace PrideFen.Droid
             // the error treatment and Item2 is that page's state. When leaving page 0, the index
             // passed is -1.
             var verifyPageTuple = _viewModel.VerifyPagesForErrors(_currPosition - 1);
-            if (verifyPageTuple.Item2.State != State.Warning)
+            if (verifyPageTuple.Item2.State != State.Error)
             {
                 var groupFormState = _viewModel.ProcessErrorsInPage(_currPosition);
-                if (groupFormState.State != State.Warning)
+                if (groupFormState.State != State.Error)
                 { 
                     // Remote checks run only after the page passes its local checks. The
                     // multi-field remote check runs only after the single-field remote check
@@ -362,7 +361,7 @@ namespace PrideFen.Droid
                             // The page passed its field checks, but the combined remote check
                             // failed. The page is marked failing so the user cannot advance past
                             // it.
-                            groupFormState.State = State.Warning;
+                            groupFormState.State = State.Error;
                             _viewModel.UpdatePageStates(_currPosition, groupFormState);
                         }
                     }
