@@ -8,7 +8,6 @@ namespace PrideFen.Core.Models
         NoGo,
         AlertButContinue,
         OkToContinue,
-        NoResult,
-        Error
+        NoResult
     }
 }

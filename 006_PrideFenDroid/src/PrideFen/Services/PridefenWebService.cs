@@ -782,7 +782,7 @@ namespace PrideFen.Services {
 				pValidation.Message = "";
 				if (response != null && response.StatusCode == 200) {
 					var validationResult = JsonConvert.DeserializeObject<DataFieldValidationResult> (response.Content);
-					if (validationResult.Result == ValidationResult.Error) {
+					if (validationResult.Result == ValidationResult.NoGo) {
 						pTemplate.ErrorMessage = validationResult.Message;
 						pValidation.Message = validationResult.Message;
 						return validationResult;
