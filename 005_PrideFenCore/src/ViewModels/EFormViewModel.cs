@@ -215,6 +215,7 @@ namespace PrideFen.Core.ViewModels
             Messenger.Default.Register<List<Pridefen.Mobile.Business.ViewModels.Versions._123.Operations.EForm.VellabexComboValueAffectedFieldViewModel>>(this, this.ApplyComboboxAffect);
             Messenger.Default.Register<SetRegexToField>(this, this.SetRegex);
             Messenger.Default.Register<PropertyChangedMessage<List<string>>>(this, this.PropertyChanged);
+            Messenger.Default.Register<DoExternalValidation>(this, async m => await this.ExecuteExternalValidationAsync(m));
         }
 
         private async Task SendFreemiumReport(List<string> pIntentInfo)
