@@ -61,11 +61,11 @@ namespace PrideFen.Device
                         return _lastScreen = Screen();
                     case "type":
                         Need(words, 2);
-                        ActivityThread.Run(() => Find<TextView>(words[1]).Text = words.Length > 2 ? words[2] : "");
+                        ActivityThread.Run(() => Type(words[1], words.Length > 2 ? words[2] : ""));
                         break;
                     case "tap":
                         Need(words, 2);
-                        ActivityThread.Run(() => Find<View>(words[1]).PerformClick());
+                        ActivityThread.Run(() => Tap(Find<View>(words[1])));
                         break;
                     case "item":
                         Need(words, 3);
@@ -180,12 +180,48 @@ namespace PrideFen.Device
             throw new PhoneException("no view " + pIdName + " on the screen");
         }
 
+        /// <summary>
+        /// Types into a text field, or sets a date picker to a date given as yyyy-MM-dd.
+        /// </summary>
+        private static void Type(string pIdName, string pText)
+        {
+            var picker = Roots().SelectMany(Tree).OfType<DatePicker>().FirstOrDefault(v => v.IdName == pIdName || v.GetType().Name == pIdName);
+            if (picker != null)
+            {
+                var date = DateTime.ParseExact(pText, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                picker.UpdateDate(date.Year, date.Month - 1, date.Day);
+                return;
+            }
+            Find<TextView>(pIdName).Text = pText;
+        }
+
+        /// <summary>
+        /// Taps a view; a form's row (a list of boxes) is tapped on its first box.
+        /// </summary>
+        private static void Tap(View pView)
+        {
+            var list = pView as ListView;
+            if (list != null && list.ChildCount > 0)
+            {
+                list.GetChildAt(0).PerformClick();
+                return;
+            }
+            pView.PerformClick();
+        }
+
         private static void Item(View pView, int pIndex)
         {
             var spinner = pView as Spinner;
             if (spinner != null)
             {
                 spinner.SetSelection(pIndex);
+                return;
+            }
+            var pager = pView as Android.Support.V4.View.ViewPager;
+            if (pager != null)
+            {
+                // A pager's item is its page: the user swipes to it.
+                pager.SetCurrentItem(pIndex, true);
                 return;
             }
             var list = pView as AdapterView;
@@ -371,6 +407,16 @@ namespace PrideFen.Device
             if (toolbar != null && !string.IsNullOrEmpty(toolbar.Title))
             {
                 line.Append(" \"").Append(toolbar.Title).Append('"');
+            }
+            var pager = pView as Android.Support.V4.View.ViewPager;
+            if (pager != null && pager.Adapter != null)
+            {
+                line.Append(" page ").Append(pager.CurrentItem).Append(" of ").Append(pager.Adapter.Count);
+            }
+            var datePicker = pView as DatePicker;
+            if (datePicker != null)
+            {
+                line.Append(' ').Append(datePicker.DateTime.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
             }
             var checkable = pView as CompoundButton;
             if (checkable != null)
