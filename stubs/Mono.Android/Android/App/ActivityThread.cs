@@ -291,7 +291,7 @@ namespace Android.App
             if (m == null) return true;
             if (m.IsCurrentThread) throw new InvalidOperationException("RunUntilIdle on the main thread");
             var sw = System.Diagnostics.Stopwatch.StartNew();
-            const int Quiet = 300;
+            const int Quiet = 300, OpsQuiet = 2000;
             long poolDone = ThreadPool.CompletedWorkItemCount;
             long poolChangedAt = 0;
             while (sw.Elapsed < pMax)
@@ -301,8 +301,12 @@ namespace Android.App
                 if (nowDone != poolDone) { poolDone = nowDone; poolChangedAt = sw.ElapsedMilliseconds; }
                 bool poolBusy = ThreadPool.PendingWorkItemCount > 0 || sw.ElapsedMilliseconds - poolChangedAt < Quiet;
                 var next = m.NextDueInMs;
+                // an async void handler that awaits the user (a dialog's answer) stays outstanding: it counts only
+                // while the app still does something
+                bool opsBusy = m.SynchronizationContext.OutstandingOperations > 0
+                    && (m.IdleForMs < OpsQuiet || sw.ElapsedMilliseconds - poolChangedAt < OpsQuiet);
                 bool busy = (next.HasValue && next.Value <= Quiet)
-                    || m.SynchronizationContext.OutstandingOperations > 0
+                    || opsBusy
                     || Volatile.Read(ref sBackgroundWork) > 0
                     || HttpRequestsInFlight > 0
                     || poolBusy
