@@ -136,7 +136,7 @@ namespace PrideFen.Server
                         return ValidationResult(OkToContinue, "");
                     }
                     bool ok = EForms.Compare(first, second, EForms.Operation(pRule["Operation"]));
-                    return ValidationResult(ok ? OkToContinue : NoGo, ok ? "" : message);
+                    return ValidationResult(ok ? OkToContinue : NoGo, ok ? (string)pRule["OkMessage"] ?? "" : message);
                 }
                 case "unique":
                 {
