@@ -59,6 +59,35 @@ namespace PrideFen.Tests
         /// </summary>
         public JObject ServerPasswords => Read("passwords.json") as JObject ?? new JObject();
 
+        /// <summary>
+        /// The records of the submissions the server stored (one .json beside each uploaded zip).
+        /// </summary>
+        public List<JObject> ServerSubmissions
+        {
+            get
+            {
+                var folder = Path.Combine(ServerDir, "submissions");
+                var records = new List<JObject>();
+                if (Directory.Exists(folder))
+                {
+                    foreach (var file in Directory.GetFiles(folder, "*.json", SearchOption.AllDirectories))
+                    {
+                        records.Add(JObject.Parse(File.ReadAllText(file)));
+                    }
+                }
+                return records;
+            }
+        }
+
+        /// <summary>
+        /// Gives a user one more e-form on the server, as its assignments.json does.
+        /// </summary>
+        public void Assign(string pUser, string pFormId)
+        {
+            Directory.CreateDirectory(ServerDir);
+            File.WriteAllText(Path.Combine(ServerDir, "assignments.json"), new JObject { [pUser] = new JArray(pFormId) }.ToString());
+        }
+
         private JToken Read(string pName)
         {
             var path = Path.Combine(ServerDir, pName);
