@@ -79,10 +79,19 @@ namespace PrideFen.Device
                         Need(words, 2);
                         ActivityThread.Run(() => DialogAnswer(words[1]));
                         break;
+                    case "draw":
+                        Need(words, 3);
+                        ActivityThread.Run(() => Draw(Find<View>(words[1]), (words[2]).Split(' ')));
+                        break;
                     case "back":
                         ActivityThread.Run(ActivityThread.Back);
                         break;
                     case "wait":
+                        if (words.Length > 1)
+                        {
+                            // Lets the clock run first, for what the app does after a delay (an undo window).
+                            System.Threading.Thread.Sleep(TimeSpan.FromSeconds(double.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)));
+                        }
                         break;
                     case "network":
                         Need(words, 2);
@@ -209,6 +218,38 @@ namespace PrideFen.Device
             pView.PerformClick();
         }
 
+        /// <summary>
+        /// A finger stroke through the points "X,Y" on a view: on an item of a list that can be swiped (a
+        /// notification), a mostly horizontal stroke swipes the item that way.
+        /// </summary>
+        private static void Draw(View pView, string[] pPoints)
+        {
+            var points = pPoints.Select(p => p.Split(',')).Select(p => new[] { float.Parse(p[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture) }).ToList();
+            float dx = points.Last()[0] - points.First()[0], dy = points.Last()[1] - points.First()[1];
+            var item = pView;
+            while (item != null && !(item.Parent is Android.Support.V7.Widget.RecyclerView))
+            {
+                item = item.Parent as View;
+            }
+            var list = item?.Parent as Android.Support.V7.Widget.RecyclerView;
+            if (list != null && Math.Abs(dx) > Math.Abs(dy))
+            {
+                for (int position = 0; position < list.GetAdapter().ItemCount; position++)
+                {
+                    if (list.FindViewHolderForAdapterPosition(position)?.ItemView == item)
+                    {
+                        var direction = dx > 0 ? Android.Support.V7.Widget.Helper.ItemTouchHelper.Right : Android.Support.V7.Widget.Helper.ItemTouchHelper.Left;
+                        if (!list.SwipeItem(position, direction))
+                        {
+                            throw new PhoneException("this item cannot be swiped that way");
+                        }
+                        return;
+                    }
+                }
+            }
+            throw new PhoneException("nothing to draw on in " + pView.IdName);
+        }
+
         private static void Item(View pView, int pIndex)
         {
             var spinner = pView as Spinner;
@@ -318,6 +359,12 @@ namespace PrideFen.Device
                 foreach (var toast in ActivityThread.Toasts)
                 {
                     text.AppendLine("toast: " + toast);
+                }
+                var sent = ActivityThread.ExternalIntents.LastOrDefault();
+                if (sent != null)
+                {
+                    // What went to another app last (a browser, the mail app...), as the user sees that app open.
+                    text.AppendLine("other app: " + sent);
                 }
                 foreach (var error in ActivityThread.Errors)
                 {
