@@ -1082,7 +1082,9 @@ namespace Android.App
             {
                 var a = CurrentActivity;
                 var item = a?.OptionsMenu?.FindItem(pItemId);
-                if (item == null) return false;
+                if (item == null || !item.IsVisible) return false;
+                // an item shown as its own view (a badge) is tapped on that view
+                if (item.ActionView != null) return item.ActionView.PerformClick();
                 return a.OnMenuItemSelected(0, item) || a.OnOptionsItemSelected(item);
             });
         }
