@@ -41,13 +41,24 @@ namespace PrideFen.Tests
                 };
                 start.Environment["PRIDEFEN_SERVER_DATA"] = ServerDir;
                 _server = Process.Start(start);
-                _server.OutputDataReceived += (s, e) => { };
+                _server.OutputDataReceived += (s, e) =>
+                {
+                    lock (ServerLog)
+                    {
+                        ServerLog.Add(e.Data);
+                    }
+                };
                 _server.BeginOutputReadLine();
                 WaitForPort();
             }
         }
 
         public string ServerDir => Path.Combine(_dir, "server");
+
+        /// <summary>
+        /// What the server printed (its "[server] ..." lines).
+        /// </summary>
+        public List<string> ServerLog { get; } = new List<string>();
 
         /// <summary>
         /// The sessions the server keeps (its sessions.json).
