@@ -1,6 +1,7 @@
 // Stand-in for ZXing.Net.Mobile's Android scanner (ZXing.Mobile: MobileBarcodeScanner, MobileBarcodeScanningOptions,
 // CameraResolution). The ZXing types themselves (ZXing.Result, BarcodeFormat, ...) are the real ZXing.Net 0.16.11.
-// There is no camera preview: Scan() opens the device camera (Android.Hardware.Camera), asks the options'
+// There is no camera preview: Scan() shows the scanner activity (ZxingActivity, so the caller pauses and resumes as with
+// the library), which opens the device camera (Android.Hardware.Camera), asks the options'
 // CameraResolutionSelector to choose among the camera's preview sizes (as the real scanner does; the choice changes
 // nothing here), takes the camera's next picture - Android.Hardware.Camera.NextPicture, the JPEG the device was given
 // with its "camera FILE" command - and releases the camera. The picture is decoded with SkiaSharp into an RGBA buffer
@@ -108,7 +109,18 @@ namespace ZXing.Mobile
 
         public Task<Result> Scan(MobileBarcodeScanningOptions options)
         {
-            options = options ?? new MobileBarcodeScanningOptions();
+            // The scanner is an activity of its own, as in the library: the caller pauses while it is shown and
+            // resumes when it finishes.
+            var scan = new TaskCompletionSource<Result>();
+            ZxingActivity.Pending = () => scan.TrySetResult(Read(options ?? new MobileBarcodeScanningOptions()));
+            var intent = new Intent(ApplicationContext ?? Application.Context, typeof(ZxingActivity));
+            intent.AddFlags(ActivityFlags.NewTask);
+            (ApplicationContext ?? Application.Context).StartActivity(intent);
+            return scan.Task;
+        }
+
+        private Result Read(MobileBarcodeScanningOptions options)
+        {
             byte[] picture;
             Android.Hardware.Camera camera;
             try
@@ -118,10 +130,10 @@ namespace ZXing.Mobile
             catch (Exception e)
             {
                 Android.Util.Log.Error("ZXing.Mobile", "Camera could not be opened: " + e.Message);
-                return Task.FromResult<Result>(null);
+                return null;
             }
             if (camera == null)
-                return Task.FromResult<Result>(null);
+                return null;
             try
             {
                 var sizes = camera.GetParameters().SupportedPreviewSizes
@@ -135,8 +147,8 @@ namespace ZXing.Mobile
                 camera.Release();
             }
             if (picture == null || picture.Length == 0)
-                return Task.FromResult<Result>(null);
-            return Task.Run(() => Decode(picture, options));
+                return null;
+            return Decode(picture, options);
         }
 
         public void Cancel()
@@ -201,6 +213,21 @@ namespace ZXing.Mobile
                 if (v != 0 && (v & (v - 1)) == 0 && (format & single) == single)
                     yield return single;
             }
+        }
+    }
+
+    /// <summary>The scanner's screen: it reads the camera's picture when created, hands the result on and closes.</summary>
+    public class ZxingActivity : Activity
+    {
+        internal static Action Pending;
+
+        protected override void OnCreate(Android.OS.Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            var read = Pending;
+            Pending = null;
+            read?.Invoke();
+            Finish();
         }
     }
 }
