@@ -93,6 +93,16 @@ namespace PrideFen.Device
                             System.Threading.Thread.Sleep(TimeSpan.FromSeconds(double.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)));
                         }
                         break;
+                    case "camera":
+                        Need(words, 2);
+                        // The next picture the camera takes is this file (once).
+                        var picture = File.ReadAllBytes(string.Join(" ", words.Skip(1)));
+                        Android.Hardware.Camera.NextPicture = () =>
+                        {
+                            Android.Hardware.Camera.NextPicture = null;
+                            return picture;
+                        };
+                        break;
                     case "network":
                         Need(words, 2);
                         CrossConnectivity.SetConnected(words[1] == "on");
@@ -205,7 +215,7 @@ namespace PrideFen.Device
         }
 
         /// <summary>
-        /// Taps a view; a form's row (a list of boxes) is tapped on its first box.
+        /// Taps a view; a form's row (a list of boxes, or a layout that takes no tap itself) is tapped on its first box.
         /// </summary>
         private static void Tap(View pView)
         {
@@ -215,7 +225,8 @@ namespace PrideFen.Device
                 list.GetChildAt(0).PerformClick();
                 return;
             }
-            pView.PerformClick();
+            var box = pView is ViewGroup && !pView.Clickable ? Tree(pView).OfType<EditText>().FirstOrDefault() : null;
+            (box ?? pView).PerformClick();
         }
 
         /// <summary>
