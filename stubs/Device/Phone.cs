@@ -230,13 +230,30 @@ namespace PrideFen.Device
         }
 
         /// <summary>
-        /// A finger stroke through the points "X,Y" on a view: on an item of a list that can be swiped (a
-        /// notification), a mostly horizontal stroke swipes the item that way.
+        /// A finger stroke through the points "X,Y" on a view: on a signature pad it is a stroke of the signature; on an
+        /// item of a list that can be swiped (a notification), a mostly horizontal stroke swipes the item that way.
         /// </summary>
         private static void Draw(View pView, string[] pPoints)
         {
             var points = pPoints.Select(p => p.Split(',')).Select(p => new[] { float.Parse(p[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture) }).ToList();
             float dx = points.Last()[0] - points.First()[0], dy = points.Last()[1] - points.First()[1];
+            var pad = pView as Xamarin.Controls.SignaturePadView ?? (pView.Parent as Xamarin.Controls.SignaturePadView);
+            if (pad != null)
+            {
+                // A finger reports its path every few pixels: the stroke goes through points 2 px apart on each segment.
+                var path = new List<System.Drawing.PointF> { new System.Drawing.PointF(points[0][0], points[0][1]) };
+                for (int i = 1; i < points.Count; i++)
+                {
+                    float sx = points[i][0] - points[i - 1][0], sy = points[i][1] - points[i - 1][1];
+                    int steps = Math.Max(1, (int)(Math.Sqrt(sx * sx + sy * sy) / 2));
+                    for (int step = 1; step <= steps; step++)
+                    {
+                        path.Add(new System.Drawing.PointF(points[i - 1][0] + sx * step / steps, points[i - 1][1] + sy * step / steps));
+                    }
+                }
+                pad.AddStroke(path);
+                return;
+            }
             var item = pView;
             while (item != null && !(item.Parent is Android.Support.V7.Widget.RecyclerView))
             {
