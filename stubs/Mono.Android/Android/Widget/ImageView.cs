@@ -137,9 +137,28 @@ namespace Android.Widget
         public ScaleType GetScaleType() => mScaleType;
         public void SetScaleType(ScaleType scaleType) { mScaleType = scaleType ?? throw new Java.Lang.NullPointerException(); RequestLayout(); }
 
+        /// <summary>Android's getImageMatrix: the matrix the drawable is drawn with (its fit in the view for the fit
+        /// and center scale types, as OnDraw uses it), else the one set.</summary>
         public Matrix ImageMatrix
         {
-            get => mMatrix;
+            get
+            {
+                int vw = Width - PaddingLeft - PaddingRight, vh = Height - PaddingTop - PaddingBottom;
+                int dw = mDrawable?.IntrinsicWidth ?? 0, dh = mDrawable?.IntrinsicHeight ?? 0;
+                if (dw <= 0 || dh <= 0 || vw <= 0 || vh <= 0 || mScaleType == ScaleType.Matrix || mScaleType == ScaleType.FitXy)
+                    return mMatrix;
+                float s;
+                if (mScaleType == ScaleType.Center) s = 1;
+                else if (mScaleType == ScaleType.CenterCrop) s = Math.Max(vw / (float)dw, vh / (float)dh);
+                else if (mScaleType == ScaleType.CenterInside) s = Math.Min(1f, Math.Min(vw / (float)dw, vh / (float)dh));
+                else s = Math.Min(vw / (float)dw, vh / (float)dh);
+                float tx = mScaleType == ScaleType.FitStart ? 0 : mScaleType == ScaleType.FitEnd ? vw - dw * s : (vw - dw * s) / 2;
+                float ty = mScaleType == ScaleType.FitStart ? 0 : mScaleType == ScaleType.FitEnd ? vh - dh * s : (vh - dh * s) / 2;
+                var draw = new Matrix();
+                draw.SetScale(s, s);
+                draw.PostTranslate((float)Math.Round(tx), (float)Math.Round(ty));
+                return draw;
+            }
             set { mMatrix = value == null ? new Matrix() : new Matrix(value); Invalidate(); }
         }
 

@@ -420,11 +420,12 @@ namespace Android.Widget
                          : heightKnown ? (bottom != int.MinValue ? bottom - PaddingTop - lp.TopMargin : height - (top != int.MinValue ? top : PaddingTop + lp.TopMargin) - PaddingBottom - lp.BottomMargin)
                          : Math.Max(0, MeasureSpec.GetSize(heightSpec) - PaddingTop - PaddingBottom - lp.TopMargin - lp.BottomMargin);
             availW = Math.Max(0, availW); availH = Math.Max(0, availH);
+            // as Android's RelativeLayout, a child of fixed size gets no more than the room left from where it starts
             int ws = (left != int.MinValue && right != int.MinValue) ? MeasureSpec.MakeMeasureSpec(availW, MeasureSpecMode.Exactly)
-                     : lp.Width >= 0 ? MeasureSpec.MakeMeasureSpec(lp.Width, MeasureSpecMode.Exactly)
+                     : lp.Width >= 0 ? MeasureSpec.MakeMeasureSpec(widthKnown ? Math.Min(availW, lp.Width) : lp.Width, MeasureSpecMode.Exactly)
                      : MeasureSpec.MakeMeasureSpec(availW, lp.Width == ViewGroup.LayoutParams.MatchParent && (widthKnown || MeasureSpec.GetMode(widthSpec) != MeasureSpecMode.Unspecified) ? MeasureSpecMode.Exactly : MeasureSpec.GetMode(widthSpec) == MeasureSpecMode.Unspecified && !widthKnown ? MeasureSpecMode.Unspecified : MeasureSpecMode.AtMost);
             int hs = (top != int.MinValue && bottom != int.MinValue) ? MeasureSpec.MakeMeasureSpec(availH, MeasureSpecMode.Exactly)
-                     : lp.Height >= 0 ? MeasureSpec.MakeMeasureSpec(lp.Height, MeasureSpecMode.Exactly)
+                     : lp.Height >= 0 ? MeasureSpec.MakeMeasureSpec(heightKnown ? Math.Min(availH, lp.Height) : lp.Height, MeasureSpecMode.Exactly)
                      : MeasureSpec.MakeMeasureSpec(availH, lp.Height == ViewGroup.LayoutParams.MatchParent && (heightKnown || MeasureSpec.GetMode(heightSpec) != MeasureSpecMode.Unspecified) ? MeasureSpecMode.Exactly : MeasureSpec.GetMode(heightSpec) == MeasureSpecMode.Unspecified && !heightKnown ? MeasureSpecMode.Unspecified : MeasureSpecMode.AtMost);
             c.Measure(ws, hs);
             int w = c.MeasuredWidth, h = c.MeasuredHeight;
