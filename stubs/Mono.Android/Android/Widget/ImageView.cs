@@ -147,13 +147,7 @@ namespace Android.Widget
                 int dw = mDrawable?.IntrinsicWidth ?? 0, dh = mDrawable?.IntrinsicHeight ?? 0;
                 if (dw <= 0 || dh <= 0 || vw <= 0 || vh <= 0 || mScaleType == ScaleType.Matrix || mScaleType == ScaleType.FitXy)
                     return mMatrix;
-                float s;
-                if (mScaleType == ScaleType.Center) s = 1;
-                else if (mScaleType == ScaleType.CenterCrop) s = Math.Max(vw / (float)dw, vh / (float)dh);
-                else if (mScaleType == ScaleType.CenterInside) s = Math.Min(1f, Math.Min(vw / (float)dw, vh / (float)dh));
-                else s = Math.Min(vw / (float)dw, vh / (float)dh);
-                float tx = mScaleType == ScaleType.FitStart ? 0 : mScaleType == ScaleType.FitEnd ? vw - dw * s : (vw - dw * s) / 2;
-                float ty = mScaleType == ScaleType.FitStart ? 0 : mScaleType == ScaleType.FitEnd ? vh - dh * s : (vh - dh * s) / 2;
+                Fit(vw, vh, dw, dh, out float s, out float tx, out float ty);
                 var draw = new Matrix();
                 draw.SetScale(s, s);
                 draw.PostTranslate((float)Math.Round(tx), (float)Math.Round(ty));
@@ -202,6 +196,17 @@ namespace Android.Widget
             SetMeasuredDimension(rw, rh);
         }
 
+        /// <summary>The scale and offsets that fit a dw x dh drawable in a vw x vh view under the scale type.</summary>
+        void Fit(int vw, int vh, int dw, int dh, out float s, out float tx, out float ty)
+        {
+            if (mScaleType == ScaleType.Center) s = 1;
+            else if (mScaleType == ScaleType.CenterCrop) s = Math.Max(vw / (float)dw, vh / (float)dh);
+            else if (mScaleType == ScaleType.CenterInside) s = Math.Min(1f, Math.Min(vw / (float)dw, vh / (float)dh));
+            else s = Math.Min(vw / (float)dw, vh / (float)dh);
+            tx = mScaleType == ScaleType.FitStart ? 0 : mScaleType == ScaleType.FitEnd ? vw - dw * s : (vw - dw * s) / 2;
+            ty = mScaleType == ScaleType.FitStart ? 0 : mScaleType == ScaleType.FitEnd ? vh - dh * s : (vh - dh * s) / 2;
+        }
+
         protected override void OnDraw(Canvas canvas)
         {
             if (mDrawable == null) return;
@@ -216,13 +221,7 @@ namespace Android.Widget
                 if (mScaleType == ScaleType.Matrix) canvas.Concat(mMatrix);
                 else
                 {
-                    float s;
-                    if (mScaleType == ScaleType.Center) s = 1;
-                    else if (mScaleType == ScaleType.CenterCrop) s = Math.Max(vw / (float)dw, vh / (float)dh);
-                    else if (mScaleType == ScaleType.CenterInside) s = Math.Min(1f, Math.Min(vw / (float)dw, vh / (float)dh));
-                    else s = Math.Min(vw / (float)dw, vh / (float)dh);
-                    float tx = mScaleType == ScaleType.FitStart ? 0 : mScaleType == ScaleType.FitEnd ? vw - dw * s : (vw - dw * s) / 2;
-                    float ty = mScaleType == ScaleType.FitStart ? 0 : mScaleType == ScaleType.FitEnd ? vh - dh * s : (vh - dh * s) / 2;
+                    Fit(vw, vh, dw, dh, out float s, out float tx, out float ty);
                     canvas.Translate(tx, ty);
                     canvas.Scale(s, s);
                 }
