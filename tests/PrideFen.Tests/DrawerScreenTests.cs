@@ -50,11 +50,8 @@ namespace PrideFen.Tests
                 Assert.Contains("#okVal \"0\"", app.Execute("tap MainMenuCloseMenuPerformanceLayoutId"));
                 app.Execute("back");
 
-                app.Execute("item listView1 1");
-                app.Execute("tap check_accept");
-                app.Execute("type inputRow Acme");
-                app.Execute("type inputRow.2 10");
-                app.Execute("tap screen_eform_submit");
+                EFormJobTests.OpenQuote(app, "Acme");
+                EFormJobTests.SubmitQuote(app);
                 app.Execute("tap eform_pdf_submit");
                 app.Execute("tap msgboxokbutton");
                 app.Execute("tap msgboxokbutton");

@@ -226,7 +226,7 @@ namespace PrideFen.Tests
             pApp.Execute("dialog positive");
         }
 
-        private static void OpenQuote(AppProcess pApp, string pClient, int pItem = 1)
+        internal static void OpenQuote(AppProcess pApp, string pClient, int pItem = 1)
         {
             pApp.Execute("item listView1 " + pItem);
             pApp.Execute("tap check_accept");
@@ -234,7 +234,7 @@ namespace PrideFen.Tests
             pApp.Execute("type inputRow.2 10");
         }
 
-        private static string SubmitQuote(AppProcess pApp)
+        internal static string SubmitQuote(AppProcess pApp)
         {
             return pApp.Execute("tap screen_eform_submit") + pApp.Execute("tap msgboxokbutton");
         }
