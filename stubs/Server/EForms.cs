@@ -304,10 +304,11 @@ namespace PrideFen.Server
                     continue;
                 }
                 List<string> list = Wire.Strings(values).Where(v => !string.IsNullOrWhiteSpace(v)).ToList();
+                // A picture field names its files under Images, and often under Values too: each is kept once.
                 var images = Wire.Member(obj, "Images") as JArray;
                 if (images != null)
                 {
-                    list.AddRange(images.OfType<JValue>().Select(i => Wire.Str(i)).Where(i => !string.IsNullOrWhiteSpace(i)));
+                    list.AddRange(images.OfType<JValue>().Select(i => Wire.Str(i)).Where(i => !string.IsNullOrWhiteSpace(i) && !list.Contains(i)).ToList());
                 }
                 int id;
                 string idText = Wire.Str(Wire.Member(obj, "TemplateFieldID", "TemplateFieldId", "FieldId"));

@@ -149,7 +149,8 @@ namespace Android.Widget
             float totalWeight = 0;
             var children = Children.Where(c => c.Visibility != ViewStates.Gone).ToList();
 
-            // pass 1: children without weight (or with weight when the main size isn't fixed)
+            // pass 1: children without weight (or with weight when the main size isn't fixed); as Android's, a child
+            // that matches the parent gets the room left in the parent's own mode
             foreach (var c in children)
             {
                 var lp = c.LayoutParameters ?? GenerateDefaultLayoutParams();
@@ -164,7 +165,7 @@ namespace Android.Widget
                     continue;   // measured in pass 2
                 }
                 int remaining = mainMode == MeasureSpecMode.Unspecified ? 0 : Math.Max(0, mainSize - mainPad - used);
-                var childMain = GetChildMeasureSpec(MeasureSpec.MakeMeasureSpec(remaining + mainPad, mainMode == MeasureSpecMode.Unspecified ? MeasureSpecMode.Unspecified : MeasureSpecMode.AtMost), mainPad + mainMargin, mainDim == 0 && w > 0 ? ViewGroup.LayoutParams.WrapContent : mainDim);
+                var childMain = GetChildMeasureSpec(MeasureSpec.MakeMeasureSpec(remaining + mainPad, mainMode), mainPad + mainMargin, mainDim == 0 && w > 0 ? ViewGroup.LayoutParams.WrapContent : mainDim);
                 var childCross = GetChildMeasureSpec(crossSpec, crossPad + crossMargin, vertical ? lp.Width : lp.Height);
                 if (vertical) c.Measure(childCross, childMain); else c.Measure(childMain, childCross);
                 used += (vertical ? c.MeasuredHeight : c.MeasuredWidth) + mainMargin;
