@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.IO.Compression;
+using System.Linq;
 using PrideFen.Device;
 using Xunit;
 
@@ -47,6 +49,82 @@ namespace PrideFen.Tests
 
                 Assert.Contains("fragments: EFormFragment", form);
                 Assert.Contains("ImageView #inputImageGallery.2", form);
+            }
+        }
+
+        [Fact]
+        public void PhotosTakenCroppedAndOneDeletedGoWithTheSignatureInTheSubmission()
+        {
+            using (var phone = new Phone())
+            using (var app = phone.Start())
+            {
+                Phone.LogIn(app, "alice", "alice123");
+                app.Execute("item listView1 0");
+                app.Execute("type inputRow Maria Silva");
+                app.Execute("type inputRow.1 123456789");
+                app.Execute("item eformViewPager 1");
+                app.Execute("item inputSpinner 1");
+                EFormJobTests.SetDate(app, "inputRow.4", "2026-12-10");
+                EFormJobTests.SetDate(app, "inputRow.5", "2026-12-11");
+                app.Execute("item eformViewPager 2");
+                app.Execute("tap msgboxokbutton");
+                app.Execute("camera " + Picture("landscape.jpg"));
+                app.Execute("tap inputReadButton");
+                app.Execute("tap tutorialOkButton");
+                Assert.Contains("fragments: EditImageFragment", app.Execute("tap takePictureButton"));
+                app.Execute("tap action_done");
+                app.Execute("tap takePictureButton");
+                app.Execute("tap action_done");
+                Assert.Contains("ImageView #ImageRowIcon.2", app.Execute("back"));
+
+                app.Execute("item inputImageGallery 1");
+                Assert.DoesNotContain("ImageView #ImageRowIcon.2", app.Execute("tap image_gallery_delete_button"));
+                app.Execute("item inputImageGallery 0");
+                app.Execute("tap image_gallery_crop_button");
+                app.Execute("tap image_gallery_done_button");
+                app.Execute("tap inputReadButton.1");
+                app.Execute("draw SignaturePadView 20,40 80,10 140,60 200,20");
+                app.Execute("tap clearSignature");
+                Assert.Contains("toast: Please sign before saving.", app.Execute("tap saveSignature"));
+                app.Execute("draw SignaturePadView 20,40 80,10 140,60 200,20");
+                app.Execute("tap saveSignature");
+                app.Execute("tap screen_eform_submit");
+                app.Execute("tap msgboxokbutton");
+
+                var record = phone.ServerSubmissions.Single();
+                Assert.Equal(2, (int)record["State"]);
+                var photo = (string)record["Fields"]["site_photos"].Single();
+                var signature = (string)record["Fields"]["customer_signature"].Single();
+                using (var zip = ZipFile.OpenRead((string)record["ZipPath"]))
+                using (var picture = SkiaSharp.SKBitmap.Decode(zip.GetEntry(photo).Open()))
+                {
+                    Assert.NotNull(zip.GetEntry(signature));
+                    // the camera's 400x300, less the crop's edges
+                    Assert.InRange(picture.Width, 1, 399);
+                    Assert.InRange(picture.Height, 1, 299);
+                }
+            }
+        }
+
+        [Fact]
+        public void ASelfieWithoutAFaceIsRefused()
+        {
+            using (var phone = new Phone())
+            using (var app = phone.Start())
+            {
+                Phone.LogIn(app, "alice", "alice123");
+                app.Execute("item listView1 2");
+                app.Execute("camera " + Picture("landscape.jpg"));
+                app.Execute("tap inputReadButton");
+                app.Execute("tap tutorialOkButton");
+                Assert.Contains("\"No face was found in the photo. Please take a selfie with your face in the frame.\"", app.Execute("tap takePictureButton"));
+                app.Execute("tap msgboxokbutton");
+
+                app.Execute("camera " + Picture("face.jpg"));
+                // the camera cannot tell faces itself, so the app asks about the picture once its face check passed
+                Assert.Contains("\"The image quality seems poor. Do you want to keep it anyway?\"", app.Execute("tap takePictureButton"));
+                app.Execute("tap msgboxokbutton");
+                Assert.Contains("ImageView #ImageRowIcon", app.Execute("tap action_done"));
             }
         }
     }

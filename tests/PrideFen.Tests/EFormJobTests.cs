@@ -219,7 +219,7 @@ namespace PrideFen.Tests
             SetDate(pApp, "inputRow.3", "1990-05-17");
         }
 
-        private static void SetDate(AppProcess pApp, string pRow, string pDate)
+        internal static void SetDate(AppProcess pApp, string pRow, string pDate)
         {
             pApp.Execute("tap " + pRow);
             pApp.Execute("type DatePicker " + pDate);

@@ -163,13 +163,13 @@ namespace PrideFen.Core.ViewModels
             }
             if (comp.CheckFaceDetectionCapture || forFraud)
             {
-                // Any failure of the face service, including no network or a missing file, is
+                // Any failure of the face service, including no network or a picture it cannot read, is
                 // swallowed so the capture goes ahead as if a face were found.
                 try
                 {
                
                     var instance = Microsoft.ProjectOxford.Face.FaceServiceClient.CreateInstance(AppConstants.MICROSOFT_SUBSCRIPTION_KEY, AppConstants.IMAGE_API_URL);
-                        var stream = await PCLStorage.FileSystem.Current.GetFileFromPathAsync(image.Data).Result.OpenAsync(PCLStorage.FileAccess.Read).ConfigureAwait(false);
+                        var stream = new System.IO.MemoryStream(image.image);
                         var FacesDetected = await instance.DetectAsync(stream, true, true, null);
                     // An empty detection result rejects the photo and asks the user for a correct
                     // selfie.

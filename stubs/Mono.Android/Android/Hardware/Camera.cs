@@ -1,7 +1,7 @@
 // Stand-in for Android's Android.Hardware.Camera (the old camera API) and Android.Hardware.Usb (Mono.Android).
 // The camera is the device's: a back and a front camera; TakePicture delivers the JPEG the device was given
-// (Camera.NextPicture, the device's `camera FILE`), else a plain grey JPEG; auto-focus succeeds; face detection
-// reports what Camera.DeviceFaces says (none by default). No preview frames are produced. USB: the devices the
+// (Camera.NextPicture, the device's `camera FILE`), else a plain grey JPEG; auto-focus succeeds; the camera has no
+// face detection of its own (MaxNumDetectedFaces 0; where it is set, detection reports Camera.DeviceFaces). No preview frames are produced. USB: the devices the
 // device says are attached (UsbManager.AttachedDevices); permission is granted when the user allowed it.
 using System;
 using System.Collections.Generic;
@@ -234,7 +234,7 @@ namespace Android.Hardware
             public int Zoom { get; set; }
             public int MaxZoom => 0;
             public bool IsZoomSupported => false;
-            public int MaxNumDetectedFaces { get; set; } = 5;
+            public int MaxNumDetectedFaces { get; set; }
             public int MaxNumFocusAreas => 1;
             public int ExposureCompensation { get; set; }
             public float HorizontalViewAngle => 62.2f;

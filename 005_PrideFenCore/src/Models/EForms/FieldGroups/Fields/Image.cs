@@ -12,11 +12,6 @@ namespace PrideFen.Core.Models.EForms.FieldGroups.Fields
         public string MimeType;
 
         /// <summary>
-        /// Path of the captured file on the device, before it is stored in the form folder.
-        /// </summary>
-        public string Data;
-
-        /// <summary>
         /// False when the capture flagged the picture as poor or fraudulent.
         /// </summary>
         public bool GoodStatus;
