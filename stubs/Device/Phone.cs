@@ -35,6 +35,8 @@ namespace PrideFen.Device
             Environment.SetEnvironmentVariable("PRIDEFEN_DEVICE_DATA", _dataDir);
             var app = typeof(PrideFen.Droid.App).Assembly;
             var baseDir = AppContext.BaseDirectory;
+            // the Java side of the app's OCR library, as installing the app brings it
+            Com.Googlecode.Tesseract.Android.StandIn.TessBaseApi.Register();
             ActivityThread.Start(app, Path.Combine(baseDir, "AndroidManifest.xml"), Path.Combine(baseDir, "Resources"), _dataDir);
             ActivityThread.RunUntilIdle(IdleTimeout);
             return _lastScreen = Screen();

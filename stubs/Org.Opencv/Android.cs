@@ -4,7 +4,8 @@
 // device camera (Android.Hardware.Camera, ConnectCamera) and tells the listener OnCameraViewStarted(frame size);
 // DisableView tells OnCameraViewStopped and releases it. A frame reaches the listener when DeliverFrame(Mat rgba) or
 // DeliverPicture(path) is called (by the device or a test): the listener's OnCameraFrame gets it as
-// ICvCameraViewFrame (Rgba()/Gray()). Nothing delivers frames by itself yet (a later issue wires the device's camera).
+// ICvCameraViewFrame (Rgba()/Gray()). JavaCameraView's preview is the device camera's: while it runs, each picture the
+// device gives the camera (`camera FILE`) reaches the listener as one frame of the preview's size (a frame a second).
 using System;
 using System.IO;
 using Android.Content;
@@ -324,6 +325,24 @@ namespace Org.Opencv.Android
             MFrameWidth = w;
             MFrameHeight = h;
             MCamera.StartPreview();
+            var camera = MCamera;
+            var preview = new global::Android.OS.Handler(global::Android.OS.Looper.MainLooper);
+            void NextFrame()
+            {
+                if (MCamera != camera)
+                    return;
+                var picture = global::Android.Hardware.Camera.NextPicture?.Invoke();
+                var bitmap = picture == null ? null : BitmapFactory.DecodeByteArray(picture, 0, picture.Length);
+                if (bitmap != null)
+                {
+                    var frame = new Mat();
+                    Utils.BitmapToMat(bitmap, frame);
+                    Org.Opencv.Imgproc.Imgproc.Resize(frame, frame, new Size(MFrameWidth, MFrameHeight));
+                    DeliverFrame(frame);
+                }
+                preview.PostDelayed(NextFrame, 1000);
+            }
+            preview.PostDelayed(NextFrame, 1000);
             return true;
         }
 

@@ -107,6 +107,30 @@ namespace PrideFen.Tests
         }
 
         [Fact]
+        public void APassportsMrzReadByTheCameraFillsTheMappedFields()
+        {
+            using (var phone = new Phone())
+            using (var app = phone.Start())
+            {
+                Phone.LogIn(app, "alice", "alice123");
+                app.Execute("item listView1 2");
+                app.Execute("camera " + Picture("landscape.jpg"));
+                app.Execute("item inputSpinner 1");
+                app.Execute("wait 2");
+                Assert.Contains("fragments: MrzReaderFragment", app.Screen());
+
+                app.Execute("camera " + Picture("passport.jpg"));
+                var form = app.Execute("wait 2");
+
+                Assert.Contains("EditText \"L898902C3\"", form);
+                Assert.Contains("EditText \"ERIKSSON\"", form);
+                Assert.Contains("EditText \"ANNA MARIA\"", form);
+                Assert.Contains("EditText \"12/08/1974\"", form);
+                Assert.Contains("EditText \"15/04/2012\"", form);
+            }
+        }
+
+        [Fact]
         public void ASelfieWithoutAFaceIsRefused()
         {
             using (var phone = new Phone())
