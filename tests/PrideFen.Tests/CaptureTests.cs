@@ -131,6 +131,25 @@ namespace PrideFen.Tests
         }
 
         [Fact]
+        public void AProfilePhotoFromTheCameraIsRotatedCroppedAndSent()
+        {
+            using (var phone = new Phone())
+            using (var app = phone.Start())
+            {
+                Phone.LogIn(app, "alice", "alice123");
+                app.Execute("menu home");
+                app.Execute("camera " + Picture("face.jpg"));
+                Assert.Contains("dialog: \"Select source\"; items [com.android.gallery3d | com.android.camera2", app.Execute("tap ProfilePhotoChangeButtonId"));
+                Assert.Contains("activity: CropImageActivity", app.Execute("dialog 1"));
+                app.Execute("tap cropImageRotateButton");
+                app.Execute("draw image 360,640 300,600");
+
+                Assert.Contains("activity: MainActivity", app.Execute("tap cropImageOkBtn"));
+                Assert.Contains(phone.ServerLog, l => l.Contains("POST /MobileService.svc/json/UpdateImageUI -> 200"));
+            }
+        }
+
+        [Fact]
         public void ASelfieWithoutAFaceIsRefused()
         {
             using (var phone = new Phone())

@@ -72,8 +72,21 @@ namespace Android.App
         /// <summary>How permission requests are answered: Ask shows a dialog the user answers (default).</summary>
         public static PermissionMode PermissionMode { get; set; } = PermissionMode.Ask;
 
-        /// <summary>Answers intents for other apps (camera, gallery, browser...). Return null for "no answer" (Canceled).</summary>
-        public static Func<Intent, ExternalActivityResult> ExternalActivityHandler { get; set; }
+        /// <summary>Answers intents for other apps (camera, gallery, browser...). Return null for "no answer" (Canceled).
+        /// By default the camera app takes the camera's next picture into the intent's EXTRA_OUTPUT file.</summary>
+        public static Func<Intent, ExternalActivityResult> ExternalActivityHandler { get; set; } = CameraApp;
+
+        static ExternalActivityResult CameraApp(Intent pIntent)
+        {
+            if (pIntent.Action != Android.Provider.MediaStore.ActionImageCapture || !(pIntent.GetParcelableExtra(Android.Provider.MediaStore.ExtraOutput) is Android.Net.Uri output))
+                return null;
+            var picture = Android.Hardware.Camera.NextPicture?.Invoke();
+            if (picture == null)
+                return null;
+            Directory.CreateDirectory(Path.GetDirectoryName(output.Path));
+            File.WriteAllBytes(output.Path, picture);
+            return new ExternalActivityResult(Result.Ok);
+        }
 
         /// <summary>Raised (on the thread that hit it) for each exception the app did not catch.</summary>
         public static event Action<Exception> UncaughtException;
@@ -694,6 +707,13 @@ namespace Android.App
                 Post(() => PickActivity(caller, intent.GetParcelableExtra(Intent.ExtraIntent) as Intent, pRequestCode));
                 return;
             }
+            if (intent.Action == Intent.ActionChooser && caller != null && pRequestCode >= 0 && intent.HasExtra(Intent.ExtraInitialIntents))
+            {
+                // The system's chooser with the caller's own choices first: the app taken gets the intent as if the
+                // caller had started it.
+                Post(() => Choose(caller, intent, pRequestCode));
+                return;
+            }
             if (!IsResolvable(intent))
             {
                 if (intent.Action != Intent.ActionChooser && !QueryIntentActivities(intent).Any())
@@ -745,6 +765,16 @@ namespace Android.App
                 }).Create();
             dialog.CancelEvent += (s, e) => Post(() => Done(null));
             dialog.Show();
+        }
+
+        static void Choose(Activity caller, Intent chooser, int requestCode)
+        {
+            var target = chooser.GetParcelableExtra(Intent.ExtraIntent) as Intent;
+            var choices = chooser.GetParcelableArrayExtra(Intent.ExtraInitialIntents).OfType<Intent>()
+                .Concat(QueryIntentActivities(target).Select(a => new Intent(target).SetComponent(new ComponentName(a.PackageName, a.Name)))).ToList();
+            new AlertDialog.Builder(caller).SetTitle(chooser.GetStringExtra(Intent.ExtraTitle))
+                .SetItems(choices.Select(c => c.Component?.PackageName ?? c.Package).ToArray(), (s, e) => Post(() => StartActivity(caller, choices[e.Which], requestCode, null)))
+                .Create().Show();
         }
 
         /// <summary>True when one of the app's own activities takes the intent (else it goes to another app).</summary>

@@ -86,20 +86,24 @@ namespace Android.Graphics
                 throw new Java.Lang.IllegalStateException("Can't modify an immutable bitmap");
         }
 
-        public int Width => mBitmap.Width;
-        public int Height => mBitmap.Height;
-        public int RowBytes => mBitmap.RowBytes;
-        public int ByteCount => mBitmap.ByteCount;
-        public int AllocationByteCount => mBitmap.ByteCount;
+        // as Android's, a recycled bitmap still tells its size and kind (its pixels are gone)
+        SKImageInfo mRecycledInfo;
+        SKImageInfo Info => mRecycled ? mRecycledInfo : mBitmap.Info;
+
+        public int Width => Info.Width;
+        public int Height => Info.Height;
+        public int RowBytes => Info.RowBytes;
+        public int ByteCount => Info.BytesSize;
+        public int AllocationByteCount => Info.BytesSize;
         public bool IsRecycled => mRecycled;
         public bool IsMutable => mMutable;
-        public bool HasAlpha { get => mBitmap.AlphaType != SKAlphaType.Opaque && mBitmap.ColorType != SKColorType.Rgb565; }
+        public bool HasAlpha { get => Info.AlphaType != SKAlphaType.Opaque && Info.ColorType != SKColorType.Rgb565; }
         public void SetHasAlpha(bool hasAlpha) { }
         public int Density { get; set; } = 160;
         public int GenerationId { get; private set; }
         public bool PremultipliedAlpha { get; set; } = true;
 
-        public Config GetConfig() => Config.From(mBitmap.ColorType);
+        public Config GetConfig() => Config.From(Info.ColorType);
 
         public int GetScaledWidth(int targetDensity) => Density == 0 ? Width : (Width * targetDensity + Density / 2) / Density;
         public int GetScaledHeight(int targetDensity) => Density == 0 ? Height : (Height * targetDensity + Density / 2) / Density;
@@ -107,6 +111,7 @@ namespace Android.Graphics
         public void Recycle()
         {
             if (mRecycled) return;
+            mRecycledInfo = mBitmap.Info;
             mRecycled = true;
             mBitmap.Dispose();
         }
