@@ -55,6 +55,7 @@ namespace PrideFen.Device
             var words = pLine.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
             var command = words[0];
             string error = null;
+            var workers = ActivityThread.BusyWorkers;
             try
             {
                 switch (command)
@@ -117,7 +118,7 @@ namespace PrideFen.Device
             {
                 error = "! " + (e is PhoneException ? e.Message : e.GetType().Name + ": " + e.Message);
             }
-            ActivityThread.RunUntilIdle(IdleTimeout);
+            ActivityThread.RunUntilIdle(IdleTimeout, workers);
             var screen = Screen();
             var changes = Changes(_lastScreen, screen);
             _lastScreen = screen;

@@ -5,7 +5,7 @@
 // DisableView tells OnCameraViewStopped and releases it. A frame reaches the listener when DeliverFrame(Mat rgba) or
 // DeliverPicture(path) is called (by the device or a test): the listener's OnCameraFrame gets it as
 // ICvCameraViewFrame (Rgba()/Gray()). JavaCameraView's preview is the device camera's: while it runs, each picture the
-// device gives the camera (`camera FILE`) reaches the listener as one frame of the preview's size (a frame a second).
+// device gives the camera (`camera FILE`) reaches the listener as three frames of the preview's size (a frame a second).
 using System;
 using System.IO;
 using Android.Content;
@@ -327,13 +327,20 @@ namespace Org.Opencv.Android
             MCamera.StartPreview();
             var camera = MCamera;
             var preview = new global::Android.OS.Handler(global::Android.OS.Looper.MainLooper);
+            Bitmap bitmap = null;
+            int shown = 0;
             void NextFrame()
             {
                 if (MCamera != camera)
                     return;
                 var picture = global::Android.Hardware.Camera.NextPicture?.Invoke();
-                var bitmap = picture == null ? null : BitmapFactory.DecodeByteArray(picture, 0, picture.Length);
-                if (bitmap != null)
+                if (picture != null)
+                {
+                    bitmap = BitmapFactory.DecodeByteArray(picture, 0, picture.Length);
+                    shown = 0;
+                }
+                // a picture stays before the camera for three frames, as a page held up to it
+                if (bitmap != null && shown++ < 3)
                 {
                     var frame = new Mat();
                     Utils.BitmapToMat(bitmap, frame);

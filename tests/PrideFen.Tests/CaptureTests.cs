@@ -120,7 +120,8 @@ namespace PrideFen.Tests
                 Assert.Contains("fragments: MrzReaderFragment", app.Screen());
 
                 app.Execute("camera " + Picture("passport.jpg"));
-                var form = app.Execute("wait 2");
+                app.Execute("wait 3");
+                var form = app.Screen();
 
                 Assert.Contains("EditText \"L898902C3\"", form);
                 Assert.Contains("EditText \"ERIKSSON\"", form);

@@ -149,6 +149,7 @@ namespace Android.App
             DataDir = Path.GetFullPath(pDataDir);
             Directory.CreateDirectory(DataDir);
             SharedPreferences.ResetCache();
+            Android.Hardware.Camera.ResetDevice();
             lock (sLock)
             {
                 sStack.Clear(); sDialogs.Clear(); sToasts.Clear(); sNotifications.Clear(); sExternal.Clear(); sErrors.Clear();
@@ -298,7 +299,20 @@ namespace Android.App
         /// thread is still running, no HTTP request is in flight, no thread-pool work item has run for ~300 ms (the app's
         /// Task.Run work), and no host background work (downloads, intent services) is going on. Messages
         /// posted for later than that (timers) don't count. False if pMax passed first.</summary>
-        public static bool RunUntilIdle(TimeSpan pMax)
+        /// <summary>Thread-pool threads running a work item now.</summary>
+        public static int BusyWorkers
+        {
+            get
+            {
+                ThreadPool.GetMaxThreads(out int max, out _);
+                ThreadPool.GetAvailableThreads(out int free, out _);
+                return max - free;
+            }
+        }
+
+        /// <param name="pBusyWorkersBefore">BusyWorkers before what the app is waited for began: while more run, the
+        /// app's long work (a Task.Run that completes nothing for a while) still goes on.</param>
+        public static bool RunUntilIdle(TimeSpan pMax, int pBusyWorkersBefore = int.MaxValue)
         {
             var m = sMain;
             if (m == null) return true;
@@ -323,6 +337,7 @@ namespace Android.App
                     || Volatile.Read(ref sBackgroundWork) > 0
                     || HttpRequestsInFlight > 0
                     || poolBusy
+                    || BusyWorkers > pBusyWorkersBefore
                     || m.IdleForMs < Quiet;
                 if (!busy)
                     return true;

@@ -64,6 +64,13 @@ namespace Android.Hardware
             return new Camera(cameraId);
         }
 
+        /// <summary>A new start of the device: no camera is held by an app, no picture is waiting.</summary>
+        internal static void ResetDevice()
+        {
+            lock (sLock) sOpen.Clear();
+            NextPicture = null;
+        }
+
         void CheckReleased() { if (mReleased) throw new Java.Lang.RuntimeException("Camera is being used after Camera.release() was called"); }
 
         public Parameters GetParameters() { CheckReleased(); return mParams.Copy(); }
