@@ -282,21 +282,9 @@ namespace PrideFen.Device
             {
                 throw new PhoneException("nothing to draw on in " + pView.IdName);
             }
-            // Anything else gets the finger itself: down at the first point, a move at each next one, up at the last
-            // (points in the view's own pixels), so the view or the child under the finger (a crop dot) follows it.
-            var loc = new int[2];
-            pView.GetLocationOnScreen(loc);
-            var start = Android.OS.SystemClock.UptimeMillis();
-            for (int i = 0; i < points.Count; i++)
-            {
-                var action = i == 0 ? MotionEventActions.Down : MotionEventActions.Move;
-                var motion = MotionEvent.Obtain(start, start + i * 20, action, points[i][0], points[i][1], 0);
-                motion.SetRaw(loc[0] + points[i][0], loc[1] + points[i][1]);
-                pView.DispatchTouchEvent(motion);
-            }
-            var up = MotionEvent.Obtain(start, start + points.Count * 20, MotionEventActions.Up, points.Last()[0], points.Last()[1], 0);
-            up.SetRaw(loc[0] + points.Last()[0], loc[1] + points.Last()[1]);
-            pView.DispatchTouchEvent(up);
+            // Anything else gets the finger itself (points in the view's own pixels), so the view or the child under the
+            // finger (a crop dot) follows it.
+            pView.Stroke(points.Select(p => (p[0], p[1])).ToList());
         }
 
         private static void Item(View pView, int pIndex)

@@ -60,8 +60,7 @@ namespace PrideFen.Tests
             {
                 Phone.LogIn(app, "alice", "alice123");
                 app.Execute("item listView1 0");
-                app.Execute("type inputRow Maria Silva");
-                app.Execute("type inputRow.1 123456789");
+                EFormJobTests.FillCustomer(app, "123456789");
                 app.Execute("item eformViewPager 1");
                 app.Execute("item inputSpinner 1");
                 EFormJobTests.SetDate(app, "inputRow.4", "2026-12-10");

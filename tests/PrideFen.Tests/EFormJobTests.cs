@@ -211,7 +211,7 @@ namespace PrideFen.Tests
             }
         }
 
-        private static void FillCustomer(AppProcess pApp, string pTaxNumber)
+        internal static void FillCustomer(AppProcess pApp, string pTaxNumber)
         {
             pApp.Execute("type inputRow Maria Silva");
             pApp.Execute("type inputRow.1 " + pTaxNumber);

@@ -1,7 +1,8 @@
 // Stand-in for Android's Android.Hardware.Camera (the old camera API) and Android.Hardware.Usb (Mono.Android).
 // The camera is the device's: a back and a front camera; TakePicture delivers the JPEG the device was given
 // (Camera.NextPicture, the device's `camera FILE`), else a plain grey JPEG; auto-focus succeeds; the camera has no
-// face detection of its own (MaxNumDetectedFaces 0; where it is set, detection reports Camera.DeviceFaces). No preview frames are produced. USB: the devices the
+// face detection of its own (MaxNumDetectedFaces 0; where it is set, detection reports Camera.DeviceFaces). The camera
+// makes no preview frames itself (OpenCV's camera view shows it the pictures). USB: the devices the
 // device says are attached (UsbManager.AttachedDevices); permission is granted when the user allowed it.
 using System;
 using System.Collections.Generic;

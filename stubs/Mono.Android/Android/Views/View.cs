@@ -701,19 +701,26 @@ namespace Android.Views
 
         /// <summary>A finger tap at the view's centre as the device does it: DOWN then UP through DispatchTouchEvent
         /// (so Touch handlers, OnTouchEvent, pressed state and PerformClick all run). False if the view isn't shown.</summary>
-        public bool Tap()
+        public bool Tap() => IsShown && Stroke(new[] { (Width / 2f, Height / 2f) });
+
+        /// <summary>A finger on the view as the device does it: DOWN at the first point (in the view's pixels), MOVE at
+        /// each next one, UP at the last, 50 ms apart, through DispatchTouchEvent. True if the DOWN was handled.</summary>
+        public bool Stroke(IList<(float X, float Y)> pPoints)
         {
-            if (!IsShown) return false;
             var loc = new int[2];
             GetLocationOnScreen(loc);
-            float x = Width / 2f, y = Height / 2f;
             var t = SystemClock.UptimeMillis();
-            var down = MotionEvent.Obtain(t, t, MotionEventActions.Down, x, y, 0);
-            down.SetRaw(loc[0] + x, loc[1] + y);
-            var handled = DispatchTouchEvent(down);
-            var up = MotionEvent.Obtain(t, t + 50, MotionEventActions.Up, x, y, 0);
-            up.SetRaw(loc[0] + x, loc[1] + y);
-            DispatchTouchEvent(up);
+            bool Touch(MotionEventActions action, int i)
+            {
+                var (x, y) = pPoints[Math.Min(i, pPoints.Count - 1)];
+                var e = MotionEvent.Obtain(t, t + i * 50, action, x, y, 0);
+                e.SetRaw(loc[0] + x, loc[1] + y);
+                return DispatchTouchEvent(e);
+            }
+            var handled = Touch(MotionEventActions.Down, 0);
+            for (int i = 1; i < pPoints.Count; i++)
+                Touch(MotionEventActions.Move, i);
+            Touch(MotionEventActions.Up, pPoints.Count);
             return handled;
         }
 
