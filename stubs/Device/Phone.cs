@@ -37,9 +37,30 @@ namespace PrideFen.Device
             var baseDir = AppContext.BaseDirectory;
             // the Java side of the app's OCR library, as installing the app brings it
             Com.Googlecode.Tesseract.Android.StandIn.TessBaseApi.Register();
+            Com.Quarobex.Ibscanultimate.StandIn.IBScanJava.Register();
+            PlugScanner(Environment.GetEnvironmentVariable("PRIDEFEN_SCANNER") ?? "morpho");
             ActivityThread.Start(app, Path.Combine(baseDir, "AndroidManifest.xml"), Path.Combine(baseDir, "Resources"), _dataDir);
             ActivityThread.RunUntilIdle(IdleTimeout);
             return _lastScreen = Screen();
+        }
+
+        /// <summary>
+        /// The fingerprint scanner plugged into the phone's USB port: "morpho" (a MorphoSmart), "ib" (an IBScan
+        /// scanner) or "none".
+        /// </summary>
+        public static void PlugScanner(string pScanner)
+        {
+            lock (Android.Hardware.Usb.UsbManager.AttachedDevices)
+            {
+                Android.Hardware.Usb.UsbManager.AttachedDevices.Clear();
+                if (pScanner != "none")
+                {
+                    var scanner = pScanner == "ib"
+                        ? new Android.Hardware.Usb.UsbDevice("/dev/bus/usb/001/003", Com.Quarobex.Ibscanultimate.StandIn.IBScanJava.UsbVendorId, 0x1)
+                        : new Android.Hardware.Usb.UsbDevice("/dev/bus/usb/001/002", Com.Morpho.Morphosmart.Sdk.MorphoDevice.UsbVendorId, 0x1);
+                    Android.Hardware.Usb.UsbManager.AttachedDevices[scanner.DeviceName] = scanner;
+                }
+            }
         }
 
         public void Stop()
@@ -104,6 +125,16 @@ namespace PrideFen.Device
                         {
                             Android.Hardware.Camera.NextPicture = null;
                             return picture;
+                        };
+                        break;
+                    case "finger":
+                        Need(words, 2);
+                        // The next finger the scanner reads is this picture (once).
+                        var finger = File.ReadAllBytes(string.Join(" ", words.Skip(1)));
+                        Android.Hardware.Usb.UsbManager.NextFinger = () =>
+                        {
+                            Android.Hardware.Usb.UsbManager.NextFinger = null;
+                            return finger;
                         };
                         break;
                     case "network":
@@ -229,7 +260,16 @@ namespace PrideFen.Device
                 return;
             }
             var box = pView is ViewGroup && !pView.Clickable ? Tree(pView).OfType<EditText>().FirstOrDefault() : null;
-            (box ?? pView).PerformClick();
+            var target = box ?? pView;
+            // A touch on a view that takes no clicks goes to the nearest parent that does, as on Android.
+            for (var parent = target.Parent as View; !target.Clickable && !(target is CompoundButton) && parent != null; parent = parent.Parent as View)
+            {
+                if (parent.Clickable)
+                {
+                    target = parent;
+                }
+            }
+            target.PerformClick();
         }
 
         /// <summary>
@@ -510,6 +550,12 @@ namespace PrideFen.Device
             if (!pView.Enabled)
             {
                 line.Append(" (disabled)");
+            }
+            var colored = pView is ViewGroup ? null : pView.Background as Android.Graphics.Drawables.ColorDrawable;
+            if (colored != null)
+            {
+                // A plain colour is what a status light or a marked button shows.
+                line.Append(" (color #").Append((colored.Color.ToArgb() & 0xFFFFFF).ToString("X6")).Append(')');
             }
             var group = pView as ViewGroup;
             bool hasChildren = group != null && group.ChildCount > 0;

@@ -1,12 +1,19 @@
-// Stand-in for the MorphoSmart fingerprint SDK's Android binding (Com.Morpho.Android.Usb, Com.Morpho.Morphosmart.Sdk),
-// compile level with plain "no device attached" behaviour: USBManager.Initialize only remembers its arguments;
-// MorphoDevice.OpenUsbDeviceFD answers ErrorCodes.MorphoerrConnect, and Capture/GetImage on a device that is not
-// open answer ErrorCodes.MorphoerrComNotOpen, leaving the image/template list empty; CloseDevice answers MorphoOk.
-// The Java enums are classes with static instances and a Value, as Xamarin binds them. The numeric error codes are
-// this stand-in's (the app only tests for 0). A later issue wires captures to the device's "finger FILE" command.
+// Stand-in for the MorphoSmart fingerprint SDK's Android binding (Com.Morpho.Android.Usb, Com.Morpho.Morphosmart.Sdk):
+// a plain device. USBManager.Initialize asks the system for permission to use the MorphoSmart scanners plugged in
+// (UsbManager.AttachedDevices, those with this stand-in's MorphoDevice.UsbVendorId); MorphoDevice.OpenUsbDeviceFD opens
+// the one at that bus and address once permission is given, else answers ErrorCodes.MorphoerrConnect. Capture and
+// GetImage read the finger on the scanner (UsbManager.NextFinger, the device's `finger FILE`) as 8-bit grey pixels,
+// report each acquisition to the observer (command message 8, "acquisition completed") and fill the image or the
+// template list; with no finger they answer ErrorCodes.MorphoerrTimeout, on a device that is not open
+// MorphoerrComNotOpen. No WSQ compression is done here (no served package does it): a "compressed" image is the grey
+// pixels as read. The Java enums are classes with static instances and a Value, as Xamarin binds them. The numeric
+// error codes are this stand-in's (the app only tests for 0).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
+using Android.Graphics;
+using Android.Hardware.Usb;
 
 namespace Com.Morpho.Android.Usb
 {
@@ -20,14 +27,19 @@ namespace Com.Morpho.Android.Usb
 
         public string Action { get; private set; }
 
-        /// <summary>Remembers the context and the permission action (no USB device is looked for).</summary>
+        /// <summary>Remembers the context and the permission action, and asks for permission to use each MorphoSmart
+        /// plugged in.</summary>
         public virtual void Initialize(Context context, string action)
         {
             Context = context;
             Action = action;
+            var manager = (UsbManager)context.GetSystemService(Context.UsbService);
+            foreach (var device in manager.DeviceList.Values.Where(d => d.VendorId == Morphosmart.Sdk.MorphoDevice.UsbVendorId))
+            {
+                if (!manager.HasPermission(device))
+                    manager.RequestPermission(device, null);
+            }
         }
-
-        public virtual bool IsDevicePermitted => false;
     }
 }
 
@@ -208,6 +220,12 @@ namespace Com.Morpho.Morphosmart.Sdk
 
     public class MorphoDevice : Java.Lang.Object
     {
+        /// <summary>The USB vendor id of the MorphoSmart scanners (this stand-in's).</summary>
+        public const int UsbVendorId = 0x079B;
+
+        /// <summary>Command message: an acquisition is completed.</summary>
+        private const int AcquisitionCompleted = 8;
+
         private bool open;
 
         public MorphoDevice()
@@ -216,11 +234,16 @@ namespace Com.Morpho.Morphosmart.Sdk
 
         public StrategyAcquisitionMode StrategyAcquisitionMode { get; private set; } = StrategyAcquisitionMode.MorphoAcqExpertMode;
 
-        /// <summary>Opens the MorphoSmart on a USB bus/device/file descriptor: none is attached here.</summary>
+        /// <summary>Opens the MorphoSmart at that USB bus and address, when one is plugged in and may be used.</summary>
         public virtual int OpenUsbDeviceFD(int bus, int address, int fileDescriptor, int timeOut)
         {
-            open = false;
-            return ErrorCodes.MorphoerrConnect;
+            UsbDevice device;
+            string name = string.Format("/dev/bus/usb/{0:000}/{1:000}", bus, address);
+            lock (UsbManager.AttachedDevices)
+                UsbManager.AttachedDevices.TryGetValue(name, out device);
+            var manager = (UsbManager)global::Android.App.Application.Context.GetSystemService(Context.UsbService);
+            open = device != null && device.VendorId == UsbVendorId && manager.HasPermission(device);
+            return open ? ErrorCodes.MorphoOk : ErrorCodes.MorphoerrConnect;
         }
 
         public virtual int CloseDevice()
@@ -242,7 +265,10 @@ namespace Com.Morpho.Morphosmart.Sdk
         {
             if (templateList == null)
                 return ErrorCodes.MorphoerrBadparameter;
-            return open ? ErrorCodes.MorphoerrInternal : ErrorCodes.MorphoerrComNotOpen;
+            int ret = Acquire(enrollType.Value, callbackCmd, callback, out MorphoImage image);
+            if (ret == ErrorCodes.MorphoOk && templateList.ActivateFullImageRetrieving)
+                templateList.PutImage(image);
+            return ret;
         }
 
         public virtual int GetImage(int timeOut, int acquisitionThreshold, CompressionAlgorithm compressAlgo, int compressRate,
@@ -251,7 +277,37 @@ namespace Com.Morpho.Morphosmart.Sdk
         {
             if (morphoImage == null)
                 return ErrorCodes.MorphoerrBadparameter;
-            return open ? ErrorCodes.MorphoerrInternal : ErrorCodes.MorphoerrComNotOpen;
+            int ret = Acquire(1, callbackCmd, callback, out MorphoImage image);
+            if (ret == ErrorCodes.MorphoOk)
+            {
+                morphoImage.MorphoImageHeader = image.MorphoImageHeader;
+                morphoImage.Image = image.Image;
+                morphoImage.CompressionAlgorithm = compressAlgo;
+                morphoImage.CompressedImage = image.Image;
+            }
+            return ret;
+        }
+
+        /// <summary>Reads the finger on the scanner as grey pixels, reporting each of the acquisitions.</summary>
+        private int Acquire(int acquisitions, int callbackCmd, Java.Util.IObserver callback, out MorphoImage image)
+        {
+            image = null;
+            if (!open)
+                return ErrorCodes.MorphoerrComNotOpen;
+            byte[] finger = UsbManager.NextFinger?.Invoke();
+            Bitmap bitmap = finger == null ? null : BitmapFactory.DecodeByteArray(finger, 0, finger.Length);
+            if (bitmap == null)
+                return ErrorCodes.MorphoerrTimeout;
+            int[] pixels = new int[bitmap.Width * bitmap.Height];
+            bitmap.GetPixels(pixels, 0, bitmap.Width, 0, 0, bitmap.Width, bitmap.Height);
+            image = new MorphoImage
+            {
+                MorphoImageHeader = new MorphoImageHeader { NbRow = bitmap.Height, NbColumn = bitmap.Width, ResX = 500, ResY = 500 },
+                Image = pixels.Select(p => (byte)((((p >> 16) & 0xFF) * 299 + ((p >> 8) & 0xFF) * 587 + (p & 0xFF) * 114) / 1000)).ToArray()
+            };
+            for (int i = 0; i < acquisitions && callback != null && (callbackCmd & CallbackMask.MorphoCallbackCommandCmd.Value) != 0; i++)
+                callback.Update(new Java.Util.Observable(), new CallbackMessage(CallbackMask.MorphoCallbackCommandCmd.Value, new Java.Lang.Integer(AcquisitionCompleted)));
+            return ErrorCodes.MorphoOk;
         }
     }
 }

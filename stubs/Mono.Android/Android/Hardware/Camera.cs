@@ -3,7 +3,8 @@
 // (Camera.NextPicture, the device's `camera FILE`), else a plain grey JPEG; auto-focus succeeds; the camera has no
 // face detection of its own (MaxNumDetectedFaces 0; where it is set, detection reports Camera.DeviceFaces). The camera
 // makes no preview frames itself (OpenCV's camera view shows it the pictures). USB: the devices the
-// device says are attached (UsbManager.AttachedDevices); permission is granted when the user allowed it.
+// device says are attached (UsbManager.AttachedDevices); permission is granted when the user allowed it. The finger
+// on an attached fingerprint scanner is the picture the device was given (UsbManager.NextFinger, its `finger FILE`).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -298,6 +299,8 @@ namespace Android.Hardware.Usb
         public static Dictionary<string, UsbDevice> AttachedDevices { get; } = new Dictionary<string, UsbDevice>();
         /// <summary>Whether the user allows access when the app asks (the system's USB permission dialog).</summary>
         public static bool UserAllowsAccess { get; set; } = true;
+        /// <summary>The finger a scanner reads next (an image file's bytes); consumed by the capture. Null: no finger.</summary>
+        public static Func<byte[]> NextFinger { get; set; }
         static readonly HashSet<string> sGranted = new HashSet<string>();
 
         internal UsbManager() { }

@@ -264,6 +264,8 @@ namespace Java.Lang
             return -1;
         }
         public virtual string Name() => ToString();
+        /// <summary>The constant's name, as Java's Enum.toString gives it (a bound constant keeps its field's name).</summary>
+        public override string ToString() => Android.Runtime.JNIEnv.GetInstanceState(Handle).TryGetValue("name", out var name) ? (string)name : base.ToString();
     }
 
     public static class JavaSystem
