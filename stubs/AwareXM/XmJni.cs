@@ -7,8 +7,7 @@
 // setImage decodes the picture (PNG, JPEG, BMP) to grey and keeps it with its size, getTemplate makes the template of
 // the picture kept, matchTemplates scores two templates 0-100 by how well their directions agree in the cells clear in
 // both (-1 when one is not a template). setImage returns 0 or the code of its error; the last call's error is what
-// getErrorCount, getErrorCode and getErrorDescription tell. Other members have no stand-in
-// (UnsupportedOperationException).
+// getErrorCode(0) and getErrorDescription(0) tell. Other members have no stand-in (UnsupportedOperationException).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +41,6 @@ namespace Com.Aware.XM.StandIn
                     Result(c.State, templates ? 0 : 3);
                     return templates ? Score(first, second) : -1;
                 })
-                .Method("getErrorCount", "()I", c => Errors(c.State).Count)
                 .Method("getErrorCode", "(I)I", c => Errors(c.State)[c.Int(0)])
                 .Method("getErrorDescription", "(I)Ljava/lang/String;", c => Descriptions[Errors(c.State)[c.Int(0)]]);
         }
