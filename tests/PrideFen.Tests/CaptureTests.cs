@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using PrideFen.Device;
 using Xunit;
 
@@ -168,6 +169,113 @@ namespace PrideFen.Tests
                 Assert.Contains("\"The image quality seems poor. Do you want to keep it anyway?\"", app.Execute("tap takePictureButton"));
                 app.Execute("tap msgboxokbutton");
                 Assert.Contains("ImageView #ImageRowIcon", app.Execute("tap action_done"));
+            }
+        }
+
+        [Fact]
+        public void AFingerReadOnTheMorphoReaderGoesWithTheSubmission()
+        {
+            using (var phone = new Phone())
+            using (var app = phone.Start())
+            {
+                Phone.LogIn(app, "alice", "alice123");
+                app.Execute("item listView1 2");
+                app.Execute("item inputSpinner 3");
+                app.Execute("type inputRow.1 X1234567");
+                app.Execute("type inputRow.2 SILVA");
+                app.Execute("item eformViewPager 1");
+                app.Execute("camera " + Picture("face.jpg"));
+                app.Execute("tap inputReadButton");
+                app.Execute("tap tutorialOkButton");
+                app.Execute("tap takePictureButton");
+                app.Execute("tap msgboxokbutton");
+                app.Execute("tap action_done");
+                app.Execute("tap textAboveInputsTitle.13");
+                Assert.Contains("\"Connected\"", app.Execute("tap fingerprintAskPermissionConnectButton"));
+                app.Execute("tap fingerprintAskPermissionContinueButton");
+                app.Execute("tap fingerprintChooseFingerRightIndexFingerButton");
+                // no finger on the scanner: the capture fails and the reader asks to connect again
+                Assert.Contains("\"Connect\" (color #FF0000)", app.Execute("tap fingerprintUseDeviceCaptureFingerprintButton"));
+                app.Execute("tap fingerprintAskPermissionConnectButton");
+                app.Execute("tap fingerprintAskPermissionContinueButton");
+                app.Execute("tap fingerprintChooseFingerRightIndexFingerButton");
+                app.Execute("finger " + Picture("finger-whorl.png"));
+                Assert.Contains("\"Acquisition completed\"", app.Execute("tap fingerprintUseDeviceCaptureFingerprintButton"));
+                Assert.Contains("\"Right index\" (color #008000)", app.Execute("tap fingerprintUseDeviceContinueFingerprintButton"));
+                app.Execute("tap fingerprintChooseFingerContinueButton");
+                app.Execute("tap screen_eform_submit");
+                app.Execute("tap msgboxokbutton");
+
+                var record = phone.ServerSubmissions.Single();
+                Assert.Contains("FINGERPRINT_12_R2.png", record["Fields"]["right_index"].Values<string>());
+                using (var zip = ZipFile.OpenRead((string)record["ZipPath"]))
+                using (var finger = SkiaSharp.SKBitmap.Decode(zip.GetEntry("FINGERPRINT_12_R2.png").Open()))
+                {
+                    Assert.Equal(160, finger.Width);
+                    Assert.Equal(192, finger.Height);
+                }
+            }
+        }
+
+        [Fact]
+        public void FingersReadOnTheIBScannerFillTheKojakAndColumbosFields()
+        {
+            Environment.SetEnvironmentVariable("PRIDEFEN_SCANNER", "ib");
+            try
+            {
+                using (var phone = new Phone())
+                using (var app = phone.Start())
+                {
+                    Phone.LogIn(app, "alice", "alice123");
+                    app.Execute("item listView1 1");
+                    app.Execute("tap textAboveInputsTitle.12");
+                    Assert.Contains("\"Connected\"", app.Execute("tap askPermissionConnectionButton"));
+                    app.Execute("tap askPermissionContinueButton");
+                    Assert.Contains("\"Acquisition failed (Error code = CAPTURE_TIMEOUT)\"", app.Execute("tap useDeviceCaptureButton"));
+                    app.Execute("finger " + Picture("finger-whorl.png"));
+                    Assert.Contains("\"All fingers captured\"", app.Execute("tap useDeviceCaptureButton"));
+                    Assert.Single(Directory.GetFiles(phone.DeviceDir, "FINGERPRINT_13_R2.png", SearchOption.AllDirectories));
+                    app.Execute("tap useDeviceContinueButton");
+                    app.Execute("back");
+                    app.Execute("tap msgboxokbutton");
+
+                    app.Execute("item listView1 2");
+                    app.Execute("tap textAboveInputsTitle.14");
+                    // the scanner's permission was given for the first field
+                    Assert.Contains("\"Connected\"", app.Execute("tap askPermissionConnectionButton"));
+                    app.Execute("tap askPermissionContinueButton");
+                    app.Execute("tap leftFinger2Button");
+                    app.Execute("finger " + Picture("finger-spiral.png"));
+                    Assert.Contains("\"Acquisition completed successfully\"", app.Execute("tap useDeviceCaptureButton"));
+                    Assert.Single(Directory.GetFiles(phone.DeviceDir, "FINGERPRINT_13_L2.bmp", SearchOption.AllDirectories));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PRIDEFEN_SCANNER", null);
+            }
+        }
+
+        [Fact]
+        public void WithNoScannerPluggedInTheReaderSaysSoAndStaysOnItsConnectStep()
+        {
+            Environment.SetEnvironmentVariable("PRIDEFEN_SCANNER", "none");
+            try
+            {
+                using (var phone = new Phone())
+                using (var app = phone.Start())
+                {
+                    Phone.LogIn(app, "alice", "alice123");
+                    app.Execute("item listView1 2");
+                    app.Execute("tap textAboveInputsTitle.13");
+
+                    Assert.Contains("\"Not connected\"", app.Execute("tap fingerprintAskPermissionConnectButton"));
+                    Assert.Equal("(no change)", app.Execute("tap fingerprintAskPermissionContinueButton"));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PRIDEFEN_SCANNER", null);
             }
         }
     }

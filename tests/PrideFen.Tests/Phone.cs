@@ -56,6 +56,11 @@ namespace PrideFen.Tests
         public string ServerDir => Path.Combine(_dir, "server");
 
         /// <summary>
+        /// The phone's data folder.
+        /// </summary>
+        public string DeviceDir => Path.Combine(_dir, "device");
+
+        /// <summary>
         /// What the server printed (its "[server] ..." lines).
         /// </summary>
         public List<string> ServerLog { get; } = new List<string>();
@@ -129,7 +134,7 @@ namespace PrideFen.Tests
         /// </summary>
         public AppProcess Start()
         {
-            var app = AppProcess.Start(Path.Combine(_dir, "device"));
+            var app = AppProcess.Start(DeviceDir);
             if (app.StartScreen.Contains("dialog: \"Allow PrideFen"))
             {
                 app.Execute("dialog positive");
