@@ -71,6 +71,7 @@ namespace PrideFen.Droid
             // session. ActionTimeTick fires every minute, so the callback would also run that
             // often.
             _timeChangedReceiver = new TimeChangedReceiver(() => { SessionManager.Session = null; });
+            RegisterReceiver(_timeChangedReceiver, timeChangedFilter);
         }
 
         public override void OnTerminate()

@@ -4,16 +4,21 @@ using Android.Content;
 namespace PrideFen.Droid
 {
     /// <summary>
-    /// Holds the callback it was given; nothing else here raises it.
+    /// Runs the callback it was given on each broadcast of the filter it is registered with.
     /// </summary>
     [BroadcastReceiver]
-    public class TimeChangedReceiver
+    public class TimeChangedReceiver : BroadcastReceiver
     {
         Action _timeChanged;
 
         public TimeChangedReceiver(Action timeChanged)
         {
             _timeChanged = timeChanged;
+        }
+
+        public override void OnReceive(Context context, Intent intent)
+        {
+            _timeChanged();
         }
     }
 }

@@ -93,6 +93,13 @@ namespace PrideFen.Device
                         break;
                     case "item":
                         Need(words, 3);
+                        if (words[1] == "notifications")
+                        {
+                            // The status bar's notification N: the user opens it.
+                            ActivityThread.Run(() => ActivityThread.TapNotification(ActivityThread.Notifications.ElementAtOrDefault(int.Parse(words[2]))
+                                ?? throw new PhoneException("no notification " + words[2])));
+                            break;
+                        }
                         ActivityThread.Run(() => Item(Find<View>(words[1]), int.Parse(words[2])));
                         break;
                     case "menu":
@@ -109,6 +116,9 @@ namespace PrideFen.Device
                         break;
                     case "back":
                         ActivityThread.Run(ActivityThread.Back);
+                        break;
+                    case "home":
+                        ActivityThread.MoveTaskToBack();
                         break;
                     case "wait":
                         if (words.Length > 1)
@@ -136,6 +146,30 @@ namespace PrideFen.Device
                             Android.Hardware.Usb.UsbManager.NextFinger = null;
                             return finger;
                         };
+                        break;
+                    case "push":
+                        Need(words, 2);
+                        // A push message with this data arrives (a value runs to the next KEY=).
+                        var data = new Dictionary<string, string>();
+                        string key = null;
+                        foreach (var part in pLine.Trim().Substring(command.Length).Trim().Split(' '))
+                        {
+                            var equals = part.IndexOf('=');
+                            if (equals > 0 && part.Take(equals).All(char.IsLetterOrDigit))
+                            {
+                                key = part.Substring(0, equals);
+                                data[key] = part.Substring(equals + 1);
+                            }
+                            else if (key != null)
+                            {
+                                data[key] += " " + part;
+                            }
+                        }
+                        Firebase.Messaging.FirebaseMessagingService.Deliver(data);
+                        break;
+                    case "clock":
+                        // The user sets the clock (or the time zone): the system tells the apps.
+                        ActivityThread.Run(() => ActivityThread.SendBroadcast(ActivityThread.Application, new Intent(Intent.ActionTimeChanged)));
                         break;
                     case "network":
                         Need(words, 2);
@@ -436,6 +470,11 @@ namespace PrideFen.Device
                 foreach (var toast in ActivityThread.Toasts)
                 {
                     text.AppendLine("toast: " + toast);
+                }
+                var notifications = ActivityThread.Notifications;
+                for (int i = 0; i < notifications.Count; i++)
+                {
+                    text.AppendLine("notification " + i + ": \"" + notifications[i].Title + "\" \"" + notifications[i].Text + "\"");
                 }
                 var sent = ActivityThread.ExternalIntents.LastOrDefault();
                 if (sent != null)

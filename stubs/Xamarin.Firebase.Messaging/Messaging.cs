@@ -5,8 +5,9 @@
 // that declares it (the app's FirebaseMessagingService subclass, found by the host through its [IntentFilter] or the
 // manifest); FirebaseMessagingService.OnStartCommand turns it into OnNewToken(token) or OnMessageReceived(message) on
 // the main looper and stops the service. A token is announced when it is first made (FirebaseInstanceId.Instance.Token
-// or GetInstanceId(), or turning FirebaseMessaging.AutoInitEnabled on), as on a fresh install. A push message arrives
-// when the device calls FirebaseMessagingService.Deliver(data) (its "push KEY=VALUE ..." command).
+// or GetInstanceId(), or turning FirebaseMessaging.AutoInitEnabled on), as on a fresh install, a moment later (the round
+// trip to Firebase). A push message arrives when the device calls FirebaseMessagingService.Deliver(data) (its
+// "push KEY=VALUE ..." command).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -87,6 +88,8 @@ namespace Firebase.Iid
             }
         }
 
+        private const long RoundTripMs = 200;
+
         internal static string EnsureToken()
         {
             string token;
@@ -103,7 +106,8 @@ namespace Firebase.Iid
                 Directory.CreateDirectory(Folder);
                 File.WriteAllText(TokenPath, token);
             }
-            Firebase.Messaging.FirebaseMessagingService.AnnounceToken(token);
+            // Firebase answers a new token after a round trip to its servers.
+            ActivityThread.PostDelayed(() => Firebase.Messaging.FirebaseMessagingService.AnnounceToken(token), RoundTripMs);
             return token;
         }
 
