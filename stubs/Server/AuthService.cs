@@ -86,6 +86,22 @@ namespace PrideFen.Server
             return true;
         }
 
+        /// <summary>
+        /// GET app/pridefen.apk: the package of the version the server asks for. There is no build of it here: the
+        /// package is a zip holding only a manifest that names that version.
+        /// </summary>
+        public async Task Package(HttpContext pContext)
+        {
+            var package = new System.IO.MemoryStream();
+            using (var zip = new System.IO.Compression.ZipArchive(package, System.IO.Compression.ZipArchiveMode.Create, true))
+            using (var manifest = new System.IO.StreamWriter(zip.CreateEntry("AndroidManifest.xml").Open()))
+            {
+                manifest.Write("<manifest package=\"com.pridefen.mobilecapture\" versionName=\"" + State.Settings.MinAppVersion + "\" />");
+            }
+            pContext.Response.ContentType = "application/vnd.android.package-archive";
+            await pContext.Response.Body.WriteAsync(package.ToArray(), 0, (int)package.Length);
+        }
+
         private Task SendSession(HttpContext pContext, UserRecord pUser, SessionRecord pSession)
         {
             JObject session;

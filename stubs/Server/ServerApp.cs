@@ -86,6 +86,7 @@ namespace PrideFen.Server
             Post(pApp, auth + "/User/ChangePassword", pHandlers.LoginWithPin);
             Post(pApp, auth + "/User/ValidateAuthRule", pHandlers.ValidateAuthRule);
             Post(pApp, auth + "/User/UpdateSessionToken", pHandlers.UpdateSessionToken);
+            Get(pApp, "/app/pridefen.apk", pHandlers.Package);
 
             Get(pApp, service + "/Operations", pHandlers.Operations);
             Get(pApp, service + "/EForm/{id}", pHandlers.EForm);

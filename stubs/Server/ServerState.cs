@@ -183,6 +183,8 @@ namespace PrideFen.Server
             var state = new ServerState { SeedDir = pSeedDir, RunDir = pRunDir };
             Directory.CreateDirectory(pRunDir);
             state.Settings = Read<ServerSettings>(pSeedDir, "settings.json") ?? new ServerSettings();
+            // The oldest app version the server accepts can be set for a run (PRIDEFEN_MIN_APP_VERSION).
+            state.Settings.MinAppVersion = System.Environment.GetEnvironmentVariable("PRIDEFEN_MIN_APP_VERSION") ?? state.Settings.MinAppVersion;
             state.Users = Read<List<UserRecord>>(pSeedDir, "users.json") ?? new List<UserRecord>();
             state.BestPractices = Read<JArray>(pSeedDir, "bestpractices.json") ?? new JArray();
             state.Validations = Read<JObject>(pSeedDir, "validations.json") ?? new JObject();

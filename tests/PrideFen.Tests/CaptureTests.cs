@@ -54,11 +54,13 @@ namespace PrideFen.Tests
         }
 
         [Fact]
-        public void PhotosTakenCroppedAndOneDeletedGoWithTheSignatureInTheSubmission()
+        public void PhotosTakenCroppedAndOneDeletedGoWithTheSignatureAndTheDevicesDataInTheSubmission()
         {
+            Environment.SetEnvironmentVariable("PRIDEFEN_LOCATION", "38.7223,-9.1393");
             using (var phone = new Phone())
             using (var app = phone.Start())
             {
+                Environment.SetEnvironmentVariable("PRIDEFEN_LOCATION", null);
                 Phone.LogIn(app, "alice", "alice123");
                 app.Execute("item listView1 0");
                 EFormJobTests.FillCustomer(app, "123456789");
@@ -93,6 +95,10 @@ namespace PrideFen.Tests
 
                 var record = phone.ServerSubmissions.Single();
                 Assert.Equal(2, (int)record["State"]);
+                // the phone's place in the form's hidden location field, its identity in the upload's headers
+                Assert.Equal("38.7223;-9.1393", (string)record["Fields"]["location"].Single());
+                Assert.NotEmpty((string)record["Headers"]["Vellabex-DeviceIMEI"]);
+                Assert.NotEmpty((string)record["Headers"]["Vellabex-DeviceSimNumber"]);
                 var photo = (string)record["Fields"]["site_photos"].Single();
                 var signature = (string)record["Fields"]["customer_signature"].Single();
                 using (var zip = ZipFile.OpenRead((string)record["ZipPath"]))
