@@ -48,7 +48,7 @@ namespace PrideFen.Device
         /// The fingerprint scanner plugged into the phone's USB port: "morpho" (a MorphoSmart), "ib" (an IBScan
         /// scanner) or "none".
         /// </summary>
-        public static void PlugScanner(string pScanner)
+        private static void PlugScanner(string pScanner)
         {
             lock (Android.Hardware.Usb.UsbManager.AttachedDevices)
             {
