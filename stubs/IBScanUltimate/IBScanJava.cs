@@ -2,7 +2,7 @@
 // 004_ComQuarobex binding calls through JNIEnv. Register() is what installing the app's Java libraries does: the device
 // calls it at start. A plain scanner: IBScan finds the scanners plugged in (UsbManager.AttachedDevices with this
 // stand-in's UsbVendorId) and asks the system for permission to use them; an opened IBScanDevice captures the finger on
-// the scanner (UsbManager.NextFinger, the device's `finger FILE`) as 8-bit grey pixels, one segment per finger of the
+// the scanner (UsbManager.ReadFinger, the device's `finger FILE`) as 8-bit grey pixels, one segment per finger of the
 // capture type (the picture cut into that many strips), and reports through the listener the app set, off the main
 // thread as the SDK does. With no finger the capture ends with CAPTURE_TIMEOUT. No WSQ encoding is done here (no
 // served package does it): wsqEncodeToFile writes the grey pixels as given.
@@ -85,8 +85,8 @@ namespace Com.Quarobex.Ibscanultimate.StandIn
                     var device = Java.Lang.Object.GetObject<IBScanDevice>(c.Self, JniHandleOwnership.DoNotTransfer);
                     var imageType = c.Object<IBScanDevice.ImageType>(0);
                     var listener = c.State.TryGetValue("listener", out object l) ? (IBScanDeviceListener)l : null;
-                    byte[] finger = UsbManager.NextFinger?.Invoke();
-                    Task.Run(() => Capture(device, listener, imageType, finger));
+                    byte[] grey = UsbManager.ReadFinger(out int width, out int height);
+                    Task.Run(() => Capture(device, listener, imageType, grey, width, height));
                 })
                 .Method("wsqEncodeToFile", "(Ljava/lang/String;[BIIIIIDLjava/lang/String;)I", c =>
                 {
@@ -127,15 +127,14 @@ namespace Com.Quarobex.Ibscanultimate.StandIn
             return pImageType == IBScanDevice.ImageType.FlatFourFingers ? 4 : 0;
         }
 
-        private static void Capture(IBScanDevice pDevice, IBScanDeviceListener pListener, IBScanDevice.ImageType pImageType, byte[] pFinger)
+        private static void Capture(IBScanDevice pDevice, IBScanDeviceListener pListener, IBScanDevice.ImageType pImageType, byte[] pGrey, int pWidth, int pHeight)
         {
             if (pListener == null)
             {
                 return;
             }
             pListener.DeviceAcquisitionBegun(pDevice, pImageType);
-            Bitmap picture = pFinger == null ? null : BitmapFactory.DecodeByteArray(pFinger, 0, pFinger.Length);
-            if (picture == null)
+            if (pGrey == null)
             {
                 pListener.DeviceImageResultExtendedAvailable(pDevice, Error(IBScanException.Type.CaptureTimeout), null, pImageType, 0, new IBScanDevice.ImageData[0], new IBScanDevice.SegmentPosition[0]);
                 return;
@@ -144,25 +143,28 @@ namespace Com.Quarobex.Ibscanultimate.StandIn
             pListener.DeviceFingerCountChanged(pDevice, IBScanDevice.FingerCountState.FingerCountOk);
             pListener.DeviceFingerQualityChanged(pDevice, Enumerable.Repeat(IBScanDevice.FingerQualityState.Good, fingers).ToArray());
             pListener.DeviceAcquisitionCompleted(pDevice, pImageType);
-            IBScanDevice.ImageData image = Image(picture, 0, picture.Width);
-            int strip = picture.Width / fingers;
-            var segments = Enumerable.Range(0, fingers).Select(i => Image(picture, i * strip, strip)).ToArray();
+            IBScanDevice.ImageData image = Image(pGrey, pWidth, pHeight, 0, pWidth);
+            int strip = pWidth / fingers;
+            var segments = Enumerable.Range(0, fingers).Select(i => Image(pGrey, pWidth, pHeight, i * strip, strip)).ToArray();
             var positions = Enumerable.Range(0, fingers).Select(i => Java.Lang.Object.GetObject<IBScanDevice.SegmentPosition>(JNIEnv.NewJavaObject(Package + "IBScanDevice$SegmentPosition"), JniHandleOwnership.DoNotTransfer)).ToArray();
             pListener.DeviceImageResultAvailable(pDevice, image, pImageType, segments);
             pListener.DeviceImageResultExtendedAvailable(pDevice, null, image, pImageType, fingers, segments, positions);
         }
 
-        /// <summary>The columns from pLeft, pWidth wide, of the picture as an 8-bit grey image.</summary>
-        private static IBScanDevice.ImageData Image(Bitmap pPicture, int pLeft, int pWidth)
+        /// <summary>The columns from pLeft, pStrip wide, of the grey picture as an 8-bit grey image.</summary>
+        private static IBScanDevice.ImageData Image(byte[] pGrey, int pWidth, int pHeight, int pLeft, int pStrip)
         {
-            int[] pixels = new int[pWidth * pPicture.Height];
-            pPicture.GetPixels(pixels, 0, pWidth, pLeft, 0, pWidth, pPicture.Height);
+            var buffer = new byte[pStrip * pHeight];
+            for (int y = 0; y < pHeight; y++)
+            {
+                Array.Copy(pGrey, y * pWidth + pLeft, buffer, y * pStrip, pStrip);
+            }
             IntPtr image = JNIEnv.NewJavaObject(Package + "IBScanDevice$ImageData");
             var fields = JNIEnv.GetInstanceState(image);
-            fields["buffer"] = pixels.Select(p => (byte)((((p >> 16) & 0xFF) * 299 + ((p >> 8) & 0xFF) * 587 + (p & 0xFF) * 114) / 1000)).ToArray();
-            fields["width"] = pWidth;
-            fields["height"] = pPicture.Height;
-            fields["pitch"] = pWidth;
+            fields["buffer"] = buffer;
+            fields["width"] = pStrip;
+            fields["height"] = pHeight;
+            fields["pitch"] = pStrip;
             fields["bitsPerPixel"] = (short)8;
             return Java.Lang.Object.GetObject<IBScanDevice.ImageData>(image, JniHandleOwnership.DoNotTransfer);
         }

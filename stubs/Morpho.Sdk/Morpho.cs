@@ -2,7 +2,7 @@
 // a plain device. USBManager.Initialize asks the system for permission to use the MorphoSmart scanners plugged in
 // (UsbManager.AttachedDevices, those with this stand-in's MorphoDevice.UsbVendorId); MorphoDevice.OpenUsbDeviceFD opens
 // the one at that bus and address once permission is given, else answers ErrorCodes.MorphoerrConnect. Capture and
-// GetImage read the finger on the scanner (UsbManager.NextFinger, the device's `finger FILE`) as 8-bit grey pixels,
+// GetImage read the finger on the scanner (UsbManager.ReadFinger, the device's `finger FILE`) as 8-bit grey pixels,
 // report each acquisition to the observer (command message 8, "acquisition completed") and fill the image or the
 // template list; with no finger they answer ErrorCodes.MorphoerrTimeout, on a device that is not open
 // MorphoerrComNotOpen. No WSQ compression is done here (no served package does it): a "compressed" image is the grey
@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
-using Android.Graphics;
 using Android.Hardware.Usb;
 
 namespace Com.Morpho.Android.Usb
@@ -294,16 +293,13 @@ namespace Com.Morpho.Morphosmart.Sdk
             image = null;
             if (!open)
                 return ErrorCodes.MorphoerrComNotOpen;
-            byte[] finger = UsbManager.NextFinger?.Invoke();
-            Bitmap bitmap = finger == null ? null : BitmapFactory.DecodeByteArray(finger, 0, finger.Length);
-            if (bitmap == null)
+            byte[] grey = UsbManager.ReadFinger(out int width, out int height);
+            if (grey == null)
                 return ErrorCodes.MorphoerrTimeout;
-            int[] pixels = new int[bitmap.Width * bitmap.Height];
-            bitmap.GetPixels(pixels, 0, bitmap.Width, 0, 0, bitmap.Width, bitmap.Height);
             image = new MorphoImage
             {
-                MorphoImageHeader = new MorphoImageHeader { NbRow = bitmap.Height, NbColumn = bitmap.Width, ResX = 500, ResY = 500 },
-                Image = pixels.Select(p => (byte)((((p >> 16) & 0xFF) * 299 + ((p >> 8) & 0xFF) * 587 + (p & 0xFF) * 114) / 1000)).ToArray()
+                MorphoImageHeader = new MorphoImageHeader { NbRow = height, NbColumn = width, ResX = 500, ResY = 500 },
+                Image = grey
             };
             for (int i = 0; i < acquisitions && callback != null && (callbackCmd & CallbackMask.MorphoCallbackCommandCmd.Value) != 0; i++)
                 callback.Update(new Java.Util.Observable(), new CallbackMessage(CallbackMask.MorphoCallbackCommandCmd.Value, new Java.Lang.Integer(AcquisitionCompleted)));

@@ -4,7 +4,7 @@
 // face detection of its own (MaxNumDetectedFaces 0; where it is set, detection reports Camera.DeviceFaces). The camera
 // makes no preview frames itself (OpenCV's camera view shows it the pictures). USB: the devices the
 // device says are attached (UsbManager.AttachedDevices); permission is granted when the user allowed it. The finger
-// on an attached fingerprint scanner is the picture the device was given (UsbManager.NextFinger, its `finger FILE`).
+// on an attached fingerprint scanner is the picture the device was given (UsbManager.NextFinger, its `finger FILE`), read as grey pixels by ReadFinger.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -301,6 +301,21 @@ namespace Android.Hardware.Usb
         public static bool UserAllowsAccess { get; set; } = true;
         /// <summary>The finger a scanner reads next (an image file's bytes); consumed by the capture. Null: no finger.</summary>
         public static Func<byte[]> NextFinger { get; set; }
+
+        /// <summary>What a scanner's sensor reads of the next finger: its 8-bit grey pixels row by row, and their size;
+        /// null when no finger is on it.</summary>
+        public static byte[] ReadFinger(out int width, out int height)
+        {
+            width = height = 0;
+            var finger = NextFinger?.Invoke();
+            var picture = finger == null ? null : BitmapFactory.DecodeByteArray(finger, 0, finger.Length);
+            if (picture == null) return null;
+            width = picture.Width;
+            height = picture.Height;
+            var pixels = new int[width * height];
+            picture.GetPixels(pixels, 0, width, 0, 0, width, height);
+            return pixels.Select(p => (byte)((((p >> 16) & 0xFF) * 299 + ((p >> 8) & 0xFF) * 587 + (p & 0xFF) * 114) / 1000)).ToArray();
+        }
         static readonly HashSet<string> sGranted = new HashSet<string>();
 
         internal UsbManager() { }
