@@ -295,7 +295,12 @@ namespace PrideFen.Device
             }
             var box = pView is ViewGroup && !pView.Clickable ? Tree(pView).OfType<EditText>().FirstOrDefault() : null;
             var target = box ?? pView;
-            // A touch on a view that takes no clicks goes to the nearest parent that does, as on Android.
+            // A finger touches the view's centre: its Touch handlers and its own touch handling run first.
+            if (target.Stroke(new[] { (target.Width / 2f, target.Height / 2f) }))
+            {
+                return;
+            }
+            // A touch that the view leaves goes to the nearest parent that takes clicks, as on Android.
             for (var parent = target.Parent as View; !target.Clickable && !(target is CompoundButton) && parent != null; parent = parent.Parent as View)
             {
                 if (parent.Clickable)
@@ -308,7 +313,8 @@ namespace PrideFen.Device
 
         /// <summary>
         /// A finger stroke through the points "X,Y" on a view: on a signature pad it is a stroke of the signature; on an
-        /// item of a list that can be swiped (a notification), a mostly horizontal stroke swipes the item that way.
+        /// item of a list that can be swiped (a notification), a mostly horizontal stroke swipes the item that way; in a
+        /// pull-to-refresh layout, a mostly downward stroke pulls it.
         /// </summary>
         private static void Draw(View pView, string[] pPoints)
         {
@@ -329,6 +335,17 @@ namespace PrideFen.Device
                     }
                 }
                 pad.AddStroke(path);
+                return;
+            }
+            // A mostly downward stroke on a pull-to-refresh layout, or on a view inside one, pulls it.
+            var pull = pView;
+            while (pull != null && !(pull is Android.Support.V4.Widget.SwipeRefreshLayout))
+            {
+                pull = pull.Parent as View;
+            }
+            if (pull != null && dy > Math.Abs(dx))
+            {
+                ((Android.Support.V4.Widget.SwipeRefreshLayout)pull).Pull();
                 return;
             }
             var item = pView;
