@@ -1,7 +1,7 @@
 // Stand-in for the app's backend: external validations. Each endpoint Validation/{rule} applies a
 // rule kept in the seed (validations.json) to the values the app sends:
 //   regex   {Field, Pattern, Message}                 every value must match
-//   lookup  {Field, Table, Message}                   the value must be a key of the table; its
+//   lookup  {Field, Table, Message, OkMessage}        the value must be a key of the table; its
 //                                                     row fills the fields to populate
 //   compare {Fields: [a, b], Operation, Message}      a (op) b, as numbers, dates or text
 //   unique  {Field, Message, OkMessage, ReferenceField, ReferencePrefix}
@@ -116,7 +116,7 @@ namespace PrideFen.Server
                     {
                         return ValidationResult(NoGo, message);
                     }
-                    JObject result = ValidationResult(OkToContinue, "");
+                    JObject result = ValidationResult(OkToContinue, (string)pRule["OkMessage"] ?? "");
                     foreach (var column in ((JObject)row.Value).Properties())
                     {
                         if (pPopulate.Count == 0 || pPopulate.Contains(column.Name, StringComparer.OrdinalIgnoreCase))
