@@ -27,6 +27,9 @@ namespace PCLStorage
 
         public async Task<IFile> CreateFileAsync(string desiredName, CreationCollisionOption option)
         {
+            // As the library, the file is made after the caller's thread is given back: a caller that tries again at once
+            // on a file another write holds open (CacheService.Save) lets that write end, instead of recursing on its stack.
+            await Task.Yield();
             string filePath = System.IO.Path.Combine(path, desiredName);
             if (File.Exists(filePath))
             {
