@@ -39,6 +39,30 @@ namespace PrideFen.Tests
         }
 
         [Fact]
+        public void AnApprovalUndoneStaysInTheListAndARejectionThenReachesTheServer()
+        {
+            using (var phone = new Phone())
+            using (var app = phone.Start())
+            {
+                Phone.LogIn(app, "alice", "alice123");
+                app.Execute("menu badge");
+                app.Execute("draw notificationTitle.1 10,10 300,10");
+
+                Assert.Contains("#notificationTitle.1 \"Approval needed\"", app.Execute("tap NotListUndoButton"));
+                app.Execute("draw notificationTitle.1 300,10 10,10");
+                app.Execute("wait 6");
+                app.Execute("draw swipeContainer 200,40 200,300 200,600");
+
+                lock (phone.ServerLog)
+                {
+                    Assert.DoesNotContain(phone.ServerLog, l => l != null && l.Contains("now Approved"));
+                    Assert.Contains(phone.ServerLog, l => l != null && l.Contains("document change by alice: done, now Rejected"));
+                    Assert.Equal(2, phone.ServerLog.Count(l => l != null && l.Contains("GET /MobileService.svc/json/Notifications/List/alice")));
+                }
+            }
+        }
+
+        [Fact]
         public void TheChartCountsWhatTheServerStoredAndANewSubmissionChangesIt()
         {
             using (var phone = new Phone())

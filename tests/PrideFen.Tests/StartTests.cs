@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using PrideFen.Device;
 using Xunit;
 
@@ -105,6 +107,84 @@ namespace PrideFen.Tests
 
                 ChangePassword(app, "alice123", "secret99", "secret99");
                 Assert.Equal("secret99", (string)phone.ServerPasswords["alice"]);
+            }
+        }
+
+        [Fact]
+        public void TheProfileSavedWithANewLanguageReloadsTheAppInIt()
+        {
+            using (var phone = new Phone())
+            using (var app = phone.Start())
+            {
+                Phone.LogIn(app, "alice", "alice123");
+                app.Execute("menu home");
+                Assert.Contains("#EditProfileRegionEditText \"Lisboa\"", app.Execute("tap MainMenuOpenImageViewId"));
+                app.Execute("type EditProfileNameEditText Alice F. Ferreira");
+                app.Execute("tap EditProfileLanguagePT");
+                app.Execute("tap EditProfileSaveButton");
+                var screen = app.Execute("tap msgboxokbutton");
+
+                Assert.Contains("#MainToolbarId \"Formulários\"", screen);
+                lock (phone.ServerLog)
+                {
+                    Assert.Contains(phone.ServerLog, l => l != null && l.Contains("UpdateProfile -> 200"));
+                }
+            }
+        }
+
+        [Fact]
+        public void AGoogleAccountLogsInOnlyWithATokenTheServerKnows()
+        {
+            try
+            {
+                using (var phone = new Phone())
+                {
+                    Environment.SetEnvironmentVariable("PRIDEFEN_GOOGLE_ACCOUNT", "someone@example.com|google-id-token-unknown");
+                    using (var app = phone.Start())
+                    {
+                        Assert.Contains("#msgboxmessagecontent", app.Execute("tap googleButton"));
+                        Assert.Empty(phone.ServerSessions);
+                    }
+                    Environment.SetEnvironmentVariable("PRIDEFEN_GOOGLE_ACCOUNT", "alice@pridefen.example|google-id-token-alice");
+                    using (var app = phone.Start())
+                    {
+                        Assert.Contains("fragments: TutorialFragment", app.Execute("tap googleButton"));
+                        Assert.Single(phone.ServerSessions);
+                    }
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PRIDEFEN_GOOGLE_ACCOUNT", null);
+            }
+        }
+
+        [Fact]
+        public void AForgottenPasswordIsResetWithThePinTheServerSent()
+        {
+            using (var phone = new Phone())
+            using (var app = phone.Start())
+            {
+                app.Execute("tap reset_password");
+                app.Execute("type EnterUsernameEditText bruno");
+                app.Execute("tap EnterUsernameContinueButton");
+                app.Execute("tap msgboxokbutton");
+                string pin;
+                lock (phone.ServerLog)
+                {
+                    pin = Regex.Match(string.Join("\n", phone.ServerLog), @"PIN for bruno: (\d+)").Groups[1].Value;
+                }
+                app.Execute("type HiddenPinEditText " + pin);
+                app.Execute("type NewPasswordEditText newpass1");
+                app.Execute("type NewPasswordConfirmEditText newpass2");
+                Assert.Contains("#msgboxmessagecontent", app.Execute("tap PinLoginButton"));
+                Assert.Null(phone.ServerPasswords["bruno"]);
+                app.Execute("tap msgboxokbutton");
+
+                app.Execute("type NewPasswordConfirmEditText newpass1");
+
+                Assert.Contains("fragments: TutorialFragment", app.Execute("tap PinLoginButton"));
+                Assert.Equal("newpass1", (string)phone.ServerPasswords["bruno"]);
             }
         }
 
