@@ -338,15 +338,13 @@ namespace PrideFen.Device
                 return;
             }
             // A mostly downward stroke on a pull-to-refresh layout, or on a view inside one, pulls it.
-            var pull = pView;
-            while (pull != null && !(pull is Android.Support.V4.Widget.SwipeRefreshLayout))
+            for (var view = dy > Math.Abs(dx) ? pView : null; view != null; view = view.Parent as View)
             {
-                pull = pull.Parent as View;
-            }
-            if (pull != null && dy > Math.Abs(dx))
-            {
-                ((Android.Support.V4.Widget.SwipeRefreshLayout)pull).Pull();
-                return;
+                if (view is Android.Support.V4.Widget.SwipeRefreshLayout pull)
+                {
+                    pull.Pull();
+                    return;
+                }
             }
             var item = pView;
             while (item != null && !(item.Parent is Android.Support.V7.Widget.RecyclerView))

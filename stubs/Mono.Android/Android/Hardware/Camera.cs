@@ -4,7 +4,8 @@
 // face detection of its own (MaxNumDetectedFaces 0; where it is set, detection reports Camera.DeviceFaces). The camera
 // makes no preview frames itself (OpenCV's camera view shows it the pictures). USB: the devices the
 // device says are attached (UsbManager.AttachedDevices); permission is granted when the user allowed it. The finger
-// on an attached fingerprint scanner is the picture the device was given (UsbManager.NextFinger, its `finger FILE`), read as grey pixels by ReadFinger.
+// on an attached fingerprint scanner is the picture the device was given (UsbManager.NextFinger, its `finger FILE`),
+// read as grey pixels by ReadFinger.
 using System;
 using System.Collections.Generic;
 using System.IO;
