@@ -152,7 +152,7 @@ namespace PrideFen.Tests
                 app.Execute("draw image 360,640 300,600");
 
                 Assert.Contains("activity: MainActivity", app.Execute("tap cropImageOkBtn"));
-                Assert.Contains(phone.ServerLog, l => l.Contains("POST /MobileService.svc/json/UpdateImageUI -> 200"));
+                Assert.Contains(phone.ServerLines(), l => l.Contains("POST /MobileService.svc/json/UpdateImageUI -> 200"));
             }
         }
 

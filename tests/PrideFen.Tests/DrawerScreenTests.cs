@@ -30,10 +30,7 @@ namespace PrideFen.Tests
                 Assert.Contains("#NotListUndoPopupStateTextView \"Approved\"", app.Execute("draw notificationTitle.1 10,10 300,10"));
                 app.Execute("wait 6");
 
-                lock (phone.ServerLog)
-                {
-                    Assert.Contains(phone.ServerLog, l => l != null && l.Contains("document change by alice: done, now Approved"));
-                }
+                Assert.Contains(phone.ServerLines(), l => l.Contains("document change by alice: done, now Approved"));
                 Assert.DoesNotContain("\"Approval needed\"", app.Execute("menu badge"));
             }
         }
@@ -53,12 +50,10 @@ namespace PrideFen.Tests
                 app.Execute("wait 6");
                 app.Execute("draw swipeContainer 200,40 200,300 200,600");
 
-                lock (phone.ServerLog)
-                {
-                    Assert.DoesNotContain(phone.ServerLog, l => l != null && l.Contains("now Approved"));
-                    Assert.Contains(phone.ServerLog, l => l != null && l.Contains("document change by alice: done, now Rejected"));
-                    Assert.Equal(2, phone.ServerLog.Count(l => l != null && l.Contains("GET /MobileService.svc/json/Notifications/List/alice")));
-                }
+                var log = phone.ServerLines();
+                Assert.DoesNotContain(log, l => l.Contains("now Approved"));
+                Assert.Contains(log, l => l.Contains("document change by alice: done, now Rejected"));
+                Assert.Equal(2, log.Count(l => l.Contains("GET /MobileService.svc/json/Notifications/List/alice")));
             }
         }
 

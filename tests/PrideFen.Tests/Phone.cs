@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using Newtonsoft.Json;
@@ -63,7 +64,18 @@ namespace PrideFen.Tests
         /// <summary>
         /// What the server printed (its "[server] ..." lines).
         /// </summary>
-        public List<string> ServerLog { get; } = new List<string>();
+        private List<string> ServerLog { get; } = new List<string>();
+
+        /// <summary>
+        /// The lines the server printed so far, taken under the log's lock.
+        /// </summary>
+        public List<string> ServerLines()
+        {
+            lock (ServerLog)
+            {
+                return ServerLog.Where(l => l != null).ToList();
+            }
+        }
 
         /// <summary>
         /// The sessions the server keeps (its sessions.json).

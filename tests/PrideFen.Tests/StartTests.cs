@@ -125,10 +125,7 @@ namespace PrideFen.Tests
                 var screen = app.Execute("tap msgboxokbutton");
 
                 Assert.Contains("#MainToolbarId \"Formulários\"", screen);
-                lock (phone.ServerLog)
-                {
-                    Assert.Contains(phone.ServerLog, l => l != null && l.Contains("UpdateProfile -> 200"));
-                }
+                Assert.Contains(phone.ServerLines(), l => l.Contains("UpdateProfile -> 200"));
             }
         }
 
@@ -169,11 +166,7 @@ namespace PrideFen.Tests
                 app.Execute("type EnterUsernameEditText bruno");
                 app.Execute("tap EnterUsernameContinueButton");
                 app.Execute("tap msgboxokbutton");
-                string pin;
-                lock (phone.ServerLog)
-                {
-                    pin = Regex.Match(string.Join("\n", phone.ServerLog), @"PIN for bruno: (\d+)").Groups[1].Value;
-                }
+                var pin = Regex.Match(string.Join("\n", phone.ServerLines()), @"PIN for bruno: (\d+)").Groups[1].Value;
                 app.Execute("type HiddenPinEditText " + pin);
                 app.Execute("type NewPasswordEditText newpass1");
                 app.Execute("type NewPasswordConfirmEditText newpass2");
