@@ -31,6 +31,7 @@ namespace PrideFen.Tests
                 Assert.Contains("items [Scan with the camera | Enter manually]", app.Execute("tap inputRow.7"));
 
                 Assert.Contains("+ EditText \"AB12345678\"", app.Execute("dialog 0"));
+                Assert.DoesNotContain("dialog: items", app.Screen());
             }
         }
 

@@ -672,7 +672,8 @@ namespace Android.Views
             return OnTouchEvent(e);
         }
 
-        /// <summary>Android's default touch handling: a clickable view is pressed on DOWN and clicks on UP (if enabled).</summary>
+        /// <summary>Android's default touch handling: a clickable view is pressed on DOWN; on UP it takes the focus if it can and
+        /// hasn't it, and clicks only when it took none.</summary>
         public virtual bool OnTouchEvent(MotionEvent e)
         {
             bool clickable = mClickable || mLongClickable;
@@ -682,12 +683,12 @@ namespace Android.Views
             {
                 case MotionEventActions.Down:
                     Pressed = true;
-                    if (mFocusable && mFocusableInTouchMode && !mFocused) RequestFocus();
                     break;
                 case MotionEventActions.Up:
                     var wasPressed = mPressed;
+                    var focusTaken = wasPressed && mFocusable && mFocusableInTouchMode && !mFocused && RequestFocus();
                     Pressed = false;
-                    if (wasPressed && mClickable) PerformClick();
+                    if (wasPressed && mClickable && !focusTaken) PerformClick();
                     break;
                 case MotionEventActions.Cancel:
                     Pressed = false;
