@@ -18,7 +18,7 @@ using PrideFen.Core.Helpers;
 using PrideFen.Core.Managers;
 using PrideFen.Core.Models.EForms;
 using PrideFen.Core.ViewModels;
-using Pridefen.Mobile.Business.ViewModels.Versions._123.DomainEntities.NotificationList;
+using Pridefen.Mobile.Business.ViewModels.Versions._110.DomainEntities.NotificationList;
 using AlertDialog = Android.App.AlertDialog;
 using File = Android.Support.V4.App.FragmentTransaction;
 using Uri = Android.Net.Uri;

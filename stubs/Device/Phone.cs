@@ -501,9 +501,21 @@ namespace PrideFen.Device
                 {
                     text.AppendLine("crash: " + error.GetType().Name + ": " + error.Message);
                 }
+                var seen = new Dictionary<string, int>();
                 if (activity?.Window?.DecorView != null)
                 {
-                    Describe(activity.Window.DecorView, 0, text, new Dictionary<string, int>());
+                    Describe(activity.Window.DecorView, 0, text, seen);
+                }
+                var menu = activity?.OptionsMenu;
+                for (int i = 0; menu != null && i < menu.Size(); i++)
+                {
+                    // An options menu item shown as its own view (the notifications badge) is read in the toolbar.
+                    var item = menu.GetItem(i);
+                    if (item.IsVisible && item.ActionView != null)
+                    {
+                        text.AppendLine("menu item #" + Android.Views.ResourceTable.NameOf(item.ItemId));
+                        Describe(item.ActionView, 1, text, seen);
+                    }
                 }
                 return text.ToString().TrimEnd();
             });

@@ -44,6 +44,22 @@ namespace PrideFen.Tests
         }
 
         [Fact]
+        public void APushWhileTheAppIsOpenCountsOnTheBadgeAndShowsTheBannerThatReloadsTheList()
+        {
+            using (var phone = new Phone())
+            using (var app = phone.Start())
+            {
+                Assert.Contains("TextView #badge_counter_text_view \"0\"", Phone.LogIn(app, "alice", "alice123"));
+                Assert.Contains("+ TextView #badge_counter_text_view \"1\"", app.Execute(Push));
+
+                Assert.DoesNotContain("NewNotificationsLayout", app.Execute("menu badge"));
+                Assert.Contains("+ TextView #NewNotificationMessage \"New notifications\"", app.Execute(Push));
+                Assert.Contains("- LinearLayout #NewNotificationsLayout", app.Execute("tap NewNotificationsLayout"));
+                Assert.Equal(2, phone.ServerLines().Count(l => l.Contains("GET /MobileService.svc/json/Notifications/List/alice")));
+            }
+        }
+
+        [Fact]
         public void AnAppTooOldForTheServerDownloadsTheNewPackageAndAsksToInstallIt()
         {
             Environment.SetEnvironmentVariable("PRIDEFEN_MIN_APP_VERSION", "2.0");

@@ -155,7 +155,7 @@ namespace PrideFen.Core.ViewModels
 
             // Any incoming notification message only sets a flag. The list itself is reloaded only
             // through RetrieveNotifications.
-            Messenger.Default.Register<Pridefen.Mobile.Business.ViewModels.Versions._123.DomainEntities.NotificationList.VellabexNotificationViewModel>(this, NewNotificationReceived);
+            Messenger.Default.Register<Pridefen.Mobile.Business.ViewModels.Versions._110.DomainEntities.NotificationList.VellabexNotificationViewModel>(this, NewNotificationReceived);
         }
 
         public override void ViewAppeared()
@@ -166,7 +166,7 @@ namespace PrideFen.Core.ViewModels
             Title = ShowActionableOnly ? MyToDoTitleText : NotificationListTitleText;
         }
 
-        private void NewNotificationReceived(Pridefen.Mobile.Business.ViewModels.Versions._123.DomainEntities.NotificationList.VellabexNotificationViewModel pNotification)
+        private void NewNotificationReceived(Pridefen.Mobile.Business.ViewModels.Versions._110.DomainEntities.NotificationList.VellabexNotificationViewModel pNotification)
         {
             HasNewNotifications = true;
         }
