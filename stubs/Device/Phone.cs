@@ -137,6 +137,14 @@ namespace PrideFen.Device
                             return picture;
                         };
                         break;
+                    case "gallery":
+                        Need(words, 2);
+                        // The picture the user picks in the gallery app is this file.
+                        var galleryPicture = Path.GetFullPath(string.Join(" ", words.Skip(1)));
+                        if (!File.Exists(galleryPicture))
+                            throw new FileNotFoundException("No such picture: " + galleryPicture);
+                        ActivityThread.GalleryPicture = galleryPicture;
+                        break;
                     case "finger":
                         Need(words, 2);
                         // The next finger the scanner reads is this picture (once).

@@ -158,6 +158,23 @@ namespace PrideFen.Tests
         }
 
         [Fact]
+        public void AProfilePhotoPickedInTheGalleryIsCroppedAndSent()
+        {
+            using (var phone = new Phone())
+            using (var app = phone.Start())
+            {
+                Phone.LogIn(app, "alice", "alice123");
+                app.Execute("menu home");
+                app.Execute("gallery " + Picture("landscape.jpg"));
+                app.Execute("tap ProfilePhotoChangeButtonId");
+                Assert.Contains("activity: CropImageActivity", app.Execute("dialog 0"));
+
+                Assert.Contains("activity: MainActivity", app.Execute("tap cropImageOkBtn"));
+                Assert.Contains(phone.ServerLines(), l => l.Contains("POST /MobileService.svc/json/UpdateImageUI -> 200"));
+            }
+        }
+
+        [Fact]
         public void ASelfieWithoutAFaceIsRefused()
         {
             using (var phone = new Phone())

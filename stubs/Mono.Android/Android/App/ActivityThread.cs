@@ -73,8 +73,20 @@ namespace Android.App
         public static PermissionMode PermissionMode { get; set; } = PermissionMode.Ask;
 
         /// <summary>Answers intents for other apps (camera, gallery, browser...). Return null for "no answer" (Canceled).
-        /// By default the camera app takes the camera's next picture into the intent's EXTRA_OUTPUT file.</summary>
-        public static Func<Intent, ExternalActivityResult> ExternalActivityHandler { get; set; } = CameraApp;
+        /// By default the camera app takes the camera's next picture into the intent's EXTRA_OUTPUT file, and the gallery
+        /// app gives back GalleryPicture.</summary>
+        public static Func<Intent, ExternalActivityResult> ExternalActivityHandler { get; set; } = pIntent => CameraApp(pIntent) ?? GalleryApp(pIntent);
+
+        /// <summary>The picture the user picks in the gallery app (a file's path; the device's `gallery FILE`). Null: the
+        /// user picks none (Canceled).</summary>
+        public static string GalleryPicture { get; set; }
+
+        static ExternalActivityResult GalleryApp(Intent pIntent)
+        {
+            if ((pIntent.Action != Intent.ActionPick && pIntent.Action != Intent.ActionGetContent) || GalleryPicture == null)
+                return null;
+            return new ExternalActivityResult(Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(GalleryPicture))));
+        }
 
         static ExternalActivityResult CameraApp(Intent pIntent)
         {
@@ -150,6 +162,7 @@ namespace Android.App
             Directory.CreateDirectory(DataDir);
             SharedPreferences.ResetCache();
             Android.Hardware.Camera.ResetDevice();
+            GalleryPicture = null;
             lock (sLock)
             {
                 sStack.Clear(); sDialogs.Clear(); sToasts.Clear(); sNotifications.Clear(); sExternal.Clear(); sErrors.Clear();
