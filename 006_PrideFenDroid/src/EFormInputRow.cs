@@ -19,13 +19,16 @@ namespace PrideFen.Droid
 
         protected InputTemplate InputTemplate { get; set; }
 
+        // Kept here: a binding nothing holds is lost when the garbage collector runs.
+        private Binding _hasErrorBinding;
+
         public EFormInputRow() { }
 
         public EFormInputRow(InputTemplate inputTemplate)
         {
             this.InputTemplate = inputTemplate;
 
-            this.SetBinding(() => InputTemplate.HasError).WhenSourceChanges(() =>
+            _hasErrorBinding = this.SetBinding(() => InputTemplate.HasError).WhenSourceChanges(() =>
             {
                 // The binding can fire off the UI thread, so the view updates are posted to the
                 // application's synchronization context.

@@ -289,7 +289,8 @@ namespace Android.App
             }
             public void OnNext(KeyValuePair<string, object> e)
             {
-                if (e.Key == "System.Net.Http.HttpRequestOut.Start") Interlocked.Increment(ref sHttpInFlight);
+                // A phone's runtime may collect garbage at any moment; a request's start is where it matters most.
+                if (e.Key == "System.Net.Http.HttpRequestOut.Start") { Interlocked.Increment(ref sHttpInFlight); GC.Collect(); }
                 else if (e.Key == "System.Net.Http.HttpRequestOut.Stop") Interlocked.Decrement(ref sHttpInFlight);
             }
             public void OnCompleted() { }
