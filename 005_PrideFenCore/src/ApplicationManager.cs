@@ -6,8 +6,8 @@ namespace PrideFen.Core
     public class ApplicationManager
     {
         #region singleton
-        private ApplicationManager _current;
-        public ApplicationManager Current
+        private static ApplicationManager _current;
+        public static ApplicationManager Current
         {
             get
             {
