@@ -120,8 +120,8 @@ namespace PrideFen.Core.Forms.FormInputs {
 		}
 
 		/// <summary>
-		/// async void: callers cannot await this or observe failures, and any exception from saving
-		/// or updating Images is swallowed.
+		/// async void: callers cannot await this or observe failures; any exception from saving
+		/// or updating Images is shown through the field's error message.
 		/// </summary>
 		public async void AddCapturedImagesAsync(String pImagename, String pMimeType, byte[] pImage) {
 			try {
@@ -134,7 +134,8 @@ namespace PrideFen.Core.Forms.FormInputs {
 					if (!FieldTemplate.Images.Exists(x => (x.Name == pImagename && x.MimeType == pMimeType))) {
 						FieldTemplate.Images.Add(new Image() { Name = pImagename, MimeType = pMimeType });
 					}
-				} catch (Exception) {
+				} catch (Exception ex) {
+					this.ErrorMessage = ex.Message;
 
 			}
 		}
