@@ -207,9 +207,9 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
                     {
                         try
                         {
-                            // The first group is greedy, so the key runs up to the last colon in
-                            // the entry.
-                            Match match1 = new Regex("(.*):(.*)").Match(s);
+                            // The first group stops at a colon, so the key runs up to the first
+                            // colon in the entry.
+                            Match match1 = new Regex("([^:]*):(.*)").Match(s);
                             switch (match1.Groups[1].Value)
                             {
                                 case "N":
@@ -280,10 +280,10 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
                 {
                     // Singleline lets the capture span every line after BEGIN:VCARD.
                     var match = new Regex("BEGIN:VCARD(.*)", RegexOptions.Singleline).Match(Value);
-                    var strings = match.Groups[1].Value.Split('\n');
+                    var strings = match.Groups[1].Value.Split('\r', '\n');
                     foreach (string s in strings)
                     {
-                        Match match1 = new Regex("(.*):(.*)").Match(s);
+                        Match match1 = new Regex("([^:]*):(.*)").Match(s);
                         // Parameters after the first ';' are dropped, so "TEL;TYPE=CELL" is
                         // handled as TEL.
                         var key = new Regex(@"([^;]*)(.*)").Match(match1.Groups[1].Value).Groups[1].Value;
@@ -291,9 +291,9 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
                         switch (key)
                         {
                             case "N":
-                                // The greedy first group takes everything up to the last ';' as
+                                // The first group takes everything up to the first ';' as
                                 // the surname.
-                                var match2 = new Regex("(.*);(.*)").Match(match1.Groups[2].Value);
+                                var match2 = new Regex("([^;]*);([^;]*)").Match(match1.Groups[2].Value);
                                 FillFieldToMap("qr_SURNAME", match2.Groups[1].Value);
                                 FillFieldToMap("qr_NAME", match2.Groups[2].Value);
                                 break;
