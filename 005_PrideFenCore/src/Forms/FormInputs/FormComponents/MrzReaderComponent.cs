@@ -17,8 +17,8 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
         public delegate void ValueChanged(string v); 
         public event ValueChanged ValueChangedEvent;  
         /// <summary>
-        /// Builds from a shortcut and template; IsValidCheckDigits starts true here, so validation
-        /// state is only lowered by RollbackMRZReadingAffect.
+        /// Builds from a shortcut and template; IsValidCheckDigits starts true here and is lowered
+        /// by a failed check digit or by RollbackMRZReadingAffect.
         /// </summary>
         public MrzReaderComponent(Shortcut shortcut, FieldTemplate fieldTemplate) : this(fieldTemplate.Title, shortcut.FieldsToMap, shortcut.FieldsToValidate, fieldTemplate.MaxElements, fieldTemplate.SeparationToken)
         {
@@ -121,7 +121,7 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
                                 if (!pData.isCheckDigit1Valid)
                                 {
 
-                                    _shortcut.IsValidCheckDigits = true;
+                                    _shortcut.IsValidCheckDigits = false;
                                     // On a failed check digit the field is cleared rather than
                                     // left with the scanned value, and the break skips the later
                                     // SetValues.
@@ -142,7 +142,7 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
                                 if (!pData.isCheckDigit2Valid)
                                 {
 
-                                    _shortcut.IsValidCheckDigits = true;
+                                    _shortcut.IsValidCheckDigits = false;
                                     inputTemplate.SetValues("");
                                     break;
                                 }
@@ -167,7 +167,7 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
                                 if (!pData.isCheckDigit3Valid)
                                 {
 
-                                    _shortcut.IsValidCheckDigits = true;
+                                    _shortcut.IsValidCheckDigits = false;
                                     inputTemplate.SetValues("");
                                     break;
                                 }
@@ -202,7 +202,7 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
                                         if (!((MRZ_TD3)pData).isCheckDigit4Valid)
                                         {
 
-                                            _shortcut.IsValidCheckDigits = true;
+                                            _shortcut.IsValidCheckDigits = false;
                                             inputTemplate.SetValues("");
                                             break;
                                         }
@@ -304,8 +304,8 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
         {
             if (SucessfullMRZCapture)
                 return;
-            // FieldsToMap is not null-checked here, unlike in HandleMrz.
-            foreach (var item in FieldsToMap)
+            // A null FieldsToMap is treated as empty here.
+            foreach (var item in FieldsToMap ?? new Dictionary<string, int>())
             {
                 try
                 {
