@@ -502,6 +502,8 @@ namespace PrideFen.Core.Managers
 
                 foreach (var folder in folders)
                 {
+                    try
+                    {
                     var eformEndpoint = await EFormStorageManager.GetEndPoint(folder);
                     var eformID = await EFormStorageManager.GetEFormID(folder);
 
@@ -548,6 +550,11 @@ namespace PrideFen.Core.Managers
 
                         var fileToSync = new FilesToSync() { Update = true };
                         GalaSoft.MvvmLight.Messaging.Messenger.Default.Send(fileToSync);
+                    }
+                    }
+                    catch (Exception ex) when (!(ex is VersionValidationException) && !(ex is TelephonyDataValidationException) && SessionManager.IsSessionValid())
+                    {
+                        Insights.Report(ex);
                     }
                 }
                 IsSyncing = false;
