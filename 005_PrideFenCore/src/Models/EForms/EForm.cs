@@ -228,8 +228,8 @@ namespace PrideFen.Core.Models.EForms
 		}
 
 		/// <summary>
-		/// Returns the same template objects, and strips app-created validation regexes from them
-		/// in place, so the source form loses them too.
+		/// Returns copies of the templates without app-created validation regexes; the source form
+		/// keeps them.
 		/// </summary>
 		private List<FieldTemplate> Clone(List<FieldTemplate> FieldTemplates)
 		{
@@ -240,8 +240,10 @@ namespace PrideFen.Core.Models.EForms
 
 			foreach (var item in FieldTemplates)
 			{
-				item.ValidationRegex.RemoveAll(v => v.CreatedInApp);
-				result.Add(item);
+				var copy = (FieldTemplate)JsonConvert.DeserializeObject(JsonConvert.SerializeObject(item), item.GetType());
+				copy.ValidationRegex = item.ValidationRegex.FindAll(v => !v.CreatedInApp);
+				copy.OriginalAffectedFieldListForRollback = new List<VellabexAffectedField>(item.OriginalAffectedFieldListForRollback);
+				result.Add(copy);
 			}
 
 			return result;
