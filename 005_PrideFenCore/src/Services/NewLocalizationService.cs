@@ -25,6 +25,7 @@ namespace PrideFen.Core.Services
         /// </summary>
         private static readonly string[] DEFAULT_LANGUAGES = { "pt-PT", "en-GB", "fr-FR" };
         private Dictionary<string, object> _currentDictionary;
+        private Task _initialization;
 
         public Func<string> GetSystemLanguage { get; set; }
 
@@ -40,7 +41,7 @@ namespace PrideFen.Core.Services
         {
             // Loading runs in the background, so GetTextFor can run before the dictionary is set;
             // it then returns "Not Defined".
-            Task.Run(async () => await InitLocalization(DEFAULT_LANGUAGE));
+            _initialization = Task.Run(async () => await InitLocalization(DEFAULT_LANGUAGE));
         }
 
         /// <summary>
@@ -107,7 +108,7 @@ namespace PrideFen.Core.Services
                         {
                             // Object entries are read by position, so the result follows the
                             // property order in the file.
-                            trainings[i] = ((JToken)localized)[i].Value<string>();
+                            trainings[i] = localized.PropertyValues().ElementAt(i).Value<string>();
                         }
                         return trainings;
                     }
@@ -146,7 +147,7 @@ namespace PrideFen.Core.Services
 
             // The requested language is matched with GetBestLanguage first, so an unsupported code
             // loads a fallback.
-            await LoadLanguage(lang);
+            await LoadLanguageCore(lang);
         }
 
         public async Task CreateNewLanguage(string lang, string jsonDic)
@@ -169,6 +170,15 @@ namespace PrideFen.Core.Services
         }
 
         public async Task LoadLanguage(string lang)
+        {
+            if (_initialization != null)
+            {
+                await _initialization;
+            }
+            await LoadLanguageCore(lang);
+        }
+
+        private async Task LoadLanguageCore(string lang)
         {
             var normalizeLanguage = GetBestLanguage(lang);
             _currentDictionary = await LoadLanguageDictionary(normalizeLanguage);
