@@ -515,7 +515,7 @@ namespace PrideFen.Core.ViewModels
                 }
                 // Init the Notifications service so the NotificationBtn gets the correct notifications badge count.
                 // Exceptions of this loading are cached in the service 
-                if (!SessionManager.Session.User.IsFreemium)
+                if (SessionManager.Session != null && !SessionManager.Session.User.IsFreemium)
                 {
                     _notificationService.Init();
                 }
@@ -586,7 +586,7 @@ namespace PrideFen.Core.ViewModels
                 }
                 // Init the Notifications service so the NotificationBtn gets the correct notifications badge count.
                 // Exceptions of this loading are cached in the service 
-                if (!SessionManager.Session.User.IsFreemium)
+                if (SessionManager.Session != null && !SessionManager.Session.User.IsFreemium)
                 {
                     _notificationService.Init();
                 }
