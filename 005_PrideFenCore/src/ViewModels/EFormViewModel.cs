@@ -508,7 +508,7 @@ namespace PrideFen.Core.ViewModels
                                                 // ConditionalReadability, and Hidden as
                                                 // ConditionalVisibility. Both pairs must be kept in
                                                 // step.
-                                                t.ConditionalReadability = !AffectedByComboboxFields.FieldValue;
+                                                t.ConditionalReadability = !affField.FieldValue;
                                                 break;
                                             case FieldTemplateProperty.Hidden:
                                                 AffectedByComboboxFields.FieldValue = t.FieldTemplate.Hidden;
