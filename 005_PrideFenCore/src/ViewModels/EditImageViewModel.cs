@@ -145,17 +145,20 @@ namespace PrideFen.Core.ViewModels
         }
 
         /// <summary>
-        /// Runs on a pool thread, so IsBusy is changed off the UI thread. StartNew with an async
-        /// lambda finishes at the first await, so nothing here waits for the edit to end.
+        /// Waits for the edit to end before IsBusy is cleared; a failed edit is shown to the user.
         /// </summary>
-        private void Crop (Image image)
+        private async void Crop (Image image)
         {
-            Task.Factory.StartNew (async () =>
-                {
-                IsBusy = true;
+            IsBusy = true;
+            try
+            {
                 await ImageCaptureController.Current.ImageEdited (image);
-                IsBusy = false;
-                });
+            }
+            catch (Exception e)
+            {
+                await _dialogService.ShowError (e.Message, _localizationService.GetTextFor (LC.button_confirm, 1));
+            }
+            IsBusy = false;
         }
 
         /// <summary>
