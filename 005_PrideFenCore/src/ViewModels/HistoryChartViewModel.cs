@@ -210,7 +210,15 @@ namespace PrideFen.Core.ViewModels
             {
                 if (pNotification is RefreshHistoryNotification)
                 {
-                    await RefreshProcessCollectionAsync();
+                    try
+                    {
+                        await RefreshProcessCollectionAsync();
+                    }
+                    catch (Exception)
+                    {
+                        await _dialogService.ShowError(LocalizationService.GetTextFor(LC.message_connect_internet),
+                            LocalizationService.GetTextFor(LC.button_confirm), null);
+                    }
                 }
             });
         }
