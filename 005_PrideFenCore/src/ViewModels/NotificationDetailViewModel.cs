@@ -219,7 +219,7 @@ namespace PrideFen.Core.ViewModels
         /// </summary>
         public async void GoToEForm(List<string> fieldsToAmend, string eFormID, VellabexDocumentId pDocumentID)
         {
-            var eForm = SessionManager.EForms.FirstOrDefault(eform => eform.ID == eFormID);
+            var eForm = SessionManager.EForms.FirstOrDefault(eform => eform.ID == eFormID).Clone();
             // Blank single values are cleared before amendment values are applied, so untouched
             // fields end up with null Values.
             ClearEmptyValues(eForm);
