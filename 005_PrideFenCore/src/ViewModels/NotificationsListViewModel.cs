@@ -425,6 +425,9 @@ namespace PrideFen.Core.ViewModels
         /// </summary>
         private void UndoAction()
         {
+            if (UndoItem == null)
+                return;
+
             //return the item to its original position
             if (UndoItem != null && UndoItemPosition >= 0)
                 _currFullNotificationsList.Insert(UndoItemPosition, UndoItem);
