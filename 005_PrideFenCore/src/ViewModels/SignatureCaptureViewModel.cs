@@ -177,11 +177,18 @@ namespace PrideFen.Core.ViewModels
             get
             {
                 return _signatureTakenCommand ?? (_signatureTakenCommand =
-                    new RelayCommand<Image>(b =>
+                    new RelayCommand<Image>(async b =>
                         {
-                            // The returned task is not awaited, so failures in saving go
-                            // unobserved.
-                            SignatureTaken(b);
+                            // Failures in saving are reported to the user, who stays on
+                            // the screen.
+                            try
+                            {
+                                await SignatureTaken(b);
+                            }
+                            catch (Exception e)
+                            {
+                                await _dialogService.ShowError(e.Message, _localizationService.GetTextFor(LC.button_confirm, 1));
+                            }
                         }));
             }
         }
