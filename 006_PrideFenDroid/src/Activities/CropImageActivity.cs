@@ -169,8 +169,9 @@ namespace PrideFen.Droid.Activities
         {
             base.OnDestroy();
 
-            // Recycle is only called when the bitmap is already recycled.
-            if (sourceImage != null && sourceImage.IsRecycled)
+            // Recycle is only called when the screen is finishing, so a screen rebuilt after a
+            // configuration change still has the bitmap, and when it is not already recycled.
+            if (IsFinishing && sourceImage != null && !sourceImage.IsRecycled)
             {
                 sourceImage.Recycle();
             }
