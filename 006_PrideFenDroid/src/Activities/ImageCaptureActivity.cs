@@ -34,6 +34,7 @@ namespace PrideFen.Droid.Activities
         protected override void OnCreate(Bundle pBundle)
         {
             base.OnCreate(pBundle);
+            Orientation = Resources.Configuration.Orientation;
 
             SetContentView(Resource.Layout.ActivityFragment);
             
