@@ -740,11 +740,12 @@ namespace PrideFen.Droid.Activities
                 {
                     // Image is selected from camera and it is save in the file provider that was made
                     profileUri = OutputCamPhotoUri;
+                    string camPhotoPath = new File(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryPictures), fname).AbsolutePath;
                     // The EXIF orientation is read only for camera photos. Gallery images keep
                     // rotation 0, so the orientation check below leaves them unrotated.
-                    var imageExif = new ExifInterface(profileUri.Path);
+                    var imageExif = new ExifInterface(camPhotoPath);
                     rotation = imageExif.GetAttributeInt(ExifInterface.TagOrientation, (int)Android.Media.Orientation.Normal);
-                    profileBitmap = BitmapFactory.DecodeFile(profileUri.Path);
+                    profileBitmap = BitmapFactory.DecodeFile(camPhotoPath);
                 }
                 else
                 {
@@ -1560,6 +1561,10 @@ namespace PrideFen.Droid.Activities
             {
                 case 1337:
                     // If request is cancelled, the result arrays are empty.
+                    if (grantResults.Length == 0)
+                    {
+                        return;
+                    }
                     if (grantResults[0] == Android.Content.PM.Permission.Granted)
                     {
                         await this.BarCodeLauncherAsync();
@@ -1577,7 +1582,7 @@ namespace PrideFen.Droid.Activities
                     }
                     return;
                 case 1338:
-                    if (grantResults[0] != Android.Content.PM.Permission.Granted)
+                    if (grantResults.Length > 0 && grantResults[0] != Android.Content.PM.Permission.Granted)
                     {
                         var localizationManager = SimpleIoc.Default.GetInstance<ILocalizationService>();
                         await SimpleIoc.Default.GetInstance<IXDialogService>().ShowError(localizationManager.GetTextFor(LC.error_permission_denied), localizationManager.GetTextFor(LC.button_confirm), localizationManager.GetTextFor(LC.button_cancel), (res) =>
