@@ -34,7 +34,7 @@ namespace PrideFen.Droid.Activities
                 if (_parameter != null)
                 {
                     // A parameter of any other type leaves the component null, and OnBackPressed
-                    // would then fail when it dereferences it.
+                    // then has nothing to roll back.
                     _mrzReaderComponent = _parameter as MrzReaderComponent;
                 }
             }
@@ -64,6 +64,16 @@ namespace PrideFen.Droid.Activities
         }
         private void AddFragment()
         {
+            // A fragment restored with the activity is kept and given the parameter again.
+            var restored = SupportFragmentManager.FindFragmentById(Resource.Id.FL_Fragment);
+            if (restored != null)
+            {
+                if (restored is IParameter restoredParam)
+                {
+                    restoredParam.Parameter = _parameter;
+                }
+                return;
+            }
             var fragment = (Android.Support.V4.App.Fragment)Activator.CreateInstance(typeof(MrzReaderFragment));
             if (fragment is IParameter param)
             {
@@ -117,7 +127,7 @@ namespace PrideFen.Droid.Activities
         {
             // The partial reading is undone before the screen closes, so going back leaves no
             // half-filled component behind.
-            _mrzReaderComponent.RollbackMRZReadingAffect();
+            _mrzReaderComponent?.RollbackMRZReadingAffect();
             Finish();
             base.OnBackPressed();
         }
