@@ -53,15 +53,18 @@ namespace PrideFen.Droid.Activities
         protected override void OnResume()
         {
             base.OnResume();
+            // After the answer has led on to navigation, the closing screen asks nothing again.
+            if (IsFinishing)
+                return;
 
-            // The request is made only when all six permissions are denied; if any one is granted,
+            // The request is made when any of the six permissions is denied; if all are granted,
             // no request is made and navigation happens straight away.
             if (    ContextCompat.CheckSelfPermission(this, Manifest.Permission.ReadPhoneState) != Permission.Granted
-                 && ContextCompat.CheckSelfPermission(this, Manifest.Permission.ReadContacts) != Permission.Granted
-                 && ContextCompat.CheckSelfPermission(this, Manifest.Permission.Camera) != Permission.Granted
-                 && ContextCompat.CheckSelfPermission(this, Manifest.Permission.ReadExternalStorage) != Permission.Granted
-                 && ContextCompat.CheckSelfPermission(this, Manifest.Permission.WriteExternalStorage) != Permission.Granted 
-                 && ContextCompat.CheckSelfPermission(this, Manifest.Permission.AccessFineLocation) != Permission.Granted)
+                 || ContextCompat.CheckSelfPermission(this, Manifest.Permission.ReadContacts) != Permission.Granted
+                 || ContextCompat.CheckSelfPermission(this, Manifest.Permission.Camera) != Permission.Granted
+                 || ContextCompat.CheckSelfPermission(this, Manifest.Permission.ReadExternalStorage) != Permission.Granted
+                 || ContextCompat.CheckSelfPermission(this, Manifest.Permission.WriteExternalStorage) != Permission.Granted 
+                 || ContextCompat.CheckSelfPermission(this, Manifest.Permission.AccessFineLocation) != Permission.Granted)
             {
                 // Request code 101 is not checked in the result callback, so any answer leads on
                 // to navigation.
