@@ -281,7 +281,7 @@ namespace PrideFen.Droid.Adapters
 
             float excess = weights[0] + weights[1] + weights[2] - 100f;
 
-            if (minimumApplied)
+            if (minimumApplied && highestIndex >= 0)
             {
                 weights[highestIndex] -= excess;
 
