@@ -72,7 +72,7 @@ namespace PrideFen.Droid
                 try
                 {
                     if (backgroundService != null)
-                        backgroundService.Job();
+                        backgroundService.Job().GetAwaiter().GetResult();
                 }
                 catch (Exception x)
                 {
