@@ -55,14 +55,13 @@ namespace PrideFen.Droid
         {
             ListViews = new Dictionary<int, View>();
 
-            // Empty values are dropped first, so the values are packed to the front. A gap in the
-            // stored list is not kept as a gap on screen.
-            List<string> rows = InputTemplate.Values?.Where(s => !string.IsNullOrEmpty(s)).ToList() ?? new List<string>();
+            // Empty values are kept in place, so each row on screen matches the stored slot at the
+            // same index. A gap in the stored list is shown as a blank row.
+            List<string> rows = InputTemplate.Values?.ToList() ?? new List<string>();
             int min = InputTemplate.FieldTemplate.MinNumber;
             int max = InputTemplate.FieldTemplate.MaxNumber;
-            // This is the same as rows.Count, because rows was already filtered to non-empty
-            // values.
-            int tot = rows.Count(s => !string.IsNullOrEmpty(s));
+            // This counts every stored slot, including cleared ones.
+            int tot = rows.Count;
 
             // Pads with blank rows up to MinNumber. For example, with 1 value and MinNumber 3, two
             // blank rows are added.
@@ -310,9 +309,9 @@ namespace PrideFen.Droid
         {
             int min = this.InputTemplate.FieldTemplate.MinNumber;
             int max = this.InputTemplate.FieldTemplate.MaxNumber;
-            // The values are packed again here. Existing views get new texts by index, so values
-            // move up into any cleared slots.
-            List<string> rows = InputTemplate.Values?.Where(s => !string.IsNullOrEmpty(s)).ToList() ?? new List<string>();
+            // The values are read with their gaps kept. Existing views get new texts by index, so
+            // each view stays on its own stored slot.
+            List<string> rows = InputTemplate.Values?.ToList() ?? new List<string>();
             int count = rows.Count;
 
             for (int i = count; i < min; i++)
