@@ -70,7 +70,13 @@ namespace PrideFen.Droid
             }
             catch (System.IO.IOException)
             {
-                await Save(key, t);
+                try
+                {
+                    var file = await folder.CreateFileAsync(key, CreationCollisionOption.ReplaceExisting);
+                    await file.WriteAllTextAsync(serialized);
+                }
+                catch (Exception)
+                { }
             }
             catch (Exception)
             { }
@@ -195,6 +201,7 @@ namespace PrideFen.Droid
 			{
 				await folder.DeleteAsync();
                 _baseFolder = null;
+                _tempFolder = null;
 			}
             catch (Exception)
 			{
