@@ -31,6 +31,7 @@ namespace PrideFen.Droid
         #region Properties
 
         private ImageComponent _imageComponent;
+        private Binding _imagesIdsBinding;
         private ImageComponent ImageComponent
         {
             get => this._imageComponent;
@@ -68,7 +69,7 @@ namespace PrideFen.Droid
             {
                 // The binding covers a whole new ImagesIds collection. The CollectionChanged
                 // handler covers edits to the collection it sees at construction time.
-                this.SetBinding(() => ImageComponent.ImagesIds).WhenSourceChanges(async () =>
+                this._imagesIdsBinding = this.SetBinding(() => ImageComponent.ImagesIds).WhenSourceChanges(async () =>
                 {
                     await this.UpdateImageGallery();
                 });
