@@ -31,6 +31,10 @@ namespace PrideFen.Droid.CustomViews
             DialogBuilder = new AlertDialog.Builder(context);
         }
 
+        public ImageCaptureTutorialDialogFragment()
+        {
+        }
+
         public override Android.App.Dialog OnCreateDialog(Bundle savedInstanceState)
         {
             View dialogView = LayoutInflater.FromContext(App.CurrentActivity).Inflate(Resource.Layout.ImageCaptureTutorialDialog, null);
@@ -91,6 +95,10 @@ namespace PrideFen.Droid.CustomViews
                 Dismiss();
             });
             
+            if (this.DialogBuilder == null)
+            {
+                this.DialogBuilder = new AlertDialog.Builder(Activity);
+            }
             this.DialogBuilder.SetView(dialogView);
             
             return this.DialogBuilder.Create();
