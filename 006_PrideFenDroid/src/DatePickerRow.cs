@@ -69,11 +69,11 @@ namespace PrideFen.Droid
                     }
 
                     // Posted so that the new row has been laid out before it is focused.
-                    // GetChildAt indexes visible children, so this works on the assumption that
-                    // all rows are on screen.
+                    // GetChildAt indexes visible children, so the index is offset by the first
+                    // visible position and nothing is focused if the row is not on screen.
                     ListView.Post(() =>
                     {
-                        ListView.GetChildAt(ListAdapter.Count - 1).RequestFocus();
+                        ListView.GetChildAt(ListAdapter.Count - 1 - ListView.FirstVisiblePosition)?.RequestFocus();
                     });
                 };
                 this.ListView.AddFooterView(v);
@@ -151,8 +151,7 @@ namespace PrideFen.Droid
             }
 
             /// <summary>
-            /// A recycled convertView is returned as it is, without rebinding its text or Tag for
-            /// the new position.
+            /// A recycled convertView is rebound with the text and Tag for the new position.
             /// </summary>
             public override View GetView(int position, View convertView, ViewGroup parent)
             {
@@ -166,10 +165,14 @@ namespace PrideFen.Droid
                     convertView = LayoutInflater.FromContext(ctx)
                         .Inflate(Resource.Layout.eform_datepickerinput_holder_list, parent, false);
                     rowHolder = (EditText)convertView;
+
+                    // Each row built is hooked once to readability changes.
+                    _readabilityDelegetateAdded = true;
+                    _mInputTemplate.ConditionalReadabilityChanged += OnConditionalReadiblityChange(rowHolder);
                 }
                 else
                 {
-                    return convertView;
+                    rowHolder = (EditText)convertView;
                 }
 
                 rowHolder.AfterTextChanged -= EtOnAfterTextChanged;
@@ -186,16 +189,9 @@ namespace PrideFen.Droid
                 rowHolder.SetRawInputType(Android.Text.InputTypes.Null);
                 rowHolder.InputType = Android.Text.InputTypes.Null;
 
-                // This flag belongs to the adapter, so handlers and the readability listener are
-                // attached only to the first view it inflates.
-                if (!_readabilityDelegetateAdded)
-                {
-                    _readabilityDelegetateAdded = true;
-                    _mInputTemplate.ConditionalReadabilityChanged += OnConditionalReadiblityChange(rowHolder);
-                    rowHolder.AfterTextChanged += this.EtOnAfterTextChanged;
-                    rowHolder.Click += this.EtOnClick;
-                    rowHolder.FocusChange += this.EtOnFocusChange;
-                }
+                rowHolder.AfterTextChanged += this.EtOnAfterTextChanged;
+                rowHolder.Click += this.EtOnClick;
+                rowHolder.FocusChange += this.EtOnFocusChange;
 
                 convertView.Enabled = !_mInputTemplate.FieldTemplate.ReadOnly;
                 convertView.Focusable = !_mInputTemplate.FieldTemplate.ReadOnly;
