@@ -24,6 +24,11 @@ namespace PrideFen.Droid
         /// </summary>
         public Action<int, int, int> OnDateSelected { get; set; }
 
+        public DateTimePickerFragment() :
+            base()
+        {
+        }
+
 
         
         public DateTimePickerFragment(Context context, DateTime currentDate, Action<int, int, int> onDateSelected) : 
@@ -42,6 +47,19 @@ namespace PrideFen.Droid
         public void SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler)
         {
             this.DialogBuilder?.SetNeutralButton(text, handler);
+        }
+
+        /// <summary>
+        /// A picker that the system recreates has no row to hand the date to, so it closes.
+        /// </summary>
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            if (DialogBuilder == null)
+            {
+                ShowsDialog = false;
+                DismissAllowingStateLoss();
+            }
         }
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
