@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Android.Content;
 using Android.OS;
 using Android.Views;
@@ -70,7 +71,7 @@ namespace PrideFen.Droid.Fragments
             _viewModel.EForm = Parameter as Core.Models.EForms.EForm;
             // ShowPdf runs only after CreatePdf has finished, because it reads FORM.pdf from the
             // current folder; EForm must be non-null here or this line throws.
-            _viewModel.CreatePdf(_viewModel.EForm.FormTemplateImage?.Name).ContinueWith((t) => ShowPdf());
+            _viewModel.CreatePdf(_viewModel.EForm.FormTemplateImage?.Name).ContinueWith((t) => ShowPdf(), TaskScheduler.FromCurrentSynchronizationContext());
             
             return View;
         }
@@ -173,7 +174,8 @@ namespace PrideFen.Droid.Fragments
             View.Alpha = loading ? 0.5f : 1.0f;
             // Loading always disables submit; OnPageChanged turns it back on only at the last
             // page.
-            SubmitButton.Enabled = !loading;
+            if (loading)
+                SubmitButton.Enabled = false;
         }
 
         /// <summary>
@@ -220,6 +222,9 @@ namespace PrideFen.Droid.Fragments
                 catch (ActivityNotFoundException)
                 {
                 }
+                catch (Java.IO.IOException)
+                {
+                }
             }
         }
 
@@ -230,7 +235,16 @@ namespace PrideFen.Droid.Fragments
         public static void copyFile(File src, File dst)
         {
             var inFile = new Java.IO.FileInputStream(src);
-            var outFile = new Java.IO.FileOutputStream(dst);
+            Java.IO.FileOutputStream outFile;
+            try
+            {
+                outFile = new Java.IO.FileOutputStream(dst);
+            }
+            catch
+            {
+                inFile.Close();
+                throw;
+            }
             var inChannel = inFile.Channel;
             var outChannel = outFile.Channel;
             try
