@@ -694,7 +694,7 @@ namespace PrideFen.Droid.Fragments
 			int left = t1.X < t4.X ? t1.X : t4.X;
 			left = left < 0 ? 0 : left;
 
-			int top = t1.Y > t2.Y ? t1.Y : t2.Y;
+			int top = t1.Y < t2.Y ? t1.Y : t2.Y;
 			top = top < 0 ? 0 : top;
 
 			int right = t2.X > t3.X ? t2.X : t3.X;
