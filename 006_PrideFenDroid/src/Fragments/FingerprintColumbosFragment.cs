@@ -945,9 +945,12 @@ namespace PrideFen.Droid.Fragments
                         }
                     });
 
-                    // This runs right away, not after the save queued above has finished, so the
-                    // button turns green even if saving later fails.
-                    ColorizeButton(chosenButton, 2);
+                    // This does not wait for the save queued above to succeed, so the button
+                    // turns green even if saving later fails.
+                    Activity.RunOnUiThread(delegate
+                    {
+                        ColorizeButton(chosenButton, 2);
+                    });
 
                     if (imageStatus == null)
                     {
@@ -971,7 +974,10 @@ namespace PrideFen.Droid.Fragments
             }
             catch (IBScanException e)
             {
-                ColorizeButton(chosenButton, 3);
+                Activity.RunOnUiThread(delegate
+                {
+                    ColorizeButton(chosenButton, 3);
+                });
                 var l = e.GetType();
                 OnMsg_DeviceCommunicationBreak();
             }
