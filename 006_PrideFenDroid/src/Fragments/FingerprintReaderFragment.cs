@@ -543,11 +543,14 @@ namespace PrideFen.Droid.Fragments
                     }
                     catch (System.Exception ex)
                     {
-                        AskPermissionConnectionButton.Text = "Connect";
-                        AskPermissionConnectionButton.SetBackgroundColor(Color.Red);
-                        ColorizeButton(chosenButton, 3);
-                        ReturnToConnectScreen();
                         IsCapturing = false;
+                        Activity.RunOnUiThread(() =>
+                        {
+                            AskPermissionConnectionButton.Text = "Connect";
+                            AskPermissionConnectionButton.SetBackgroundColor(Color.Red);
+                            ColorizeButton(chosenButton, 3);
+                            ReturnToConnectScreen();
+                        });
                     }
                 });
             };
