@@ -603,6 +603,7 @@ namespace PrideFen.Droid.Fragments
                     var frameMat = new Mat();
                     Utils.BitmapToMat(bmp, frameMat);
 
+                    cardBoundBox = null;
                     bool haveAnAcceptableImage = true;
 
                     if (_viewModel.CheckFaceDetection)
@@ -616,8 +617,8 @@ namespace PrideFen.Droid.Fragments
                     {
                         Mat frameMask = new Mat();
                         // RemoveExcessFromFrame sets the static cardBoundBox as a side effect.
-                        // That value is then read below, even on later captures that skip this
-                        // check.
+                        // That value is then read below; captures that skip this check leave it
+                        // null.
                         RemoveExcessFromFrame(frameMat, out frameMask);
                         // The threshold is a percentage: the crop passes when the card's bounding
                         // box covers more than 50% of the frame.
@@ -712,8 +713,22 @@ namespace PrideFen.Droid.Fragments
                     _isTakingPicture = false;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.Debug("Pridefen", $"ImageCaptured Exception:\n{ex.Message}");
+                try
+                {
+                    _camera.StartPreview();
+                    if (_viewModel.CheckFaceDetection && _camera?.GetParameters()?.MaxNumDetectedFaces > 0)
+                    {
+                        _camera.SetFaceDetectionListener(this);
+                        _camera.StartFaceDetection();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                _isTakingPicture = false;
                 return;
             }
         }
@@ -744,9 +759,8 @@ namespace PrideFen.Droid.Fragments
 
             Imgproc.FindContours(frameEdge, contours, hierarchy, Imgproc.RetrExternal, Imgproc.ChainApproxSimple, new Point(0, 0));
 
-            // Contours are ranked by the area of the Mat's size, which is the point count times 1,
-            // not by the enclosed area.
-            var contour = contours.OrderByDescending(x => x.Size().Area()).First();
+            // Contours are ranked by the area they enclose.
+            var contour = contours.OrderByDescending(x => Imgproc.ContourArea(x)).First();
             var hull = new MatOfInt();
 
             Imgproc.ConvexHull(contour, hull);
@@ -1396,8 +1410,7 @@ namespace PrideFen.Droid.Fragments
         }
 
         /// <summary>
-        /// Static, so it is shared across instances and keeps the last detected box between
-        /// captures until it is overwritten.
+        /// Static, so it is shared across instances; it is cleared at the start of each capture.
         /// </summary>
         static Rect cardBoundBox = null;
     }
