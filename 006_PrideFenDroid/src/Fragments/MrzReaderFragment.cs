@@ -201,7 +201,8 @@ namespace PrideFen.Droid.Fragments
                 IsReading = true;
                 // The sub-matrix is taken before the rectangle is drawn, so the outline never
                 // reaches the OCR input.
-                System.Threading.Tasks.Task.Run(() => ReadTask(new Mat(aux, rect)));
+                var crop = new Mat(aux, rect).Clone();
+                System.Threading.Tasks.Task.Run(() => ReadTask(crop));
             }
             Imgproc.Rectangle(aux, new Point(x1, y1), new Point(x2, y2), new Scalar(0, 191, 255, 0), 5);
             return aux;
@@ -267,9 +268,12 @@ namespace PrideFen.Droid.Fragments
                 {
                     var mrz = MrzFactory.GetFormat(format.name);
                     mrz.extract(pOcrResult);
-                    MrzReaderComponent.HandleMrz(mrz);
-                    // Leaves the reader as soon as one MRZ has been handed over.
-                    Activity.OnBackPressed();
+                    Activity.RunOnUiThread(() =>
+                    {
+                        MrzReaderComponent.HandleMrz(mrz);
+                        // Leaves the reader as soon as one MRZ has been handed over.
+                        Activity.OnBackPressed();
+                    });
                }
             }
             catch (MrzException)
