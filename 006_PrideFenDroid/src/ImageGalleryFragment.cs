@@ -211,7 +211,7 @@ namespace PrideFen.Droid
             {
                 if (!_isCropping)
                 {
-                    DoCrop();
+                    DoCrop().ContinueWith(t => { _isCropping = false; _viewModel.IsBusy = false; }, TaskContinuationOptions.OnlyOnFaulted);
                 }
             }
             else
@@ -262,7 +262,7 @@ namespace PrideFen.Droid
                 }
 
                 _isCropping = false;
-                DeleteButton.Visibility = ViewStates.Visible;
+                Activity?.RunOnUiThread(() => DeleteButton.Visibility = ViewStates.Visible);
                 _viewModel.IsBusy = false;
             });
         }
@@ -609,12 +609,12 @@ namespace PrideFen.Droid
             rb.X -= ImageViewBitmapOffset.Item2;
             rb.Y -= ImageViewBitmapOffset.Item1;
 
-            // Left takes the smaller X of the two left handles, while Top takes the larger Y of
-            // the two top handles, and so on. Each side is clamped to be at least zero.
+            // Left takes the smaller X of the two left handles, Top the smaller Y of the two top
+            // handles, and so on. Each side is clamped to be at least zero.
             var left = lt.X < lb.X ? lt.X : lb.X;
             left = left < 0 ? 0 : left;
 
-            var top = lt.Y > rt.Y ? lt.Y : rt.Y;
+            var top = lt.Y < rt.Y ? lt.Y : rt.Y;
             top = top < 0 ? 0 : top;
 
             var right = rt.X > rb.X ? rt.X : rb.X;
@@ -715,10 +715,10 @@ namespace PrideFen.Droid
 
                 if (_size > 500 && _size < 2000 && (aspectRatio > 0.9 && aspectRatio < 1.1))
                 {
-                    // The Rect is built from left, top, width and height, not from right and
-                    // bottom, so Right and Bottom hold the blob's size. For example, a blob at
-                    // (300, 200) sized 30x30 gives Rect(300, 200, 30, 30).
-                    return new Rect(_left, _top, System.Convert.ToInt32(_width), System.Convert.ToInt32(_height));
+                    // The Rect is built from left, top, right and bottom, where right and bottom
+                    // add the blob's size. For example, a blob at
+                    // (300, 200) sized 30x30 gives Rect(300, 200, 330, 230).
+                    return new Rect(_left, _top, _left + System.Convert.ToInt32(_width), _top + System.Convert.ToInt32(_height));
                 }
             }
 
