@@ -161,20 +161,17 @@ namespace PrideFen.Droid
                     view = convertView.FindViewById<Switch>(Resource.Id.logicRowSwitch);
                     
                     convertView.Tag = view;
+
+                    // Each switch built is hooked once to readability changes.
+                    _readabilityDelegetateAdded = true;
+                    _mInputTemplate.ConditionalReadabilityChanged += OnConditionalReadiblityChange(view);
                 }
                 else
-                    return convertView;
+                    view = convertView.FindViewById<Switch>(Resource.Id.logicRowSwitch);
 
                 view.CheckedChange -= LogicOnCheckedChange;
                 view.Checked = value;
                 view.Tag = position;
-                // Only the first switch built is hooked to readability changes; later switches
-                // keep the ReadOnly state they were created with.
-                if (!_readabilityDelegetateAdded)
-                {
-                    _readabilityDelegetateAdded = true;
-                    _mInputTemplate.ConditionalReadabilityChanged += OnConditionalReadiblityChange(view);
-                }
 
                 view.Enabled = !_mInputTemplate.FieldTemplate.ReadOnly;
                 view.Focusable = !_mInputTemplate.FieldTemplate.ReadOnly;
