@@ -126,9 +126,8 @@ namespace PrideFen.Droid.Plugin
 
                 using (HttpClient client = new HttpClient(httpClientHandler))
                 {
-                    // The TimeSpan argument is in seconds, so this is 60,000 seconds, nearly 17
-                    // hours, not 60 seconds.
-                    client.Timeout = new TimeSpan(0, 0, 60000);
+                    // The TimeSpan argument is in seconds, so this is 60 seconds.
+                    client.Timeout = new TimeSpan(0, 0, 60);
 
                     foreach (var header in _headers)
                     {
