@@ -7,8 +7,8 @@ namespace PrideFen.Droid.Plugin
     public class NetworkHelper
     {
         /// <summary>
-        /// Appends each key=value pair to any query root already has; keys and values go in without
-        /// URL encoding.
+        /// Appends each key=value pair to any query root already has; keys and values are
+        /// URL encoded.
         /// </summary>
         public static string BuildUri(string root, NameValueCollection query)
         {
@@ -16,7 +16,7 @@ namespace PrideFen.Droid.Plugin
 
             foreach (var item in query.AllKeys)
             {
-                var s = item + "=" + query[item];
+                var s = Uri.EscapeDataString(item ?? string.Empty) + "=" + Uri.EscapeDataString(query[item] ?? string.Empty);
 
                 if (uri_builder.Query != null && uri_builder.Query.Length > 1)
                 {
