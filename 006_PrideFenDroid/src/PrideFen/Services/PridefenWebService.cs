@@ -383,7 +383,11 @@ namespace PrideFen.Services {
 				});
 				return operations;
 			}
-			throw new Exception(JsonConvert.DeserializeObject <ApiError> (response.Content ).Message ?? LocalizationService.GetTextFor (
+			string lMessage = null;
+			try {
+				lMessage = JsonConvert.DeserializeObject <ApiError> (response.Content )?.Message;
+			} catch (Exception) {}
+			throw new Exception(lMessage ?? LocalizationService.GetTextFor (
 						LocalizationConstants.LC.message_connect_internet));
 		}
 		/// <summary>
