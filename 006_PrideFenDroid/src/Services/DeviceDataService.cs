@@ -66,7 +66,7 @@ namespace PrideFen.Droid.Services
             catch (Exception)
             {
             }
-            return new IPAddress((long)address).ToString();
+            return new IPAddress(address & 0xFFFFFFFFL).ToString();
         }
 
         public async Task<string> GetIpAddress()
