@@ -141,7 +141,8 @@ namespace PrideFen.Droid.Services
                     return;
                 }
                 //if we are trying to navigate to the same page as we're currently on, do nothing
-                if (this.FragmentManager.BackStackEntryCount != 0 && this.CurrentPageKey == pageKey)
+                if (this.FragmentManager.BackStackEntryCount != 0 && this.CurrentPageKey == pageKey
+                    && this.FragmentManager.FindFragmentById(_containerID)?.GetType() == config.Type)
                 {
                     return;
                 }
@@ -227,11 +228,11 @@ namespace PrideFen.Droid.Services
 
         private void SetConfig(NavigationConfiguration config, string pageKey, FragmentTransaction trans = null, bool backNavigation = false)
         {
-            // Entries are added without a name. trans must be non-null whenever AddToBackStack is
+            // Entries are named after their page key. trans must be non-null whenever AddToBackStack is
             // set.
             if (config.AddToBackStack)
             {
-                trans.AddToBackStack(null);
+                trans.AddToBackStack(pageKey);
             }
         }
 
