@@ -65,6 +65,7 @@ namespace PrideFen.Droid.Services
                     {
                         // Started from the application context, outside any activity task.
                         Intent intent = new Intent("android.settings.LOCATION_SOURCE_SETTINGS");
+                        intent.AddFlags(ActivityFlags.NewTask);
                         Application.Context.StartActivity(intent);
                     }
                 });
