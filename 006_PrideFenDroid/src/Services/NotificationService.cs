@@ -198,7 +198,7 @@ namespace PrideFen.Droid.Services
 				title = notification.Title.Any(m => m.Key.Equals(locale)) ? notification.Title.FirstOrDefault(m => m.Key.Equals(locale)).Value : notification.Title.FirstOrDefault(m => m.Key.Equals("enGB")).Value;
 			}
 
-            var resources = registeredActivity.Resources;
+            var resources = pushService.Resources;
 
             var iconId = Resource.Drawable.vellabexLogo;
 
@@ -207,9 +207,9 @@ namespace PrideFen.Droid.Services
 			intent.PutExtra("notification_id", notification.Id);
             var stackBuilder = Android.Support.V4.App.TaskStackBuilder.Create(pushService);
             stackBuilder.AddNextIntent(intent);
-            var pendingIntent = stackBuilder.GetPendingIntent(0, (int)PendingIntentFlags.OneShot);
+            var pendingIntent = stackBuilder.GetPendingIntent(random.Next(1, Int32.MaxValue), (int)PendingIntentFlags.OneShot);
 
-            var notificationBuilder = new NotificationCompat.Builder(registeredActivity, "my_channel_01")
+            var notificationBuilder = new NotificationCompat.Builder(pushService, "my_channel_01")
                                       .SetAutoCancel(true)
                                       .SetContentIntent(pendingIntent)
                                       .SetContentTitle(title)
@@ -221,7 +221,7 @@ namespace PrideFen.Droid.Services
                                       .SetContentText(message);
 
             var notificationId = random.Next(1, Int32.MaxValue);
-            var notificationManager = (NotificationManager)registeredActivity.GetSystemService(Context.NotificationService);
+            var notificationManager = (NotificationManager)pushService.GetSystemService(Context.NotificationService);
 				// Need this for api 26 (Android O)
 			if ((int)Build.VERSION.SdkInt >= 26) {
 				var notificationChannel = new NotificationChannel("my_channel_01", "Pridefen notification", NotificationImportance.High);
@@ -300,7 +300,8 @@ namespace PrideFen.Droid.Services
             if (IsProcessingNotifications) return;
 
             IsProcessingNotifications = true;
-
+            try
+            {
             if(notificationReceived != null) {
                 Notification = notificationReceived;
             }
@@ -321,7 +322,11 @@ namespace PrideFen.Droid.Services
             {
                 HasNewOperationsPendingLoad = true;
             }
+            }
+            finally
+            {
             IsProcessingNotifications = false;
+            }
 
         }
 
