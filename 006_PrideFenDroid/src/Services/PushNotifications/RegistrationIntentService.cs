@@ -26,7 +26,7 @@ namespace PrideFen.Droid.Services.PushNotifications
             notificationService = ServiceManager.NotificationService;
         }
 
-        protected override async void OnHandleIntent(Intent intent)
+        protected override void OnHandleIntent(Intent intent)
         {
             var sharedPreferences = PreferenceManager.GetDefaultSharedPreferences(this);
 
@@ -102,7 +102,7 @@ namespace PrideFen.Droid.Services.PushNotifications
                         string newTagsToSave = JsonConvert.SerializeObject(tags);
                         sharedPreferences.Edit().PutString(string.Format("{0}|{1}|NotificationTags", pushNotSettings.NotificationHubName, pushNotSettings.NotificationHubEndpoint), newTagsToSave).Apply();
 
-                        var result = await notificationService.RegisterSuccessfullAsync(regID, token, pushNotSettings.RegistrationIdEndpoint);
+                        var result = notificationService.RegisterSuccessfullAsync(regID, token, pushNotSettings.RegistrationIdEndpoint).GetAwaiter().GetResult();
 
                         sharedPreferences.Edit().PutBoolean(string.Format("{0}|RegistrationSuccess", currUser), result).Apply();
                     }
@@ -119,7 +119,7 @@ namespace PrideFen.Droid.Services.PushNotifications
 
                     if (!registrationSuccess)
                     {
-                        registrationSuccess = await notificationService.RegisterSuccessfullAsync(regID, token, pushNotSettings.RegistrationIdEndpoint);
+                        registrationSuccess = notificationService.RegisterSuccessfullAsync(regID, token, pushNotSettings.RegistrationIdEndpoint).GetAwaiter().GetResult();
                         sharedPreferences.Edit().PutBoolean(string.Format("{0}|RegistrationSuccess", currUser), registrationSuccess).Apply();
                     }
                 }
