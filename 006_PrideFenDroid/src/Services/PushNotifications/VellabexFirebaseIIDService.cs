@@ -8,6 +8,7 @@ using Android.Preferences;
 
 using Firebase.Messaging;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 using Pridefen.Mobile.Business.ViewModels.Versions._110.DomainEntities.NotificationList;
 using PrideFen.Core.Managers;
 using PrideFen.Core.Services;
@@ -56,8 +57,8 @@ namespace PrideFen.Droid.Services.PushNotifications
 
 			var act = XActivity.CurrentActivity;
 
-			Intent intent = new Intent(act, typeof(RegistrationIntentService));
-			act.StartService(intent);
+			Intent intent = new Intent(this, typeof(RegistrationIntentService));
+			StartService(intent);
 		}
 
 		public override async void OnMessageReceived(RemoteMessage message)
@@ -85,7 +86,7 @@ namespace PrideFen.Droid.Services.PushNotifications
 
 			try
 			{
-				JsonSerializerSettings serializationSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto };
+				JsonSerializerSettings serializationSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto, SerializationBinder = new NotificationSerializationBinder() };
 				VellabexNotificationViewModel notification = JsonConvert.DeserializeObject<VellabexNotificationViewModel>(message, serializationSettings);
 				if (notification != null)
 				{
@@ -94,6 +95,20 @@ namespace PrideFen.Droid.Services.PushNotifications
 			}
 			catch (Exception)
 			{
+			}
+		}
+
+		private class NotificationSerializationBinder : DefaultSerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				var type = base.BindToType(assemblyName, typeName);
+				if (!typeof(VellabexNotificationViewModel).IsAssignableFrom(type)
+					&& type.Assembly != typeof(VellabexNotificationViewModel).Assembly)
+				{
+					throw new JsonSerializationException("Type not allowed: " + typeName);
+				}
+				return type;
 			}
 		}
 
