@@ -163,8 +163,10 @@ namespace PrideFen.Droid
             //Saving exif stuff follows
             var location = await _viewModel.GetLocation();
             var exif = new ExifInterface(tmpfilename);
-            exif.SetAttribute(ExifInterface.TagGpsLatitude, location.Latitude.ToString());
-            exif.SetAttribute(ExifInterface.TagGpsLongitude, location.Longitude.ToString());
+            exif.SetAttribute(ExifInterface.TagGpsLatitude, ToExifRational(location.Latitude));
+            exif.SetAttribute(ExifInterface.TagGpsLatitudeRef, location.Latitude < 0 ? "S" : "N");
+            exif.SetAttribute(ExifInterface.TagGpsLongitude, ToExifRational(location.Longitude));
+            exif.SetAttribute(ExifInterface.TagGpsLongitudeRef, location.Longitude < 0 ? "W" : "E");
             exif.SetAttribute(ExifInterface.TagDatetime, System.DateTime.Now.ToString());
             // EXIF tags can only be written to a file that already exists on disk. That is why the
             // bitmap is saved before the location is fetched and tagged.
@@ -173,6 +175,16 @@ namespace PrideFen.Droid
 
             return BitmapExtensions.Load(tmpfilename);
 
+        }
+
+        private static string ToExifRational(double value)
+        {
+            value = System.Math.Abs(value);
+            var degrees = (int)value;
+            value = (value - degrees) * 60;
+            var minutes = (int)value;
+            var seconds = (long)System.Math.Round((value - minutes) * 60 * 1000);
+            return degrees + "/1," + minutes + "/1," + seconds + "/1000";
         }
 
         private void SaveSignature(object sender, System.EventArgs e)
@@ -202,7 +214,15 @@ namespace PrideFen.Droid
 
                 Task.Factory.StartNew(async () =>
                 {
-                    imageData = await GetImage();
+                    try
+                    {
+                        imageData = await GetImage();
+                    }
+                    catch (System.Exception ex)
+                    {
+                        imageData = null;
+                        Android.Util.Log.Error("SignatureCapture", ex.ToString());
+                    }
                     if (Activity != null)
                     {
                         Activity?.RunOnUiThread(() =>
@@ -213,7 +233,10 @@ namespace PrideFen.Droid
                             Activity?.ActionBar?.SetDisplayHomeAsUpEnabled(true);
                             // The data is labelled "image/png" even though GetImage encodes it as
                             // JPEG.
-                            _viewModel.SignatureTakenCommand.Execute(new Image() { image = imageData, MimeType = "image/png" });
+                            if (imageData != null)
+                            {
+                                _viewModel.SignatureTakenCommand.Execute(new Image() { image = imageData, MimeType = "image/png" });
+                            }
                             _signaturePadView.Enabled = true;
                             _clearButton.Enabled = true;
                             _saveButton.Enabled = true;
