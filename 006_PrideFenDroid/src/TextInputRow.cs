@@ -68,10 +68,12 @@ namespace PrideFen.Droid
                     if (!UpdateRows())
                         (sender as View).Visibility = ViewStates.Gone;
 
-                    // Posted so the newly added row exists before focus moves to it.
+                    // Posted so the newly added row exists before focus moves to it. GetChildAt
+                    // indexes visible children, so the index is offset by the first visible
+                    // position and nothing is focused if the row is not on screen.
                     ListView.Post(() =>
                     {
-                        ListView.GetChildAt(ListAdapter.Count - 1).RequestFocus();    
+                        ListView.GetChildAt(ListAdapter.Count - 1 - ListView.FirstVisiblePosition)?.RequestFocus();    
                     });
                 };
 
@@ -157,6 +159,7 @@ namespace PrideFen.Droid
                 var value = GetItem(position);
 
                 EditText view = null;
+                var isNewView = convertView == null;
 
                 if (convertView == null)
                 {
@@ -164,7 +167,7 @@ namespace PrideFen.Droid
                     view = (EditText)convertView;
                 }
                 else
-                    return convertView;
+                    view = (EditText)convertView;
 
                 view.Hint = (position == 0) ? _mInputTemplate.FieldTemplate.Placeholder : null;
                 view.AfterTextChanged -= OnAfterTextChanged;
@@ -189,8 +192,8 @@ namespace PrideFen.Droid
                 view.AfterTextChanged += OnAfterTextChanged;
 
 
-                // Focus and readability handlers are attached only to the first box built.
-                if (!_DelegetatesAdded)
+                // Focus and readability handlers are attached once to each box, when it is built.
+                if (isNewView)
                 {
                     _DelegetatesAdded = true;
                     _mInputTemplate.ConditionalReadabilityChanged += OnConditionalReadiblityChange(view);
@@ -349,7 +352,7 @@ namespace PrideFen.Droid
             }
 
             /// <summary>
-            /// Formats with "en" culture and two decimals; a fraction of three digits is cut to
+            /// Formats with "en" culture, keeping up to two typed decimals; a fraction of three digits is cut to
             /// two, and without a point the ".00" is removed, e.g. "1234" gives "1,234" and
             /// "1234.567" gives "1,234.56". Returns false with an empty result when the text is not
             /// a number.
@@ -361,8 +364,9 @@ namespace PrideFen.Droid
                     var pointIndex = arg.IndexOf('.');
                     if(pointIndex != -1 && pointIndex == arg.Length-4)
                         arg = arg.Remove(arg.Length - 1);
+                    var decimals = pointIndex == -1 ? 2 : Math.Min(2, arg.Length - pointIndex - 1);
                     var number = Convert.ToDecimal(RemoveExtraText(arg), CultureInfo.InvariantCulture);
-                    result = number.ToString("n2", CultureInfo.GetCultureInfo("en"));
+                    result = number.ToString("n" + decimals, CultureInfo.GetCultureInfo("en"));
                     if (pointIndex == -1)
                         result = result.Substring(0, result.Length-3);
                     return true;
@@ -381,7 +385,7 @@ namespace PrideFen.Droid
 
                 for (var i = 0; i < Count; i++)
                 {
-                    if (!string.IsNullOrEmpty(GetItem(i)))
+                    if (!string.IsNullOrEmpty(_mInputTemplate.Values?.ElementAtOrDefault(i)))
                         numberOfvalues++;
                 }
 
