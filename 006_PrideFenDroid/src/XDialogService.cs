@@ -238,7 +238,8 @@ namespace PrideFen.Droid
             // Avoids posting a second Show for a dialog that is already visible when it is reused.
             if (mProgressDialog.IsShowing == false)
             {
-                App.CurrentActivity.RunOnUiThread(() => mProgressDialog.Show());
+                var dialog = mProgressDialog;
+                App.CurrentActivity.RunOnUiThread(() => dialog.Show());
             }
 
             return (xProgress);
@@ -248,10 +249,10 @@ namespace PrideFen.Droid
         {
             if (mProgressDialog != null)
             {
-                App.CurrentActivity.RunOnUiThread(() => mProgressDialog.Dismiss());
+                var dialog = mProgressDialog;
+                App.CurrentActivity.RunOnUiThread(() => dialog.Dismiss());
                 // The field is cleared at once while Dismiss runs later on the UI thread; the
-                // posted lambda captures the field, so it reads null if nothing new was assigned
-                // meanwhile.
+                // posted lambda captures the dialog in a local, so it still dismisses that dialog.
                 mProgressDialog = null;
             }
         }
@@ -436,6 +437,7 @@ namespace PrideFen.Droid
 				// The final false tells the caller this is a submit, not a cancelled reset; no
 				// validation happens here, the three raw texts are passed on.
 				afterHideCallbackWithResult(oldPasswordEditText.Text, newPasswordEditText.Text, repeatPasswordEditText.Text, false);
+				setResult(true);
 				DismissDialog(_passwordChangeDialog);
 			};
 
@@ -448,6 +450,7 @@ namespace PrideFen.Droid
 					// On a forced reset, cancel reports empty texts and true so the caller can
 					// react to the refusal; a normal cancel reports nothing.
 					afterHideCallbackWithResult("", "", "", true);
+					setResult(false);
 					DismissDialog(_passwordChangeDialog);
 				};
 			}
@@ -455,6 +458,7 @@ namespace PrideFen.Droid
 			{
 				cancelButton.Click += (s, e) =>
 				{
+					setResult(false);
 					DismissDialog(_passwordChangeDialog);
 				};
 			}
