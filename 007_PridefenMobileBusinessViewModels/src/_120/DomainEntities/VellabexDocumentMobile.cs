@@ -28,9 +28,11 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._120.DomainEntities
 
         protected VellabexDocumentMobile()
         {
-            // Used only by the null-object subclass. Header and _AuditTrail stay null, so
-            // GetDocumentGuid, GetDocumentDate and GetAuditTrailCount throw on that instance.
+            // Used only by the null-object subclass. Header and _AuditTrail get empty placeholders,
+            // so the getters return empty values on that instance.
+            Header = new VellabexDocumentHeaderMobile(Guid.Empty, Guid.Empty, 0, 0, DateTime.MinValue);
             _Data = new List<VellabexDocumentDataMobile>();
+            _AuditTrail = new List<VellabexDocumentMobileLogEntry>();
         }
 
         public VellabexDocumentMobile(VellabexDocumentHeaderMobile pHeader, List<VellabexDocumentDataMobile> pData,
