@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace Pridefen.Mobile.Business.ViewModels.Versions._120.Operations.EForm
 {
@@ -19,11 +20,30 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._120.Operations.EForm
         }
 
         /// <summary>
-        /// Deserializes only when the requested type is the list of populate-external validations.
-        /// For any other requested type, including the declared list type, it returns null.
+        /// Deserializes the declared list type and the list of populate-external validations.
+        /// For any other requested type it returns null.
         /// </summary>
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
+            // The declared list holds the abstract kind; each element names its class in "__type"
+            // ("Class:#Namespace"), and an element of no known kind is skipped.
+            if (objectType == typeof(IList<VellabexMultipleFieldsValidationViewModel>))
+            {
+                if (reader.TokenType == JsonToken.Null)
+                {
+                    return null;
+                }
+                var list = new List<VellabexMultipleFieldsValidationViewModel>();
+                foreach (var item in JArray.Load(reader))
+                {
+                    var type = typeof(VellabexMultipleFieldsValidationViewModel).Assembly.GetType(typeof(VellabexMultipleFieldsValidationViewModel).Namespace + "." + ((string)item["__type"] ?? "").Split(':')[0]);
+                    if (type != null && typeof(VellabexMultipleFieldsValidationViewModel).IsAssignableFrom(type))
+                    {
+                        list.Add((VellabexMultipleFieldsValidationViewModel)item.ToObject(type, serializer));
+                    }
+                }
+                return list;
+            }
             if (objectType == typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>))
             {                            
                 return serializer.Deserialize(reader, typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>));
