@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Pridefen.Mobile.Business.ViewModels.Enumerators;
 using Pridefen.Mobile.Business.ViewModels.Versions.Common;
 using Pridefen.Mobile.Business.ViewModels.Versions._122.DomainEntities;
@@ -377,12 +378,31 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._122.Operations.EForm
         }
 
         /// <summary>
-        /// Only an IList of VellabexMultipleFieldsPopulateExternalValidationViewModel is read; for any
-        /// other requested type the converter returns null and the reader is not advanced past the
-        /// value.
+        /// Only an IList of VellabexMultipleFieldsPopulateExternalValidationViewModel, or of its base
+        /// validation type, is read; for any other requested type the converter returns null and the
+        /// reader is not advanced past the value.
         /// </summary>
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
+            // Each element of the base list names its class in "__type" ("Class:#Namespace"), and
+            // an element of no known kind is skipped.
+            if (objectType == typeof(IList<VellabexMultipleFieldsValidationViewModel>))
+            {
+                if (reader.TokenType == JsonToken.Null)
+                {
+                    return null;
+                }
+                var list = new List<VellabexMultipleFieldsValidationViewModel>();
+                foreach (var item in JArray.Load(reader))
+                {
+                    var type = typeof(VellabexMultipleFieldsValidationViewModel).Assembly.GetType(typeof(VellabexMultipleFieldsValidationViewModel).Namespace + "." + ((string)item["__type"] ?? "").Split(':')[0]);
+                    if (type != null && typeof(VellabexMultipleFieldsValidationViewModel).IsAssignableFrom(type))
+                    {
+                        list.Add((VellabexMultipleFieldsValidationViewModel)item.ToObject(type, serializer));
+                    }
+                }
+                return list;
+            }
             if (objectType == typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>))
                 return serializer.Deserialize(reader, typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>));
             return null;
@@ -716,9 +736,8 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._122.Operations.EForm
         public int Page { get; set; }
 
         /// <summary>
-        /// Reads go through MultipleFieldsValidationConverter, which fills this list only when the
-        /// requested type is the populate-external list; otherwise the property ends up null after
-        /// deserialization.
+        /// Reads go through MultipleFieldsValidationConverter, which fills this list with the
+        /// validations read from the data.
         /// </summary>
         [DataMember]
         [JsonConverter(typeof(MultipleFieldsValidationConverter))]
