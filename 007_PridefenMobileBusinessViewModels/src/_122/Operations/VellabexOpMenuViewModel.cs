@@ -8,6 +8,5 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._122.Operations
     [DataContract]
     public class VellabexOpMenuViewModel : Versions._122.DomainEntities.VellabexOperationViewModel
     {
-        public string Name { get; set; }
     }
 }
