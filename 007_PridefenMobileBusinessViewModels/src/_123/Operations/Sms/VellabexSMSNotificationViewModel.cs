@@ -40,7 +40,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._123.Operations.Sms
             get
             {
                 // Parsed with the current culture; a null string reads back as null.
-                return FormattedReturnDate != null ? DateTime.Parse(FormattedReturnDate, null) : (DateTime?) null;
+                return FormattedReturnDate != null ? DateTime.Parse(FormattedReturnDate, null, System.Globalization.DateTimeStyles.RoundtripKind) : (DateTime?) null;
             }
             set
             {
