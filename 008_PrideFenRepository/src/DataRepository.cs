@@ -547,7 +547,8 @@ namespace PrideFen.Repository
             var cacheData = await _cacheService.Load("new_operations", (List<Operation>)null);
             var newOps = new NewOperationsResponse(cacheData);
 
-            _memoryService.Set(newOps);
+            if (cacheData != null)
+                _memoryService.Set(newOps);
             if (cacheData != null)
                 return new NewOperationsResponse(cacheData);
             else
@@ -665,6 +666,8 @@ namespace PrideFen.Repository
         public async Task SetNewOperationsAsCurrentOperationsAsync()
         {
             NewOperationsResponse newOperations = await GetNewOperationsAsync();
+            if (newOperations.Data == null)
+                return;
             OperationsResponse operations = new OperationsResponse(newOperations.Data);
 
             // Pending and current entries are cleared from memory and disk before the new list is
