@@ -52,17 +52,23 @@ namespace PrideFen.Repository.Memory
         }
 
         /// <summary>
-        /// Reads take no lock and throw KeyNotFoundException for a missing key; check Contains
+        /// Reads throw KeyNotFoundException for a missing key; check Contains
         /// first.
         /// </summary>
         public T Get<T>(string pKey)
         {
-            return (T)this._memoryObjects[pKey];
+            lock (lockObject)
+            {
+                return (T)this._memoryObjects[pKey];
+            }
         }
 
         public Boolean Contains(string pKey)
         {
-            return this._memoryObjects.ContainsKey(pKey);
+            lock (lockObject)
+            {
+                return this._memoryObjects.ContainsKey(pKey);
+            }
         }
 
         public Boolean Contains<T>()
