@@ -22,6 +22,7 @@ namespace PrideFen.Droid
     public class ImageCaptureRow : EFormInputRow
     {
         private ImageComponent _imageComponent { get; set; }
+        private Binding _imagesIdsBinding;
 
         private ImageComponent ImageComponent
         {
@@ -40,7 +41,7 @@ namespace PrideFen.Droid
                 _imageComponent = iimageComponent.ImageComponent;
             // The gallery is refreshed both when the id collection is replaced and when its
             // contents change.
-            this.SetBinding(() => ImageComponent.ImagesIds).WhenSourceChanges(async () =>
+            this._imagesIdsBinding = this.SetBinding(() => ImageComponent.ImagesIds).WhenSourceChanges(async () =>
             {
                 await UpdateImageGallery();
             });

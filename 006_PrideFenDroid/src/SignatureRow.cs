@@ -30,6 +30,7 @@ namespace PrideFen.Droid
         /// SignatureInput or construction throws.
         /// </summary>
         SignatureInput Input { get; set; }
+        private Binding _imagesIdsBinding;
 
         public Button ReadButton { get; set; }
         public ImageView ImageView { get; set; }
@@ -49,7 +50,7 @@ namespace PrideFen.Droid
             // Both the collection change and a replaced ImagesIds property refresh the row, so
             // adding or removing a signature image and swapping the list are each picked up.
             _signatureComponent.ImageComponent.ImagesIds.CollectionChanged += async (sender, e) => await UpdateImageGallery();
-            this.SetBinding(() => _signatureComponent.ImageComponent.ImagesIds).WhenSourceChanges(async () => await UpdateImageGallery());
+            this._imagesIdsBinding = this.SetBinding(() => _signatureComponent.ImageComponent.ImagesIds).WhenSourceChanges(async () => await UpdateImageGallery());
         }
         public async System.Threading.Tasks.Task UpdateImageGallery()
         {
