@@ -441,6 +441,9 @@ namespace PrideFen.Droid
                 catch (ActivityNotFoundException)
                 {
                 }
+                catch (Java.IO.IOException)
+                {
+                }
             }
         }
 
@@ -464,8 +467,19 @@ namespace PrideFen.Droid
 
         public static void copyFile(File src, File dst)
         {
-            var inChannel = new FileInputStream(src).Channel;
-            var outChannel = new FileOutputStream(dst).Channel;
+            var inFile = new FileInputStream(src);
+            FileOutputStream outFile;
+            try
+            {
+                outFile = new FileOutputStream(dst);
+            }
+            catch
+            {
+                inFile.Close();
+                throw;
+            }
+            var inChannel = inFile.Channel;
+            var outChannel = outFile.Channel;
             try
             {
                 // The whole source is copied from offset 0. Both channels are closed whether or
