@@ -4,6 +4,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._121.Operations.EForm
   using System.Collections.Generic;
 
   using Newtonsoft.Json;
+  using Newtonsoft.Json.Linq;
 
   /// <summary>
   /// Applied through an attribute on VellabexFieldGroupViewModel.Validation, so Json.NET uses it for
@@ -18,8 +19,26 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._121.Operations.EForm
 
     public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
     {
-      // Only the populate-validation list type is read. Any other requested type gives null, so
-      // the property is left null after reading.
+      // The declared list holds the abstract kind; each element names its class in "__type"
+      // ("Class:#Namespace"), and an element of no known kind is skipped.
+      if (objectType == typeof(IList<VellabexMultipleFieldsValidationViewModel>))
+      {
+        if (reader.TokenType == JsonToken.Null)
+        {
+          return null;
+        }
+        var list = new List<VellabexMultipleFieldsValidationViewModel>();
+        foreach (var item in JArray.Load(reader))
+        {
+          var type = typeof(VellabexMultipleFieldsValidationViewModel).Assembly.GetType(typeof(VellabexMultipleFieldsValidationViewModel).Namespace + "." + ((string)item["__type"] ?? "").Split(':')[0]);
+          if (type != null && typeof(VellabexMultipleFieldsValidationViewModel).IsAssignableFrom(type))
+          {
+            list.Add((VellabexMultipleFieldsValidationViewModel)item.ToObject(type, serializer));
+          }
+        }
+        return list;
+      }
+      // The populate-validation list type is read too. Any other requested type gives null.
       return (objectType == typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>))
         ? serializer.Deserialize(reader, typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>))
         : null;

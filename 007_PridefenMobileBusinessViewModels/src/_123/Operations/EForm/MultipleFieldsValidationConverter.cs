@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 
@@ -17,11 +18,30 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._123.Operations.EForm
         }
 
         /// <summary>
-        /// Only the populate-external list type is deserialized here. For any other requested type
-        /// this returns null.
+        /// The declared list type and the populate-external list type are deserialized here. For
+        /// any other requested type this returns null.
         /// </summary>
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
+            // The declared list holds the abstract kind; each element names its class in "__type"
+            // ("Class:#Namespace"), and an element of no known kind is skipped.
+            if (objectType == typeof(IList<VellabexMultipleFieldsValidationViewModel>))
+            {
+                if (reader.TokenType == JsonToken.Null)
+                {
+                    return null;
+                }
+                var list = new List<VellabexMultipleFieldsValidationViewModel>();
+                foreach (var item in JArray.Load(reader))
+                {
+                    var type = typeof(VellabexMultipleFieldsValidationViewModel).Assembly.GetType(typeof(VellabexMultipleFieldsValidationViewModel).Namespace + "." + ((string)item["__type"] ?? "").Split(':')[0]);
+                    if (type != null && typeof(VellabexMultipleFieldsValidationViewModel).IsAssignableFrom(type))
+                    {
+                        list.Add((VellabexMultipleFieldsValidationViewModel)item.ToObject(type, serializer));
+                    }
+                }
+                return list;
+            }
             if (objectType == typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>))
             {
                 return serializer.Deserialize(reader, typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>));

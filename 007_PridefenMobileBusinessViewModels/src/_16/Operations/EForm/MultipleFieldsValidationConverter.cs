@@ -4,6 +4,7 @@ using System.Collections.Generic;
 namespace Pridefen.Mobile.Business.ViewModels.Versions._16.Operations.EForm
 {
     using Newtonsoft.Json;
+    using Newtonsoft.Json.Linq;
 
     /// <summary>
     /// Json.NET converter attached to VellabexFieldGroupViewModel.Validation by an attribute.
@@ -16,8 +17,26 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._16.Operations.EForm
         }
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            // Only this declared type is deserialized. The elements are read as the
-            // populate-external kind.
+            // The declared list holds the abstract kind; each element names its class in "__type"
+            // ("Class:#Namespace"), and an element of no known kind is skipped.
+            if (objectType == typeof(IList<VellabexMultipleFieldsValidationViewModel>))
+            {
+                if (reader.TokenType == JsonToken.Null)
+                {
+                    return null;
+                }
+                var list = new List<VellabexMultipleFieldsValidationViewModel>();
+                foreach (var item in JArray.Load(reader))
+                {
+                    var type = typeof(VellabexMultipleFieldsValidationViewModel).Assembly.GetType(typeof(VellabexMultipleFieldsValidationViewModel).Namespace + "." + ((string)item["__type"] ?? "").Split(':')[0]);
+                    if (type != null && typeof(VellabexMultipleFieldsValidationViewModel).IsAssignableFrom(type))
+                    {
+                        list.Add((VellabexMultipleFieldsValidationViewModel)item.ToObject(type, serializer));
+                    }
+                }
+                return list;
+            }
+            // This list type is read with its elements as the populate-external kind.
             if (objectType == typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>))
             {
                 return serializer.Deserialize(reader, typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>));
