@@ -22,12 +22,13 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._121.DomainEntities
         List<VellabexDocumentMobileLogEntry> _AuditTrail { get; set; }
 
         /// <summary>
-        /// Used by the null-object subtype; it sets only the data list, so Header and the audit
-        /// trail stay null.
+        /// Used by the null-object subtype; Header and the audit trail get empty placeholders.
         /// </summary>
         protected VellabexDocumentMobile()
         {
+            Header = new VellabexDocumentHeaderMobile(Guid.Empty, Guid.Empty, 0, 0, DateTime.MinValue);
             _Data = new List<VellabexDocumentDataMobile>();
+            _AuditTrail = new List<VellabexDocumentMobileLogEntry>();
         }
 
         public VellabexDocumentMobile(VellabexDocumentHeaderMobile pHeader, List<VellabexDocumentDataMobile> pData, List<VellabexDocumentMobileLogEntry> pAuditTrail)
@@ -39,9 +40,6 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._121.DomainEntities
             _AuditTrail = pAuditTrail ?? new List<VellabexDocumentMobileLogEntry>();
         }
 
-        /// <summary>
-        /// Throws when Header is null, as in the null-object subtype.
-        /// </summary>
         public Guid GetDocumentGuid()
         {
             return Header.DocumentId.DocumentGuid;
@@ -70,9 +68,6 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._121.DomainEntities
             return _AuditTrail;
         }
 
-        /// <summary>
-        /// Throws on the null object, whose audit trail is never set.
-        /// </summary>
         public int GetAuditTrailCount()
         {
             return _AuditTrail.Count;

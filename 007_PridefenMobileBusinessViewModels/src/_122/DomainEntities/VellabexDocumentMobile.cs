@@ -26,12 +26,14 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._122.DomainEntities
         private List<VellabexDocumentMobileLogEntry> _AuditTrail { get; set; }
 
         /// <summary>
-        /// Leaves Header and _AuditTrail null; the Get methods that use them throw on such an
-        /// instance.
+        /// Gives Header and _AuditTrail empty placeholders, so the Get methods that use them do
+        /// not throw on such an instance.
         /// </summary>
         protected VellabexDocumentMobile()
         {
+            this.Header = new VellabexDocumentHeaderMobile(Guid.Empty, Guid.Empty, 0, 0, DateTime.MinValue);
             _Data = new List<VellabexDocumentDataMobile>();
+            this._AuditTrail = new List<VellabexDocumentMobileLogEntry>();
         }
 
         /// <summary>

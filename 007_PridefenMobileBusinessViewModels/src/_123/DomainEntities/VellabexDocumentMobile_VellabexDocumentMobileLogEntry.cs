@@ -22,12 +22,14 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._123.DomainEntities
         List<VellabexDocumentMobileLogEntry> _AuditTrail { get; set; }
 
         /// <summary>
-        /// Used by the null-object subclass; Header and _AuditTrail stay null, so the header and
-        /// audit getters need a real instance.
+        /// Used by the null-object subclass; Header and _AuditTrail get empty placeholders, so the
+        /// header and audit getters return empty values on that instance.
         /// </summary>
         protected VellabexDocumentMobile()
         {
+            Header = new VellabexDocumentHeaderMobile(Guid.Empty, Guid.Empty, 0, 0, DateTime.MinValue);
             _Data = new List<VellabexDocumentDataMobile>();
+            _AuditTrail = new List<VellabexDocumentMobileLogEntry>();
         }
 
         public VellabexDocumentMobile(VellabexDocumentHeaderMobile pHeader, List<VellabexDocumentDataMobile> pData, List<VellabexDocumentMobileLogEntry> pAuditTrail)
