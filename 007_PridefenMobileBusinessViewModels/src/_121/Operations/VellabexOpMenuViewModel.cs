@@ -4,11 +4,10 @@ using System.Runtime.Serialization;
 namespace Pridefen.Mobile.Business.ViewModels.Versions._121.Operations
 {
     /// <summary>
-    /// This Name has no DataMember, so DataContractSerializer never writes it.
+    /// Menu operation; its Name is the inherited one.
     /// </summary>
     [DataContract]
     public class VellabexOpMenuViewModel : VellabexOperationViewModel
     {
-        public string Name { get; set; } 
     }
 }

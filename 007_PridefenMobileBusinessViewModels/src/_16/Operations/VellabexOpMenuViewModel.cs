@@ -9,9 +9,5 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._16.Operations
     [DataContract]
     public class VellabexOpMenuViewModel : VellabexOperationViewModel
     {
-        /// <summary>
-        /// Has no [DataMember], so DataContractSerializer does not send Name across the wire.
-        /// </summary>
-        public string Name { get; set; }
     }
 }
