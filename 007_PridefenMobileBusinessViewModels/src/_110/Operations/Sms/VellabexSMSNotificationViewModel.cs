@@ -41,7 +41,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._110.Operations.Sms
         {
             // DateTime.Parse follows the current culture and throws on text it cannot parse.
             get => FormattedReturnDate != null
-                ? (DateTime?) DateTime.Parse(FormattedReturnDate)
+                ? (DateTime?) DateTime.Parse(FormattedReturnDate, null, System.Globalization.DateTimeStyles.RoundtripKind)
                 : null;
             // Setting null removes the stored string, so the date is left as null.
             set => FormattedReturnDate = value?.ToString("o");

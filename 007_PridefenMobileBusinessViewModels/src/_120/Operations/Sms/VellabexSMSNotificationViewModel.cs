@@ -30,7 +30,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._120.Operations.Sms
             {
                 // Parsed with the current culture; text that is not a date throws.
                 if (FormattedReturnDate != null)
-                    return DateTime.Parse(FormattedReturnDate);
+                    return DateTime.Parse(FormattedReturnDate, null, System.Globalization.DateTimeStyles.RoundtripKind);
                 else
                     return null as DateTime?;
             }

@@ -37,7 +37,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._121.Operations.Sms
       {
         // A null string reads back as no date. A string that DateTime.Parse cannot read throws
         // here, on first access, not during deserialization.
-        return (FormattedReturnDate != null) ? new DateTime?(DateTime.Parse(this.FormattedReturnDate)) : new DateTime?();
+        return (FormattedReturnDate != null) ? new DateTime?(DateTime.Parse(this.FormattedReturnDate, null, System.Globalization.DateTimeStyles.RoundtripKind)) : new DateTime?();
       }
 
       set

@@ -51,7 +51,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._122.Operations.Sms
             {
                 // Parses with the current culture; a null string maps to a null date, while an
                 // empty or malformed string throws FormatException instead of returning null.
-                return (FormattedReturnDate != null) ? DateTime.Parse(FormattedReturnDate) : ((DateTime?)null);
+                return (FormattedReturnDate != null) ? DateTime.Parse(FormattedReturnDate, null, System.Globalization.DateTimeStyles.RoundtripKind) : ((DateTime?)null);
             }
             set 
             {

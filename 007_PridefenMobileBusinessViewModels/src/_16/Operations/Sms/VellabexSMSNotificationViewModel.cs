@@ -34,7 +34,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._16.Operations.Sms
         public DateTime? DateNotified
         {
             // A null string gives a null date. A malformed string makes DateTime.Parse throw.
-            get { return FormattedReturnDate != null ? DateTime.Parse(FormattedReturnDate) : (DateTime?)null; }
+            get { return FormattedReturnDate != null ? DateTime.Parse(FormattedReturnDate, null, System.Globalization.DateTimeStyles.RoundtripKind) : (DateTime?)null; }
             set { FormattedReturnDate = value.HasValue ? value.Value.ToString("o") : null; }
         }
     }

@@ -40,7 +40,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._18.Operations.Sms
             get
             {
                 // Null text gives a null date; text that does not parse throws here.
-                return this.FormattedReturnDate != null ? DateTime.Parse(this.FormattedReturnDate) : (DateTime?)null;
+                return this.FormattedReturnDate != null ? DateTime.Parse(this.FormattedReturnDate, null, System.Globalization.DateTimeStyles.RoundtripKind) : (DateTime?)null;
             }
             set
             {
