@@ -85,6 +85,8 @@ namespace PrideFen.Tests
                 app.Execute("type inputRow.6 1.5");
                 app.Execute("type inputRow.7 A leak");
                 Assert.Contains("\"1,250.50\"", app.Execute("type inputRow.8 1250.50"));
+                // the last decimal deleted stays deleted
+                Assert.Contains("\"1,250.5\"", app.Execute("type inputRow.8 1250.5"));
                 var screen = app.Execute("item eformViewPager 2");
 
                 Assert.Contains("#title_bar_text_view \"Evidence\"", screen);
@@ -101,6 +103,12 @@ namespace PrideFen.Tests
             {
                 Phone.LogIn(app, "alice", "alice123");
                 app.Execute("item listView1 0");
+                app.Execute("item eformViewPager 1");
+                app.Execute("tap msgboxokbutton");
+                // a required box typed into loses its message
+                var required = app.Screen().Split("This field is required.").Length;
+                app.Execute("type inputRow Maria Silva");
+                Assert.Equal(required - 1, app.Screen().Split("This field is required.").Length);
                 FillCustomer(app, "312345678");
                 app.Execute("type inputRow.2 maria-at-example");
                 Assert.Contains("\"Some fields are missing or invalid. Please correct them.\"", app.Execute("item eformViewPager 1"));
