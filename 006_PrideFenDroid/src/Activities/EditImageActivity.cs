@@ -22,6 +22,17 @@ namespace PrideFen.Droid.Activities
 			// removed.
 			var parameter = App.NavigationService.GetAndRemoveParameter(Intent);
 
+			// A fragment restored with the activity is kept and given the parameter again.
+			var restored = SupportFragmentManager.FindFragmentById(Resource.Id.content);
+			if (restored != null)
+			{
+				if (restored is IParameter restoredParameter)
+				{
+					restoredParameter.Parameter = parameter;
+				}
+				return;
+			}
+
 			Android.Support.V4.App.Fragment fragment = (Android.Support.V4.App.Fragment)System.Activator.CreateInstance(typeof(EditImageFragment));
 			if (fragment is IParameter iParameter)
 			{

@@ -125,6 +125,17 @@ namespace PrideFen.Droid.Activities
 			// intent gets no parameter.
 			var parameter = App.NavigationService.GetAndRemoveParameter(Intent);
 
+			// A fragment restored with the activity is kept and given the parameter again.
+			var restored = SupportFragmentManager.FindFragmentById(Resource.Id.content);
+			if (restored != null)
+			{
+				if (restored is IParameter restoredParameter)
+				{
+					restoredParameter.Parameter = parameter;
+				}
+				return;
+			}
+
 			Android.Support.V4.App.Fragment fragment = (Android.Support.V4.App.Fragment)System.Activator.CreateInstance(typeof(ImageCaptureFragment));
 			// A fragment that does not implement IParameter may only be opened without a
 			// parameter; passing one throws.
