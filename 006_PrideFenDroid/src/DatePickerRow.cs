@@ -37,12 +37,12 @@ namespace PrideFen.Droid
         public void InitList()
         {
 
-            // Empty values are dropped, then padding up to MinNumber is added the same way as in
-            // the barcode row.
-            List<string> rows = InputTemplate.Values?.Where(s => !string.IsNullOrEmpty(s)).ToList() ?? new List<string>();
+            // Empty values are kept in place, so each row matches the stored slot at the same index,
+            // then padding up to MinNumber is added the same way as in the barcode row.
+            List<string> rows = InputTemplate.Values?.ToList() ?? new List<string>();
             int min = InputTemplate.FieldTemplate.MinNumber;
             int max = InputTemplate.FieldTemplate.MaxNumber;
-            int tot = rows.Count(s => !string.IsNullOrEmpty(s));
+            int tot = rows.Count;
 
             for (int i = tot; i < min; i++)
             {
@@ -89,10 +89,10 @@ namespace PrideFen.Droid
             int min = this.InputTemplate.FieldTemplate.MinNumber;
             int max = this.InputTemplate.FieldTemplate.MaxNumber;
 
-            // The adapter is refilled from the packed values. The count taken below covers real
-            // values only, before any padding.
+            // The adapter is refilled from the stored values, gaps kept. The count taken below
+            // covers the stored slots, before any padding.
             this.ListAdapter.Clear();
-            this.ListAdapter.AddAll(this.InputTemplate.Values?.Where(s => !string.IsNullOrEmpty(s)).ToList() ?? new List<string>());
+            this.ListAdapter.AddAll(this.InputTemplate.Values?.ToList() ?? new List<string>());
             int count = this.ListAdapter.Count;
 
             for (int i = count; i < min; i++)

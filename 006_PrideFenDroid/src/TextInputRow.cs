@@ -38,14 +38,14 @@ namespace PrideFen.Droid
 
         public void InitList()
         {
-            // Empty values are dropped, so placeholders below are added afresh rather than kept
-            // from storage.
-            var strings = InputTemplate.Values?.Where(s => !string.IsNullOrEmpty(s))?.ToList() ?? new List<string>();
+            // Empty values are kept in place, so each box matches the stored slot at the same
+            // index; placeholders below are added after them.
+            var strings = InputTemplate.Values?.ToList() ?? new List<string>();
 
             int min = InputTemplate.FieldTemplate.MinNumber;
             int max = InputTemplate.FieldTemplate.MaxNumber;
 
-            var numberOfValues = strings.Count(s => !string.IsNullOrEmpty(s));
+            var numberOfValues = strings.Count;
 
             for (int i = numberOfValues; i < min; i++)
             {
@@ -87,14 +87,14 @@ namespace PrideFen.Droid
             int max = InputTemplate.FieldTemplate.MaxNumber;
 
             ListAdapter.Clear();
-            ListAdapter.AddAll(InputTemplate.Values?.Where(s => !string.IsNullOrEmpty(s))?.ToList() ?? new List<string>());
+            ListAdapter.AddAll(InputTemplate.Values?.ToList() ?? new List<string>());
             var count = ListAdapter.Count;
             for (int i = count; i < min; i++)
             {
                 ListAdapter.Add("");
             }
 
-            // Uses the count of non-empty values, so one spare empty box is added only once the
+            // Uses the count of stored slots, so one spare empty box is added only once the
             // minimum is met and the maximum is not reached; max 0 means unlimited.
             if ((max == 0 && count >= min) ||
                 (count >= min && count < max))
