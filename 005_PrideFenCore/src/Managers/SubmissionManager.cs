@@ -656,8 +656,9 @@ namespace PrideFen.Core.Managers
 
         /// <summary>
         /// Builds history entries for queued submissions whose archive date falls within start and
-        /// end, both inclusive, and whose process ID is in processIds. An error stops the scan and
-        /// returns the entries collected up to that point.
+        /// end, both inclusive, and whose process ID is in processIds. A queued submission that
+        /// cannot be read is skipped; any other error stops the scan and returns the entries
+        /// collected up to that point.
         /// </summary>
         public static async Task<List<HistoryLogEntry>> PendentFilesInfoWithPid(string[] processIds, DateTime start, DateTime end)
         {
@@ -674,6 +675,8 @@ namespace PrideFen.Core.Managers
                 var folders = await sessionFolder.GetFoldersAsync();
                 foreach (var folder in folders)
                 {
+                    try
+                    {
                     Config config = await EFormStorageManager.GetConfig(folder);
                     var creationDate = config.ZipCreatedDate;
                     var currentProcessId = config.ProcessId;
@@ -695,6 +698,10 @@ namespace PrideFen.Core.Managers
                             Title = config.EformName,
                             Fields = new Dictionary<string, string>(aux)
                         });
+                    }
+                    }
+                    catch (Exception)
+                    {
                     }
                 }
             }
