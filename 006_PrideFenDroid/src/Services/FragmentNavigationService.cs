@@ -165,7 +165,6 @@ namespace PrideFen.Droid.Services
             }
             catch (Exception ex)
             {
-                var m = ex.Message;
                 throw ex;
             }
         }
