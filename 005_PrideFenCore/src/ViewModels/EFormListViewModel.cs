@@ -299,7 +299,6 @@ namespace PrideFen.Core.ViewModels
         public string VersionValidationUrl { get; }
 
         /**
-         * CUS-253 and CUS-254
          * Here we define which Pop Up should be shown on the EForms List
          * */
         private EformListPopUpTypes _eformListPopUpTypes;
