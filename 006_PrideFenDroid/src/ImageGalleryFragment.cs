@@ -326,8 +326,8 @@ namespace PrideFen.Droid
         }
         void CreateCropButtons()
         {
-            Dots = new ImageView[4];
-            for (int i = 0; i < 4; i++)
+            Dots = new ImageView[DotsCount];
+            for (int i = 0; i < DotsCount; i++)
             {
                 var dot = new ImageView(Activity);
                 dot.SetImageResource(Resource.Drawable.circumference);
@@ -374,10 +374,10 @@ namespace PrideFen.Droid
             DotToLines = new Dictionary<ImageView, Tuple<LineView, LineView>>();
             for (int i = 0; i < DotsCount; i++)
             {
-                var prevLineI = (i - 1) % 4;
+                var prevLineI = (i - 1) % DotsCount;
                 if (prevLineI < 0)
                 {
-                    prevLineI = 4 + prevLineI;
+                    prevLineI = DotsCount + prevLineI;
                 }
                 var nextLineI = i;
                 var dot = Dots[i];
