@@ -542,7 +542,7 @@ namespace PrideFen.Droid.Fragments
                 int msg = 0;
 
                 //process messages
-                switch ((int)msg)
+                switch (msg)
                 {
                     default: break;
                     case 0:

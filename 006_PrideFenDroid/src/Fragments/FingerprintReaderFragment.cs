@@ -351,7 +351,7 @@ namespace PrideFen.Droid.Fragments
                 {
                     // Only the first attached device is tried. If several devices are attached,
                     // the scanner may not be the one opened.
-                    UsbDevice device = (UsbDevice)devices.ElementAt(0);
+                    UsbDevice device = devices.ElementAt(0);
                     if (manager.HasPermission(device))
                     {
                         UsbDeviceConnection usbDeviceConnection = manager.OpenDevice(device);

@@ -87,7 +87,7 @@ namespace PrideFen.Droid.Services.Crypto
                     byte[] buffer = new byte[1 << 16];
                     Stream pOut = lData.Open(comData.Open(cOut), PgpLiteralData.Binary, pFileToCrypt.Name, pFileToCrypt.LastWriteTime, buffer);
 
-                    await PipeFileContents(pFileToCrypt, pOut, (int)buffer.Length, progress);
+                    await PipeFileContents(pFileToCrypt, pOut, buffer.Length, progress);
                 }
                 catch (Exception ex)
                 {
