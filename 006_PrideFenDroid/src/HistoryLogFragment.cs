@@ -194,7 +194,6 @@ namespace PrideFen.Droid
 
         public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
         {
-            var activity = Activity;
         }
 
         public View HistoryLogEntryTemplate(int position, HistoryLogEntry sform, View view)

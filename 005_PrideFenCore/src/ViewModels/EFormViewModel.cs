@@ -268,7 +268,6 @@ namespace PrideFen.Core.ViewModels
         /// <returns>If All individual validations passed, or not.</returns>
         private async Task<bool> ExecuteExternalValidationAsync(DoExternalValidation externalValidation)
         {
-            var validation = externalValidation?.Validation?.__type;
             var passedValidation = true;
 
             Exception exception = null;
@@ -1842,7 +1841,6 @@ namespace PrideFen.Core.ViewModels
                         {
                             var localValidation = validation as VellabexRegexFieldValidationConfiguration;
 
-                            Match match = Regex.Match(v, localValidation.Regex);
                             if (!Regex.IsMatch(v, localValidation.Regex))
                             {
                                 pMessage = localValidation.Message;

@@ -678,8 +678,8 @@ namespace PrideFen.Core.ViewModels
 
                 List<VellabexOperationViewModel> notificationOperationsChildList = new List<VellabexOperationViewModel>();
 
-                var x = await _getNotificationsOperationUseCase.ExecuteAsync();
-                var opNotification = x.Result;
+                var notificationsOperationResponse = await _getNotificationsOperationUseCase.ExecuteAsync();
+                var opNotification = notificationsOperationResponse.Result;
 
                 // Child operations are collected so each notification's accessible operation ids
                 // can be matched to a change or view operation below.

@@ -972,13 +972,12 @@ namespace PrideFen.Droid.Fragments
                     m_nCurrentCaptureStep = m_vecCaptureSeq.Count;
                 }
             }
-            catch (IBScanException e)
+            catch (IBScanException)
             {
                 Activity.RunOnUiThread(delegate
                 {
                     ColorizeButton(chosenButton, 3);
                 });
-                var l = e.GetType();
                 OnMsg_DeviceCommunicationBreak();
             }
             // Cleared on every path, so the navigation buttons work again after success, warning

@@ -55,8 +55,6 @@ namespace PrideFen.Droid.Services.PushNotifications
 			//Check if we host Google Play services
 			if (!ServiceManager.NotificationService.IsNotificationServicesAvailable()) return;
 
-			var act = XActivity.CurrentActivity;
-
 			Intent intent = new Intent(this, typeof(RegistrationIntentService));
 			StartService(intent);
 		}

@@ -257,9 +257,8 @@ namespace PrideFen.Core.Forms.FormInputs.FormComponents
                                     break;
                             }
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            String ex1 = ex.Message;
                         }
                     }
                 }
