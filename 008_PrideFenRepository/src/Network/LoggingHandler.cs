@@ -11,16 +11,13 @@ namespace PrideFen.Repository.Network
         }
 
         /// <summary>
-        /// Passes the request and response through unchanged; the content reads have no effect on
-        /// either.
+        /// Passes the request and response through unchanged.
         /// </summary>
         protected override async Task<HttpResponseMessage> SendAsync(
             HttpRequestMessage request,
             CancellationToken cancellationToken)
         {
-            var ignored = request.Content;
             var response = await base.SendAsync(request, cancellationToken);
-            var ignored2 = response.Content;
 
             return response;
         }
