@@ -125,7 +125,6 @@ namespace PrideFen.Droid.Services
                 // NavigateTo.
                 if (pageKey == "MrzReaderId")
                 {
-                    var config1 = configuration[pageKey];
                     Present(pageKey, parameter);
                     return;
                 }
