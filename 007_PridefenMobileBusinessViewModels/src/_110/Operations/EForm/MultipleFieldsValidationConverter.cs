@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
+using Pridefen.Mobile.Business.ViewModels.Versions.Common;
 
 namespace Pridefen.Mobile.Business.ViewModels.Versions._110.Operations.EForm
 {
@@ -22,20 +22,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._110.Operations.EForm
             // ("Class:#Namespace"), and an element of no known kind is skipped.
             if (objectType == typeof(IList<VellabexMultipleFieldsValidationViewModel>))
             {
-                if (reader.TokenType == JsonToken.Null)
-                {
-                    return null;
-                }
-                var list = new List<VellabexMultipleFieldsValidationViewModel>();
-                foreach (var item in JArray.Load(reader))
-                {
-                    var type = typeof(VellabexMultipleFieldsValidationViewModel).Assembly.GetType(typeof(VellabexMultipleFieldsValidationViewModel).Namespace + "." + ((string)item["__type"] ?? "").Split(':')[0]);
-                    if (type != null && typeof(VellabexMultipleFieldsValidationViewModel).IsAssignableFrom(type))
-                    {
-                        list.Add((VellabexMultipleFieldsValidationViewModel)item.ToObject(type, serializer));
-                    }
-                }
-                return list;
+                return TypeNameListReader.ReadList<VellabexMultipleFieldsValidationViewModel>(reader, serializer);
             }
             // CanConvert accepts only VellabexMultipleFieldsValidationViewModel, so this branch is
             // reached only when the converter is used directly for the list type. Every other type

@@ -4,7 +4,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._121.Operations.EForm
   using System.Collections.Generic;
 
   using Newtonsoft.Json;
-  using Newtonsoft.Json.Linq;
+  using Pridefen.Mobile.Business.ViewModels.Versions.Common;
 
   /// <summary>
   /// Applied through an attribute on VellabexFieldGroupViewModel.Validation, so Json.NET uses it for
@@ -23,20 +23,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._121.Operations.EForm
       // ("Class:#Namespace"), and an element of no known kind is skipped.
       if (objectType == typeof(IList<VellabexMultipleFieldsValidationViewModel>))
       {
-        if (reader.TokenType == JsonToken.Null)
-        {
-          return null;
-        }
-        var list = new List<VellabexMultipleFieldsValidationViewModel>();
-        foreach (var item in JArray.Load(reader))
-        {
-          var type = typeof(VellabexMultipleFieldsValidationViewModel).Assembly.GetType(typeof(VellabexMultipleFieldsValidationViewModel).Namespace + "." + ((string)item["__type"] ?? "").Split(':')[0]);
-          if (type != null && typeof(VellabexMultipleFieldsValidationViewModel).IsAssignableFrom(type))
-          {
-            list.Add((VellabexMultipleFieldsValidationViewModel)item.ToObject(type, serializer));
-          }
-        }
-        return list;
+        return TypeNameListReader.ReadList<VellabexMultipleFieldsValidationViewModel>(reader, serializer);
       }
       // The populate-validation list type is read too. Any other requested type gives null.
       return (objectType == typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>))

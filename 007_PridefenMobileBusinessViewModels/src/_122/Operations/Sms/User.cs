@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using Pridefen.Mobile.Business.ViewModels.Enumerators;
 using Pridefen.Mobile.Business.ViewModels.Versions.Common;
 using Pridefen.Mobile.Business.ViewModels.Versions._122.DomainEntities;
@@ -388,20 +387,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._122.Operations.EForm
             // an element of no known kind is skipped.
             if (objectType == typeof(IList<VellabexMultipleFieldsValidationViewModel>))
             {
-                if (reader.TokenType == JsonToken.Null)
-                {
-                    return null;
-                }
-                var list = new List<VellabexMultipleFieldsValidationViewModel>();
-                foreach (var item in JArray.Load(reader))
-                {
-                    var type = typeof(VellabexMultipleFieldsValidationViewModel).Assembly.GetType(typeof(VellabexMultipleFieldsValidationViewModel).Namespace + "." + ((string)item["__type"] ?? "").Split(':')[0]);
-                    if (type != null && typeof(VellabexMultipleFieldsValidationViewModel).IsAssignableFrom(type))
-                    {
-                        list.Add((VellabexMultipleFieldsValidationViewModel)item.ToObject(type, serializer));
-                    }
-                }
-                return list;
+                return TypeNameListReader.ReadList<VellabexMultipleFieldsValidationViewModel>(reader, serializer);
             }
             if (objectType == typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>))
                 return serializer.Deserialize(reader, typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>));

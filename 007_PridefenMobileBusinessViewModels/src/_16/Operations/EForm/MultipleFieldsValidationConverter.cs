@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Pridefen.Mobile.Business.ViewModels.Versions._16.Operations.EForm
 {
     using Newtonsoft.Json;
-    using Newtonsoft.Json.Linq;
+    using Pridefen.Mobile.Business.ViewModels.Versions.Common;
 
     /// <summary>
     /// Json.NET converter attached to VellabexFieldGroupViewModel.Validation by an attribute.
@@ -21,20 +21,7 @@ namespace Pridefen.Mobile.Business.ViewModels.Versions._16.Operations.EForm
             // ("Class:#Namespace"), and an element of no known kind is skipped.
             if (objectType == typeof(IList<VellabexMultipleFieldsValidationViewModel>))
             {
-                if (reader.TokenType == JsonToken.Null)
-                {
-                    return null;
-                }
-                var list = new List<VellabexMultipleFieldsValidationViewModel>();
-                foreach (var item in JArray.Load(reader))
-                {
-                    var type = typeof(VellabexMultipleFieldsValidationViewModel).Assembly.GetType(typeof(VellabexMultipleFieldsValidationViewModel).Namespace + "." + ((string)item["__type"] ?? "").Split(':')[0]);
-                    if (type != null && typeof(VellabexMultipleFieldsValidationViewModel).IsAssignableFrom(type))
-                    {
-                        list.Add((VellabexMultipleFieldsValidationViewModel)item.ToObject(type, serializer));
-                    }
-                }
-                return list;
+                return TypeNameListReader.ReadList<VellabexMultipleFieldsValidationViewModel>(reader, serializer);
             }
             // This list type is read with its elements as the populate-external kind.
             if (objectType == typeof(IList<VellabexMultipleFieldsPopulateExternalValidationViewModel>))
