@@ -421,7 +421,7 @@ namespace PrideFen.Droid
                 try
                 {
                     Java.IO.File sdCard = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/FORM " + _viewModel.EForm.Name + " pridefen.pdf");
-                    copyFile(new Java.IO.File(EFormStorageManager.CurrentFolder.Path + "/FORM.pdf"), sdCard);
+                    Fragments.EFormPdfFragment.copyFile(new Java.IO.File(EFormStorageManager.CurrentFolder.Path + "/FORM.pdf"), sdCard);
 
                     Intent shareIntent = new Intent(Android.Content.Intent.ActionSend);
                     shareIntent.SetType("application/pdf");
@@ -462,36 +462,6 @@ namespace PrideFen.Droid
                 IntentInfo.Add(resultCode.ToString());
                 _viewModel.SendFreemiumReportCommand.Execute(IntentInfo);
                 _viewModel.ReturnToEFormCommand.Execute(null);
-            }
-        }
-
-        public static void copyFile(File src, File dst)
-        {
-            var inFile = new FileInputStream(src);
-            FileOutputStream outFile;
-            try
-            {
-                outFile = new FileOutputStream(dst);
-            }
-            catch
-            {
-                inFile.Close();
-                throw;
-            }
-            var inChannel = inFile.Channel;
-            var outChannel = outFile.Channel;
-            try
-            {
-                // The whole source is copied from offset 0. Both channels are closed whether or
-                // not the transfer throws.
-                inChannel.TransferTo(0, inChannel.Size(), outChannel);
-            }
-            finally
-            {
-                if (inChannel != null)
-                    inChannel.Close();
-                if (outChannel != null)
-                    outChannel.Close();
             }
         }
 
