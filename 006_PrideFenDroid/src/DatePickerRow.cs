@@ -142,7 +142,6 @@ namespace PrideFen.Droid
         {
             private InputTemplate _mInputTemplate = null;
             private Context ctx;
-            private bool _readabilityDelegetateAdded = false;
 
             public DatePickerAdapter(Context context, IList<string> objects, InputTemplate inputTemplate) : base(context, Resource.Layout.eform_datepickerinput_holder_list, objects)
             {
@@ -167,7 +166,6 @@ namespace PrideFen.Droid
                     rowHolder = (EditText)convertView;
 
                     // Each row built is hooked once to readability changes.
-                    _readabilityDelegetateAdded = true;
                     _mInputTemplate.ConditionalReadabilityChanged += OnConditionalReadiblityChange(rowHolder);
                 }
                 else

@@ -138,14 +138,11 @@ namespace PrideFen.Droid
             private readonly TextInput _mInputTemplate;
             private readonly Context ctx;
 
-            private bool _readabilityDelegetateAdded;
-
             public LogicInputAdapter(Context context, List<string> objects, TextInput template)
                 :base(context, Resource.Layout.FormLogicRow, objects)
             {
                 _mInputTemplate = template;
                 ctx = context;
-                _readabilityDelegetateAdded = false;
             }
 
             public override View GetView(int position, View convertView, ViewGroup parent)
@@ -163,7 +160,6 @@ namespace PrideFen.Droid
                     convertView.Tag = view;
 
                     // Each switch built is hooked once to readability changes.
-                    _readabilityDelegetateAdded = true;
                     _mInputTemplate.ConditionalReadabilityChanged += OnConditionalReadiblityChange(view);
                 }
                 else

@@ -129,7 +129,6 @@ namespace PrideFen.Droid
         public class TextInputAdapter : ArrayAdapter<string>
         {
             private InputTemplate _mInputTemplate;
-            private bool _DelegetatesAdded;
 
             int mMin = 1;
             int mMax = 0;
@@ -145,7 +144,6 @@ namespace PrideFen.Droid
                 mMin = inputTemplate.FieldTemplate.MinNumber;
                 mMax = inputTemplate.FieldTemplate.MaxNumber;
                 ctx = context;
-                _DelegetatesAdded = false;
                 // Values loaded with content are validated at once, before the user edits
                 // anything.
                 if (values.Any(s => !string.IsNullOrWhiteSpace(s)))
@@ -195,7 +193,6 @@ namespace PrideFen.Droid
                 // Focus and readability handlers are attached once to each box, when it is built.
                 if (isNewView)
                 {
-                    _DelegetatesAdded = true;
                     _mInputTemplate.ConditionalReadabilityChanged += OnConditionalReadiblityChange(view);
                     view.FocusChange += OnFocusChange(view);
                 }
