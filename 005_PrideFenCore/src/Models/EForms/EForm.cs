@@ -22,9 +22,9 @@ namespace PrideFen.Core.Models.EForms
 		{
 			JToken t = JToken.FromObject(value);
 
-			// Non-array values are written unchanged; only a dictionary, which the token form
-			// renders as an array, gets the per-entry output below.
-			if (t.Type != JTokenType.Array)
+			// Values other than the dictionary are written unchanged; the dictionary, which the
+			// token form renders as an object, gets the per-entry array output below.
+			if (!(value is Dictionary<string, List<SMSNotification>>))
 			{
 				t.WriteTo(writer);
 			}
