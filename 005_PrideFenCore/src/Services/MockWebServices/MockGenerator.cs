@@ -246,7 +246,8 @@ namespace PrideFen.Core.Services.MockWebServices
 				Name = "Validation test",
 				Description = "An example of validations",
 				IconURL = "http://cdn.flaticon.com/png/256/512.png",
-				FieldGroups = fieldGroupList
+				FieldGroups = fieldGroupList,
+				Validations = new List<ValidationConfiguration> { validation3, validation4 }
 			};
 		}
 
