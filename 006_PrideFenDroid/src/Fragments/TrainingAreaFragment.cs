@@ -93,8 +93,8 @@ namespace PrideFen.Droid.Fragments
                 TrainDataListAdapter = new TrainDataListAdapter(_viewModel.TrainingData);
 
                 TrainDataListAdapter.ItemClick += OnItemClick;
-                trainDataRecyclerView.SetAdapter(TrainDataListAdapter);
             }
+            trainDataRecyclerView.SetAdapter(TrainDataListAdapter);
         }
 
         /// <summary>
